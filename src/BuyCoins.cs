@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class BuyCoins : MonoBehaviour {
+	public AudioSource BuyAudio;
+	public AudioClip BuyCoinsPanel;
+
+	public BuyCoins()
+	{
+	}
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	public void ShowMusic()
+	{
+		BuyAudio.clip = BuyCoinsPanel;
+		BuyAudio.Play();
+	}
+}

@@ -1,0 +1,215 @@
+using System;
+using Managers;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Five-day login reward; progress is kept in PlayerPrefs under "DayOffer" (days claimed) and
+/// "difference" (accumulated seconds).
+/// </summary>
+public class DailyManager : MonoBehaviour
+{
+	public GameObject OpenReward;
+
+	private DateTime currentDate;
+
+	private DateTime oldDate;
+
+	public Image Day1;
+
+	public Image Day2;
+
+	public Image Day3;
+
+	public Image Day4;
+
+	public Image Day5;
+
+	private TimeSpan difference;
+
+	private TimeSpan difference1;
+
+	private int diffloat;
+
+	public int Days;
+
+	public bool daoNagradu1;
+
+	public bool daoNagradu2;
+
+	public bool daoNagradu3;
+
+	public bool daoNagradu4;
+
+	public bool daoNagradu5;
+
+	private void Awake()
+	{
+		// Values loaded here are the defaults Init works from; Init zeroes them on a first launch.
+		diffloat = PlayerPrefs.GetInt("difference", diffloat);
+		Days = PlayerPrefs.GetInt("DayOffer", Days);
+	}
+
+	private void Start()
+	{
+		Init();
+	}
+
+	private void Init()
+	{
+		if (!PlayerPrefs.HasKey("firstLaunch"))
+		{
+			Days = 0;
+			diffloat = 0;
+		}
+		else
+		{
+			currentDate = DateTime.UtcNow;
+			long dateData2 = Convert.ToInt64(PlayerPrefs.GetString("sysString"));
+			DateTime oldDate2 = DateTime.FromBinary(dateData2);
+			// Elapsed time since the last quit, using the UTC binary timestamp written in
+			// OnApplicationQuit.
+			difference = currentDate.Subtract(oldDate2);
+			// TimeSpan.Seconds is only the 0–59 seconds component, not the total, so a 90-second
+			// gap adds 30.
+			diffloat += difference.Seconds;
+			PlayerPrefs.SetInt("difference", diffloat);
+			// Past 160000 accumulated seconds the streak resets to day zero.
+			if ((float)diffloat > 160000f)
+			{
+				Clean();
+				PlayerPrefs.SetInt("DayOffer", Days);
+				PlayerPrefs.SetInt("difference", diffloat);
+			}
+		}
+		// Days 1–5 tint that many day icons green; 0 and above 6 show all white. Days == 6 matches
+		// no branch and leaves the colours unchanged.
+		if (Days == 0)
+		{
+			// Color takes 0–1 floats, so 255 is far above the range and renders as full white.
+			Day1.color = new Color(255f, 255f, 255f, 255f);
+			Day2.color = new Color(255f, 255f, 255f, 255f);
+			Day3.color = new Color(255f, 255f, 255f, 255f);
+			Day4.color = new Color(255f, 255f, 255f, 255f);
+			Day5.color = new Color(255f, 255f, 255f, 255f);
+		}
+		if (Days == 1)
+		{
+			Day1.color = new Color(0f, 255f, 55f, 255f);
+			Day2.color = new Color(255f, 255f, 255f, 255f);
+			Day3.color = new Color(255f, 255f, 255f, 255f);
+			Day4.color = new Color(255f, 255f, 255f, 255f);
+			Day5.color = new Color(255f, 255f, 255f, 255f);
+		}
+		else if (Days == 2)
+		{
+			Day1.color = new Color(0f, 255f, 55f, 255f);
+			Day2.color = new Color(0f, 255f, 55f, 255f);
+			Day3.color = new Color(255f, 255f, 255f, 255f);
+			Day4.color = new Color(255f, 255f, 255f, 255f);
+			Day5.color = new Color(255f, 255f, 255f, 255f);
+		}
+		else if (Days == 3)
+		{
+			Day1.color = new Color(0f, 255f, 55f, 255f);
+			Day2.color = new Color(0f, 255f, 55f, 255f);
+			Day3.color = new Color(0f, 255f, 55f, 255f);
+			Day4.color = new Color(255f, 255f, 255f, 255f);
+			Day5.color = new Color(255f, 255f, 255f, 255f);
+		}
+		else if (Days == 4)
+		{
+			Day1.color = new Color(0f, 255f, 55f, 255f);
+			Day2.color = new Color(0f, 255f, 55f, 255f);
+			Day3.color = new Color(0f, 255f, 55f, 255f);
+			Day4.color = new Color(0f, 255f, 55f, 255f);
+			Day5.color = new Color(255f, 255f, 255f, 255f);
+		}
+		else if (Days == 5)
+		{
+			Day1.color = new Color(0f, 255f, 55f, 255f);
+			Day2.color = new Color(0f, 255f, 55f, 255f);
+			Day3.color = new Color(0f, 255f, 55f, 255f);
+			Day4.color = new Color(0f, 255f, 55f, 255f);
+			Day5.color = new Color(0f, 255f, 55f, 255f);
+		}
+		else if (Days > 6)
+		{
+			Day1.color = new Color(255f, 255f, 255f, 255f);
+			Day2.color = new Color(255f, 255f, 255f, 255f);
+			Day3.color = new Color(255f, 255f, 255f, 255f);
+			Day4.color = new Color(255f, 255f, 255f, 255f);
+			Day5.color = new Color(255f, 255f, 255f, 255f);
+		}
+	}
+
+	public void Clean()
+	{
+		Day1.color = new Color(255f, 255f, 255f, 255f);
+		Day2.color = new Color(255f, 255f, 255f, 255f);
+		Day3.color = new Color(255f, 255f, 255f, 255f);
+		Day4.color = new Color(255f, 255f, 255f, 255f);
+		Day5.color = new Color(255f, 255f, 255f, 255f);
+		Days = 0;
+		diffloat = 0;
+		PlayerPrefs.SetInt("difference", diffloat);
+		PlayerPrefs.SetInt("DayOffer", Days);
+	}
+
+	public void Close()
+	{
+		OpenReward.SetActive(false);
+	}
+
+	private void OnApplicationQuit()
+	{
+		// Measured from currentDate, which is set only when Init found a stored "sysString"; on a
+		// first launch it is still default(DateTime).
+		DateTime newDate = DateTime.UtcNow;
+		difference1 = newDate.Subtract(currentDate);
+		diffloat += difference1.Seconds;
+		PlayerPrefs.SetInt("difference", diffloat);
+		// Saved here as the start point of the elapsed-time calculation on the next launch.
+		PlayerPrefs.SetString("sysString", DateTime.UtcNow.ToBinary().ToString());
+	}
+
+	public void OpenDay()
+	{
+		// A claim is allowed only between 80000 and 159999 accumulated seconds; it resets the
+		// counter so the next claim needs a new wait.
+		if ((float)diffloat > 80000f && (float)diffloat < 159999f)
+		{
+			Days++;
+			diffloat = 0;
+			PlayerPrefs.SetInt("DayOffer", Days);
+			PlayerPrefs.SetInt("difference", diffloat);
+			// Rewards rise per day: 30, 50, 100, 250, 500 coins; past day 5 the counter still
+			// increments but pays nothing.
+			if (Days == 1)
+			{
+				OpenReward.SetActive(value: true);
+				Coin.AddCoins(30);
+			}
+			else if (Days == 2)
+			{
+				OpenReward.SetActive(value: true);
+				Coin.AddCoins(50);
+			}
+			else if (Days == 3)
+			{
+				OpenReward.SetActive(value: true);
+				Coin.AddCoins(100);
+			}
+			else if (Days == 4)
+			{
+				OpenReward.SetActive(value: true);
+				Coin.AddCoins(250);
+			}
+			else if (Days == 5)
+			{
+				OpenReward.SetActive(value: true);
+				Coin.AddCoins(500);
+			}
+		}
+	}
+}

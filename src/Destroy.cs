@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Destroy : MonoBehaviour
+{
+	public class ParticleCollision : MonoBehaviour
+	{
+		private void OnParticleCollision(GameObject other)
+		{
+		}
+	}
+}

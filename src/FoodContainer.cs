@@ -1,0 +1,11 @@
+using Managers;
+using UnityEngine;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class FoodContainer
+{
+	public GameObject container;
+
+	public Text count;
+}

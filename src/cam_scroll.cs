@@ -1,0 +1,111 @@
+using UnityEngine;
+
+/// <summary>
+/// Same swipe camera as cam_scroll1 but for a room range of -50.6 to 44.4.
+/// </summary>
+public class cam_scroll : MonoBehaviour
+{
+	public float minSwipeLength = 2f;
+	private float kolikoEkranaJeScenaSiroka = 1f;
+	private float kolikoWPJeScenaSiroka = 30f;
+
+	public Transform target;
+
+	private float cameraTarget_X;
+	private float cameraTarget_Last_X;
+	private float fingerStart_X;
+	private float tmp_X = 0;
+	private float tmp;
+
+	public static float Razlika;
+	private bool phaseDrag = false;
+	private float Timer;
+	public static bool CanClick;
+	bool CanMove;
+
+	void Start()
+	{
+		CanClick = true;
+		cameraTarget_X = transform.position.x;
+		cameraTarget_Last_X = cameraTarget_X;
+		tmp_X = 0;
+		phaseDrag = false;
+	}
+	void Update()
+	{
+        if (CanMove)
+        {
+           // Eases 3% of the remaining gap per frame; e.g. at x=0 toward 10 the camera goes to
+           // 0.3.
+           tmp_X = transform.position.x - (transform.position.x - cameraTarget_X) * 0.03f;
+            transform.position = new Vector3(tmp_X, transform.position.y, transform.position.z); 
+        }
+
+		if (CanMove) {
+			Swipe ();
+		} else {
+			BackToCentar ();
+		}
+			// Any press resets the idle timer and re-enables swiping; only presses, not holds,
+			// count.
+			if (!Input.GetMouseButtonDown (0)) {
+			Timer += Time.deltaTime;
+			if (Timer > 5) {
+				CanMove = false;
+				Debug.Log ("ProsloPetSekunde");
+			}
+		} else {
+			Timer = 0;
+			CanMove = true;
+		}
+            // Hard limits are -50.6 and 44.4 every frame, while release clamps to -47.6 and 40.
+            cameraTarget_X = Mathf.Clamp(cameraTarget_X, -50.6f, 44.4f);
+    }
+	void BackToCentar()
+	{
+		// Target follows the camera so easing does not pull it back when swiping resumes.
+		cameraTarget_X = transform.position.x;
+		cameraTarget_Last_X = transform.position.x;
+		tmp_X = 0;
+		fingerStart_X = 0;
+		phaseDrag = false;
+		float move = 20 * Time.deltaTime;
+		transform.position = Vector3.MoveTowards (transform.position, target.position, move);
+	}
+	void Swipe()
+	{
+		if(Input.GetMouseButtonDown(0)  && !phaseDrag)
+		{
+			phaseDrag = true;
+			cameraTarget_Last_X = transform.position.x;
+			tmp_X = 0f;
+			fingerStart_X = Input.mousePosition.x;
+		}
+
+		if(phaseDrag)
+		{
+			Razlika = transform.position.x - cameraTarget_X;
+			// Fraction of the screen dragged; a full-width drag moves the target 30 world units.
+			tmp = (fingerStart_X - Input.mousePosition.x) / Screen.width;
+			cameraTarget_X = transform.position.x - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * tmp;
+			// While dragging, CanClick is false so room taps are ignored until release.
+			CanClick = false;
+			Debug.Log (phaseDrag);
+		}
+
+		if(
+			Input.GetMouseButtonUp(0) && phaseDrag
+		)
+		{
+			phaseDrag = false;
+
+			if (cameraTarget_X < -47.6f)
+				cameraTarget_X = -47.6f;
+
+			if (cameraTarget_X > 40)
+				cameraTarget_X = 40;
+
+			CanClick = true;
+		}
+	}
+}

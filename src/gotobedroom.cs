@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class gotobedroom : MonoBehaviour {
+
+    private Vector2 CurrentPosition;
+    private Vector3 mainCam; 
+    public GameObject CameraMrda;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        CurrentPosition = Input.mousePosition;	
+	}
+    /// <summary>
+    /// Records camera x at press; release counts as a tap only if the camera has not moved.
+    /// </summary>
+    public void OnMouseDown()
+    {
+        mainCam.x = CameraMrda.transform.position.x;
+    }
+    public void OnMouseUp()
+    {
+        // Exact float equality: any camera drift between press and release cancels the room
+        // change.
+        if (mainCam.x == Camera.main.transform.position.x)
+        {
+            Debug.Log("Kliknuto");
+            Managers.Room.goToBedRoom();
+        }
+    }
+}
