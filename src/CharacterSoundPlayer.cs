@@ -3,7 +3,6 @@ using System.Collections;
 using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
-using Stores;
 using UnityEngine.EventSystems;
 
 [RequireComponent(typeof(AudioSource))]

@@ -1,5 +1,5 @@
 using System;
-using Managers;
+using static Managers;
 using UnityEngine;
 using UnityEngine.UI;
 

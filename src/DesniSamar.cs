@@ -1,4 +1,4 @@
-using Managers;
+using static Managers;
 using UnityEngine;
 
 public class DesniSamar : MonoBehaviour

@@ -1,5 +1,5 @@
 using System.Collections;
-using Managers;
+using static Managers;
 using UnityEngine;
 
 /// <summary>
@@ -83,7 +83,7 @@ public class DragFood : MonoBehaviour
 		Player.eatCollider.SetActive(value: true);
 		// A hidden renderer means the slot is empty, so tapping it opens the shop instead of
 		// dragging.
-		if (!base.gameObject.GetComponent<MeshRenderer>().enabled && !Room.OpenPause && !Arrangement.isActiveArrangment && !Level.levelUpCanvas.activeInHierarchy && !Room.InterStitial.activeInHierarchy)
+		if (!base.gameObject.GetComponent<MeshRenderer>().enabled && !Room.OpenPause && !Arrangement.isActiveArrangment && !Managers.Level.levelUpCanvas.activeInHierarchy && !Room.InterStitial.activeInHierarchy)
 		{
 			Room.goToSupermarket();
 		}

@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using Managers;
+using static Managers;
 using UnityEngine;
 
 public class EatFood : MonoBehaviour

@@ -1,4 +1,4 @@
-using Managers;
+using static Managers;
 using UnityEngine;
 using UnityEngine.UI;
 

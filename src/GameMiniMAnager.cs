@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using System.Collections;
 using LitJson;
 using UnityEngine.Purchasing;
-using Stores;
 
 /// <summary>
 /// Launches mini-games from the pet's rooms. Each public Open method sets the mixer volume, clears

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 [Serializable]
-public class Player{
+public class GamexPlayer{
 	
 	public Image panel;
 	public Text text;

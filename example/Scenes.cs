@@ -1,0 +1,143 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Plays the part of the Unity scenes, which are not in the repository: each setup creates the
+/// objects a scene holds and sets the inspector values the game's scripts need; Fill gives every
+/// other inspector reference a blank placeholder, as a scene would hold a real one.
+/// </summary>
+public static class Scenes
+{
+    public static void Register()
+    {
+        Engine.RegisterScene(0, "Loading", LoadingScene);
+        Engine.RegisterScene(1, "Pet", PetScene);
+    }
+
+    static void LoadingScene()
+    {
+        new GameObject("Loading").AddComponent<Loading>();
+        Fill();
+    }
+
+    static void PetScene()
+    {
+        GameObject camera = new GameObject("Main Camera") { tag = "MainCamera" };
+        camera.AddComponent<Camera>();
+        camera.transform.position = new Vector3(0, 0, -10);
+
+        GameObject character = new GameObject("Character");
+        Animator anim = character.AddComponent<Animator>();
+
+        GameObject managers = new GameObject("GameManagers");
+        managers.AddComponent<Managers>();
+        Need(managers.AddComponent<PlayManager>());
+        Need(managers.AddComponent<EatManager>());
+        Need(managers.AddComponent<WCManager>());
+        Need(managers.AddComponent<SleepManager>());
+        managers.GetComponent<PlayerManager>().anim = anim;
+
+        RoomManager room = managers.GetComponent<RoomManager>();
+        room.Character = character;
+        room.CharacterLivingRoomPostion = new Vector3(0, -2, 0);
+        room.CharacterKitchenPostion = new Vector3(0, -2.5f, 0);
+        room.CharacterWCPostion = new Vector3(0, -3, 0);
+        room.CharacterBedRoomPostion = new Vector3(0, -3.5f, 0);
+        room.CharacterLiv2Pos = new Vector3(0, -1.5f, 0);
+        room.PausePosition = new Vector3(0, 100, 0);
+        foreach (FieldInfo f in typeof(RoomManager).GetFields().Where(f => f.FieldType == typeof(Vector3) && (f.Name.Contains("Scal") || f.Name == "MalaLili")))
+            f.SetValue(room, Vector3.one);
+
+        // The supermarket: three shelves of three slots, each a food with its renderer and BuyFood.
+        FoodShelfManager shelves = managers.GetComponent<FoodShelfManager>();
+        shelves.foodTypes = new[] { "desserts", "drinks", "fast-food", "fruits", "meals", "potions", "vegetables" };
+        shelves.foodShelf1 = Row("shelf1 food", 3, typeof(MeshRenderer), typeof(BoxCollider), typeof(BuyFood));
+        shelves.foodShelf2 = Row("shelf2 food", 3, typeof(MeshRenderer), typeof(BoxCollider), typeof(BuyFood));
+        shelves.foodShelf3 = Row("shelf3 food", 3, typeof(MeshRenderer), typeof(BoxCollider), typeof(BuyFood));
+        shelves.foodContainers = Row("food box", 9);
+        shelves.Background = Obj("Background", typeof(MeshRenderer));
+        shelves.foodPrefab = Engine.Prefab("food", typeof(MeshRenderer), typeof(BoxCollider));
+
+        // The kitchen: three plates, each a food the pet can be fed by dragging, with its count.
+        InventoryManager inventory = managers.GetComponent<InventoryManager>();
+        GameObject[] plates = Row("plate food", 3, typeof(MeshRenderer), typeof(BoxCollider), typeof(DragFood));
+        inventory.foodContainers = plates.Select(p => new FoodContainer { container = p, count = Obj(p.name + " count", typeof(Text)).GetComponent<Text>() }).ToList();
+        inventory.PrvaSlika = plates[0];
+        inventory.DrugaSlika = plates[1];
+        inventory.TrecaSlika = plates[2];
+
+        GameObject ads = new GameObject("Ads");
+        ads.AddComponent<adsUnity>();
+        ads.AddComponent<Purchaser>();
+
+        new GameObject("TextManager").AddComponent<TextManager>();
+        GameObject lamp = new GameObject("lamp");
+        lamp.AddComponent<BoxCollider>();
+        lamp.AddComponent<AudioSource>();
+        lamp.AddComponent<LightToggle>();
+        new GameObject("Content");
+        Fill();
+    }
+
+    static GameObject Obj(string name, params Type[] components)
+    {
+        GameObject g = new GameObject(name);
+        foreach (Type t in components) g.AddComponent(t);
+        return g;
+    }
+
+    static GameObject[] Row(string name, int count, params Type[] components) =>
+        Enumerable.Range(1, count).Select(i => Obj(name + " " + i, components)).ToArray();
+
+    static void Need(MonoBehaviour need)
+    {
+        need.GetType().GetField("decSpeed").SetValue(need, 60f);
+        GameObject bar = new GameObject(need.GetType().Name + " slider");
+        Slider slider = bar.AddComponent<Slider>();
+        slider.maxValue = 100;
+        need.GetType().GetField("slid").SetValue(need, slider);
+    }
+
+    /// <summary>
+    /// Gives every empty inspector reference of the scene's scripts a blank placeholder of its type:
+    /// an inactive object for a GameObject, a new object holding the component for a component, a
+    /// blank asset; arrays and lists start empty and strings blank, as Unity serialises them.
+    /// </summary>
+    public static void Fill()
+    {
+        foreach (MonoBehaviour script in Engine.SceneObjects.SelectMany(g => g.GetComponents<MonoBehaviour>()))
+            for (Type t = script.GetType(); t.Assembly != typeof(GameObject).Assembly; t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && f.GetValue(script) == null)
+                        f.SetValue(script, Placeholder(f.FieldType, f.Name));
+    }
+
+    static object Placeholder(Type type, string name)
+    {
+        if (type == typeof(string)) return "";
+        if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
+        if (typeof(IList).IsAssignableFrom(type)) return Activator.CreateInstance(type);
+        if (type.Assembly != typeof(GameObject).Assembly) return null;
+        if (type == typeof(GameObject))
+        {
+            GameObject g = new GameObject(name);
+            g.SetActive(false);
+            return g;
+        }
+        if (type == typeof(Transform)) return new GameObject(name).transform;
+        if (typeof(Component).IsAssignableFrom(type)) return new GameObject(name).AddComponent(type);
+        if (type == typeof(Material)) return new Material((Shader)null) { name = name };
+        if (type == typeof(Texture) || type == typeof(Texture2D)) return new Texture2D(4, 4) { name = name };
+        if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !type.IsAbstract)
+        {
+            var asset = (UnityEngine.Object)Activator.CreateInstance(type, true);
+            asset.name = name;
+            return asset;
+        }
+        return null;
+    }
+}
