@@ -25,7 +25,7 @@ public static class Program
             if (Application.loadedLevel == 1 && !reported)
             {
                 IGameManager[] managers = { Managers.Prefs, Managers.Player, Managers.Database, Managers.Coin, Managers.Level,
-                    Managers.Inventory, Managers.Room, Managers.FoodShelf, Managers.Arrangement, Managers.Wardrobe };
+                    Managers.Inventory, Managers.Room, Managers.FoodShelf, Managers.Arrangement, Managers.Wardrobe, Managers.Notification };
                 string[] waiting = managers.Where(m => m.status != ManagerStatus.Started).Select(m => m.GetType().Name).ToArray();
                 if (waiting.Length > 0)
                 {

@@ -80,6 +80,11 @@ public static class Scenes
         lamp.AddComponent<AudioSource>();
         lamp.AddComponent<LightToggle>();
         new GameObject("Content");
+
+        // The pet listens: AudioVisualizer hears the microphone, MikControl records and plays back.
+        MikControl talk = Obj("Microphone", typeof(MikControl)).GetComponent<MikControl>();
+        talk.aud = talk.GetComponent<AudioSource>();
+        Obj("Listener", typeof(AudioVisualizer));
         Fill();
     }
 

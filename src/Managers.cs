@@ -17,6 +17,7 @@ using System.Collections.Generic;
 
 [RequireComponent(typeof(DatabaseManager))]
 [RequireComponent(typeof(PrefsManager))]
+[RequireComponent(typeof(NotificationManager))]
     
 public class Managers : MonoBehaviour {
 
@@ -31,6 +32,7 @@ public class Managers : MonoBehaviour {
     public static FoodShelfManager FoodShelf { get; private set; }
     public static ArrangementManager Arrangement { get; private set; }
     public static WardrobeMenager Wardrobe { get; private set; }
+    public static NotificationManager Notification { get; private set; }
     
     private List<IGameManager> _startSequence;
 
@@ -49,6 +51,7 @@ public class Managers : MonoBehaviour {
         FoodShelf = GetComponent<FoodShelfManager>();
         Arrangement = GetComponent<ArrangementManager>();
         Wardrobe = GetComponent<WardrobeMenager>();
+        Notification = GetComponent<NotificationManager>();
 
         // Order matters: Prefs and Player start before Database, and Database starts before Level,
         // whose Startup reads the level list.
@@ -65,6 +68,7 @@ public class Managers : MonoBehaviour {
         _startSequence.Add(FoodShelf);
         _startSequence.Add(Arrangement);
         _startSequence.Add(Wardrobe);
+        _startSequence.Add(Notification);
 
         StartCoroutine(StartupManagers());
     }

@@ -137,16 +137,16 @@ public class MikControl : MonoBehaviour {
     
 	public void Recodring(){
 		if(MicControlIcon && !udarac){
-		// && binds tighter than ||, so any one of the three groups is enough. The Normalan3 state
-		// on its own starts a recording.
+		// A recording needs a heard voice (IsRecording) and the pet awake with no panel open, in
+		// one of the listening states.
 		if(Managers.Player.isAwake && AudioVisualizer.IsRecording && !Managers.Room.Presvlacenje1.activeInHierarchy && !Managers.Arrangement.isActiveArrangment &&
 		   !Managers.Room.WC.activeInHierarchy  && !Managers.Wardrobe.isActiveWarderobe && 
-		   Managers.Player.anim.GetCurrentAnimatorStateInfo(0).IsName("Normalan2") ||
+		   (Managers.Player.anim.GetCurrentAnimatorStateInfo(0).IsName("Normalan2") ||
 		   
 		   Managers.Player.anim.GetCurrentAnimatorStateInfo(0).IsName("Normalan3") ||
 
 			(!Managers.Room.WC.activeInHierarchy  && !Managers.Wardrobe.isActiveWarderobe && 
-		   (Managers.Player.anim.GetCurrentAnimatorStateInfo(0).IsName("Normalan2") || Managers.Player.anim.GetCurrentAnimatorStateInfo(0).IsName("SpavacaIdleBudan 0 0")))
+		   (Managers.Player.anim.GetCurrentAnimatorStateInfo(0).IsName("Normalan2") || Managers.Player.anim.GetCurrentAnimatorStateInfo(0).IsName("SpavacaIdleBudan 0 0"))))
 		   
 		   )
 			{

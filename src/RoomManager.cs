@@ -2335,6 +2335,18 @@ public class RoomManager : MonoBehaviour,IGameManager {
             InvokeRepeating("Baners", 0f, 16f);
         }
     }
+    /// <summary>
+    /// Offline, the three house banners take the ad banner's place, one at a time in turn.
+    /// </summary>
+    void Baners()
+    {
+        GameObject[] baners = { Baner1, Baner2, Baner3 };
+        for (int i = 0; i < baners.Length; i++)
+        {
+            baners[i].SetActive(i == adsUnity.Banneri);
+        }
+        adsUnity.Banneri = (adsUnity.Banneri + 1) % baners.Length;
+    }
     IEnumerator SminkanjeGo(float Vremence)
     {
 

@@ -33,7 +33,7 @@ public abstract class GameTest : IDisposable
     {
         Exception[] thrown = Engine.Exceptions.ToArray();
         Engine.Reset();
-        Directory.Delete(saves, true);
+        if (Directory.Exists(saves)) Directory.Delete(saves, true);
         Assert.Empty(thrown);
     }
 }

@@ -74,7 +74,7 @@ namespace UnityEngine
         /// <summary>A prefab the scene refers to: a template outside the scene that Instantiate copies (active).</summary>
         public static GameObject Prefab(string name, params Type[] components)
         {
-            var p = new GameObject(name) { activeSelf = false, keep = true, prefab = true };
+            var p = new GameObject(name) { selfActive = false, keep = true, prefab = true };
             foreach (Type t in components) p.AddComponent(t);
             return p;
         }
@@ -136,6 +136,8 @@ namespace UnityEngine
             PlayerPrefs.Reload();
             Application.Reset();
             AndroidJavaObject.Calls.Clear();
+            Random.Source = new System.Random();
+            Microphone.Input = i => 0f;
         }
 
         // ---- lifecycle ----
@@ -155,7 +157,7 @@ namespace UnityEngine
         }
 
         static IEnumerable<MonoBehaviour> Subtree(GameObject g) =>
-            g.components.OfType<MonoBehaviour>().ToList().Concat(g.transform.children.ToList().Where(c => c.gameObject.activeSelf).SelectMany(c => Subtree(c.gameObject)));
+            g.components.OfType<MonoBehaviour>().ToList().Concat(g.transform.children.ToList().Where(c => c.gameObject.selfActive).SelectMany(c => Subtree(c.gameObject)));
 
         internal static void Activated(GameObject g)
         {

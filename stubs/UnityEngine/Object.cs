@@ -99,12 +99,13 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool activeSelf = true;
+        internal bool selfActive = true;
+        public bool activeSelf => selfActive;
         internal bool keep, prefab;
         public Transform transform { get; private set; }
         public GameObject gameObject => this;
         public string tag { get; set; } = "Untagged";
-        public bool activeInHierarchy => !destroyed && activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public bool activeInHierarchy => !destroyed && selfActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name)
@@ -125,10 +126,10 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
-            if (activeSelf == value) return;
+            if (selfActive == value) return;
             bool before = activeInHierarchy;
             if (!value && before) Engine.Deactivating(this);
-            activeSelf = value;
+            selfActive = value;
             if (value && activeInHierarchy) Engine.Activated(this);
         }
 
@@ -370,7 +371,7 @@ namespace UnityEngine
             var t = (Transform)src.transform.ShallowClone();
             typeof(Transform).GetField("children", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(t, new List<Transform>());
             typeof(Transform).GetField("_parent", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(t, null);
-            var go = new GameObject(src.name, t) { tag = src.tag, activeSelf = src.activeSelf || src.prefab };
+            var go = new GameObject(src.name, t) { tag = src.tag, selfActive = src.selfActive || src.prefab };
             if (parent != null) t.SetParent(parent, false);
             map[src] = go;
             map[src.transform] = t;
