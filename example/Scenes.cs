@@ -66,9 +66,48 @@ public static class Scenes
         InventoryManager inventory = managers.GetComponent<InventoryManager>();
         GameObject[] plates = Row("plate food", 3, typeof(MeshRenderer), typeof(BoxCollider), typeof(DragFood));
         inventory.foodContainers = plates.Select(p => new FoodContainer { container = p, count = Obj(p.name + " count", typeof(Text)).GetComponent<Text>() }).ToList();
+        foreach (GameObject p in plates) p.GetComponent<MeshRenderer>().enabled = false;
         inventory.PrvaSlika = plates[0];
         inventory.DrugaSlika = plates[1];
         inventory.TrecaSlika = plates[2];
+
+        // The rooms, with what the player taps in them: doors, the camera rigs that pan and pick
+        // what was tapped, and the gift chests.
+        room.livingRoom = Obj("LivingRoom");
+        Child(room.livingRoom, "WcDoor", typeof(BoxCollider), typeof(gotowc)).transform.position = new Vector3(-2, 3, 0);
+        Child(room.livingRoom, "BedroomDoor", typeof(BoxCollider), typeof(gotobedroom)).transform.position = new Vector3(2, 3, 0);
+        Child(room.livingRoom, "CameraRig", typeof(cam_scroll2));
+        Child(room.livingRoom, "SobaKucica", typeof(BoxCollider)).transform.position = new Vector3(-2, -4, 0);
+        Child(room.livingRoom, "Chest", typeof(BoxCollider), typeof(Gift)).transform.position = new Vector3(2, -4, 0);
+        room.LivingRoom2 = Obj("LivingRoom2");
+        Child(room.LivingRoom2, "CameraRig2", typeof(cam_scroll3));
+        Child(room.LivingRoom2, "vrata-wc", typeof(BoxCollider)).transform.position = new Vector3(-2, 3, 0);
+        Child(room.LivingRoom2, "vrata1", typeof(BoxCollider)).transform.position = new Vector3(2, 3, 0);
+        Child(room.LivingRoom2, "LivingChest", typeof(BoxCollider), typeof(Gift12)).transform.position = new Vector3(2, -4, 0);
+        foreach (Component c in Engine.SceneObjects.SelectMany(g => g.GetComponents<Component>()))
+            c.GetType().GetField("CameraMrda")?.SetValue(c, camera);
+        foreach (GameObject r in new[] { room.livingRoom, room.LivingRoom2 }) r.SetActive(false);
+
+        // The need popups show their percentage in a child text.
+        foreach (string need in new[] { "play", "eat", "wc", "sleep" })
+        {
+            GameObject popup = Obj(need + "Percentage");
+            Child(popup, need + " percent", typeof(Text));
+            popup.SetActive(false);
+            typeof(RoomManager).GetField(need + "Percentage").SetValue(room, popup);
+        }
+
+        // The age gate: a room holding the panel with the year picker and the child-mode question.
+        room.AgeGeneratorSoba = Obj("AgeRoom");
+        room.Age = Child(room.AgeGeneratorSoba, "Age", typeof(AgeGenerator));
+        AgeGenerator age = room.Age.GetComponent<AgeGenerator>();
+        age.AgeGenerator1 = Child(room.Age, "AgePicker");
+        age.ChildModeObject = Child(room.Age, "ChildModeQuestion");
+        age.ChildModeObject.SetActive(false);
+        (age.Number1, age.Number2, age.Number3, age.SadasnjaGodina) = (1999, 2000, 2001, 2004);
+        room.AgeGeneratorSoba.SetActive(false);
+
+        new GameObject("Mops") { tag = "MOPS" }.AddComponent<Animator>();
 
         GameObject ads = new GameObject("Ads");
         ads.AddComponent<adsUnity>();
@@ -79,7 +118,9 @@ public static class Scenes
         lamp.AddComponent<BoxCollider>();
         lamp.AddComponent<AudioSource>();
         lamp.AddComponent<LightToggle>();
-        new GameObject("Content");
+        room.MiniGamesSoba = Obj("MiniGamesRoom");
+        Child(room.MiniGamesSoba, "Content", typeof(RectTransform));
+        room.MiniGamesSoba.SetActive(false);
 
         // The pet listens: AudioVisualizer hears the microphone, MikControl records and plays back.
         MikControl talk = Obj("Microphone", typeof(MikControl)).GetComponent<MikControl>();
@@ -92,6 +133,13 @@ public static class Scenes
     {
         GameObject g = new GameObject(name);
         foreach (Type t in components) g.AddComponent(t);
+        return g;
+    }
+
+    static GameObject Child(GameObject parent, string name, params Type[] components)
+    {
+        GameObject g = Obj(name, components);
+        g.transform.SetParent(parent.transform, false);
         return g;
     }
 

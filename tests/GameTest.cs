@@ -20,10 +20,19 @@ public abstract class GameTest : IDisposable
         Scenes.Register();
     }
 
-    /// <summary>Starts at scene 0 and runs until the pet scene has started; a played-before save skips the tutorial.</summary>
+    /// <summary>
+    /// Starts at scene 0 and runs until the pet scene has started. A played-before save skips the
+    /// tutorial and holds a pet that is awake with every need at 80, saved just now.
+    /// </summary>
     protected void StartGame(bool playedBefore = true)
     {
-        if (playedBefore) PlayerPrefs.SetInt("firstLaunch", 1);
+        if (playedBefore)
+        {
+            PlayerPrefs.SetInt("firstLaunch", 1);
+            PlayerPrefs.SetInt("isAwake", 1);
+            PlayerPrefs.SetInt("timeOnSave", (int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+            foreach (string need in new[] { "playValue", "eatValue", "wcValue", "sleepValue" }) PlayerPrefs.SetFloat(need, 80);
+        }
         Engine.LoadScene(0);
         Engine.Run(2);
         Assert.Equal(1, Application.loadedLevel);

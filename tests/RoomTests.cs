@@ -1,0 +1,139 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class RoomTests : GameTest
+{
+    RoomManager Room => Managers.Room;
+    GameObject[] Rooms => new[] { Room.livingRoom, Room.LivingRoom2, Room.Kitchen, Room.WC, Room.BedRoom, Room.Supermarket,
+        Room.SettingsSoba, Room.MiniGamesSoba, Room.Presvlacenje1 };
+    GameObject Shown => Assert.Single(Rooms, r => r.activeInHierarchy);
+
+    [Fact]
+    public void EachRoomIsShownAloneWithThePetPlacedAndIsRestoredOnRestart()
+    {
+        StartGame();
+        Room.goToKitchen();
+        Assert.Same(Room.Kitchen, Shown);
+        Room.goToSupermarket();
+        Assert.Same(Room.Supermarket, Shown);
+        Room.goToWC();
+        Assert.Same(Room.WC, Shown);
+        Assert.Equal(Room.CharacterWCPostion, Room.Character.transform.position);
+        Room.GoToLivingRoom2();
+        Assert.Same(Room.LivingRoom2, Shown);
+        Room.gotoMiniGames();
+        Assert.Same(Room.MiniGamesSoba, Shown);
+        Room.gotoSettings();
+        Assert.Same(Room.SettingsSoba, Shown);
+        Room.goToLivingRoom();
+        Assert.Same(Room.livingRoom, Shown);
+        Room.goToPresvlacenje();
+        Assert.Same(Room.Presvlacenje1, Shown);
+        Room.goToLivingRoom();
+        Room.goToBedRoom();
+        Assert.Same(Room.BedRoom, Shown);
+        Assert.Equal(Room.CharacterBedRoomPostion, Room.Character.transform.position);
+        Engine.Run(1);
+        Assert.Equal(4, PlayerPrefs.GetInt("lastLoadedRoom"));
+
+        Engine.Focus(false);
+        Engine.Reset();
+        Scenes.Register();
+        Engine.LoadScene(0);
+        Engine.Run(2);
+        Assert.Same(Room.BedRoom, Shown);
+    }
+
+    [Fact]
+    public void LeavingTheBedroomWakesASleepingPet()
+    {
+        StartGame();
+        Room.goToBedRoom();
+        GameObject.Find("lamp").SendMessage("Toggle");
+        Assert.False(Managers.Player.isAwake);
+        Room.goToKitchen();
+        Assert.True(Managers.Player.isAwake);
+        Assert.True(GameObject.Find("lamp").GetComponent<Light>().enabled);
+    }
+
+    [Fact]
+    public void DoorTapsAndCameraRigTapsGoWhereTheyLead()
+    {
+        StartGame();
+        Engine.Tap(GameObject.Find("WcDoor"));
+        Assert.Same(Room.WC, Shown);
+        Room.goToLivingRoom();
+        Engine.Tap(GameObject.Find("BedroomDoor"));
+        Assert.Same(Room.BedRoom, Shown);
+        Room.goToLivingRoom();
+        Engine.Tap(GameObject.Find("SobaKucica"));
+        Assert.Same(Room.LivingRoom2, Shown);
+        Engine.Tap(GameObject.Find("vrata-wc"));
+        Assert.Same(Room.WC, Shown);
+        Room.GoToLivingRoom2();
+        Engine.Tap(GameObject.Find("vrata1"));
+        Assert.Same(Room.BedRoom, Shown);
+    }
+
+    [Fact]
+    public void ADragPansTheCameraWithinItsLimits()
+    {
+        StartGame();
+        Transform rig = GameObject.Find("CameraRig").transform;
+        GameObject start = GameObject.Find("SobaKucica");
+        Engine.MouseDownAt(Camera.main.WorldToScreenPoint(start.transform.position));
+        for (int i = 0; i < 30; i++)
+        {
+            Engine.MouseMove(start.transform.position + new Vector3(i * 2f, 0, 0));
+            Engine.Step();
+        }
+        Engine.MouseUp();
+        Engine.Run(1);
+        Assert.True(rig.position.x <= -18 + 0.01f && rig.position.x >= -22);
+        Assert.True(Camera.main.transform.position.x < -10);
+        Assert.Same(Room.livingRoom, Shown);
+    }
+
+    [Fact]
+    public void EscapeOpensTheQuitPanelQuitSavesAndNoQuitGoesBack()
+    {
+        StartGame();
+        Engine.Key(KeyCode.Escape);          // first it closes the ad panel shown after loading
+        Engine.Run(0.5f);
+        Assert.False(Room.InterStitial.activeSelf);
+        Engine.Key(KeyCode.Escape);
+        Assert.True(Room.QuitPanel.activeSelf);
+        Assert.True(Room.OpenPause);
+        Room.NoQuit();
+        Assert.False(Room.QuitPanel.activeSelf);
+        Assert.Same(Room.livingRoom, Shown);
+        Assert.Equal(Room.CharacterLivingRoomPostion, Room.Character.transform.position);
+        Engine.Key(KeyCode.Escape);
+        Room.Quit();
+        Assert.True(Application.HasQuit);
+    }
+
+    [Fact]
+    public void EscapeClosesTheSettingsRoom()
+    {
+        StartGame();
+        Room.CloseInterStitial();
+        Room.gotoSettings();
+        Engine.Key(KeyCode.Escape);
+        Engine.Run(0.5f);
+        Assert.Same(Room.livingRoom, Shown);
+        Assert.False(Room.QuitPanel.activeSelf);
+    }
+
+    [Fact]
+    public void ANeedButtonShowsItsPercentageThenHidesIt()
+    {
+        StartGame();
+        Engine.Run(3);
+        Room.UpaliEatProcente();
+        Assert.True(Room.eatPercentage.activeSelf);
+        Engine.Run(6);
+        Assert.False(Room.eatPercentage.activeSelf);
+    }
+}
