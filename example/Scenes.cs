@@ -54,7 +54,7 @@ public static class Scenes
 
         // The supermarket: three shelves of three slots, each a food with its renderer and BuyFood.
         FoodShelfManager shelves = managers.GetComponent<FoodShelfManager>();
-        shelves.foodTypes = new[] { "desserts", "drinks", "fast-food", "fruits", "meals", "potions", "vegetables" };
+        shelves.foodTypes = new[] { "desserts", "drinks", "fast-food", "fruits", "meals", "vegetables", "potions" };
         shelves.foodShelf1 = Row("shelf1 food", 3, typeof(MeshRenderer), typeof(BoxCollider), typeof(BuyFood));
         shelves.foodShelf2 = Row("shelf2 food", 3, typeof(MeshRenderer), typeof(BoxCollider), typeof(BuyFood));
         shelves.foodShelf3 = Row("shelf3 food", 3, typeof(MeshRenderer), typeof(BoxCollider), typeof(BuyFood));
@@ -66,7 +66,23 @@ public static class Scenes
         InventoryManager inventory = managers.GetComponent<InventoryManager>();
         GameObject[] plates = Row("plate food", 3, typeof(MeshRenderer), typeof(BoxCollider), typeof(DragFood));
         inventory.foodContainers = plates.Select(p => new FoodContainer { container = p, count = Obj(p.name + " count", typeof(Text)).GetComponent<Text>() }).ToList();
-        foreach (GameObject p in plates) p.GetComponent<MeshRenderer>().enabled = false;
+        foreach (GameObject p in plates)
+        {
+            p.tag = "food";
+            p.transform.position = new Vector3(-1 + Array.IndexOf(plates, p), -4, 0);
+            p.GetComponent<MeshRenderer>().enabled = false;
+        }
+        // The pet's mouth takes the food dragged to it; its eyes follow the food.
+        GameObject mouth = Child(character, "Mouth", typeof(BoxCollider), typeof(EatFood));
+        mouth.transform.position = new Vector3(0, 1, 0);
+        managers.GetComponent<PlayerManager>().eatCollider = room.eatCollider = mouth;
+        Child(character, "RightEye", typeof(Rotatedesno));
+        Child(character, "LeftEye", typeof(Rotatelevo));
+        Child(character, "Head", typeof(Rotateaj));
+        Child(character, "Eyes", typeof(RotateEyes));
+        room.Kitchen = Obj("Kitchen");
+        Child(room.Kitchen, "Fridge", typeof(BoxCollider), typeof(ClickOnFridge));
+        room.Kitchen.SetActive(false);
         inventory.PrvaSlika = plates[0];
         inventory.DrugaSlika = plates[1];
         inventory.TrecaSlika = plates[2];

@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Purchase reward. Each AddItem call grants one unit: 5 Max, 10 Energy, 10 Hungry and 1 Sleep
-/// potion. The item names are passed as they stand.
+/// potion, under the potions' food ids.
 /// </summary>
 public class Buying : MonoBehaviour
 {
@@ -27,41 +27,41 @@ public class Buying : MonoBehaviour
     }
     void SleepPotions()
     {
-        Managers.Inventory.AddItem("Food-potions-4-Sleep-Potion");
+        Managers.Inventory.AddItem("food-potions-4-Sleep-Potion");
     }
     void MaxPotions()
     {
-        Managers.Inventory.AddItem("Food-potions-3-Max-Potion");
-        Managers.Inventory.AddItem("Food-potions-3-Max-Potion");
-        Managers.Inventory.AddItem("Food-potions-3-Max-Potion");
-        Managers.Inventory.AddItem("Food-potions-3-Max-Potion");
-        Managers.Inventory.AddItem("Food-potions-3-Max-Potion");
+        Managers.Inventory.AddItem("food-potions-3-Max-Potion");
+        Managers.Inventory.AddItem("food-potions-3-Max-Potion");
+        Managers.Inventory.AddItem("food-potions-3-Max-Potion");
+        Managers.Inventory.AddItem("food-potions-3-Max-Potion");
+        Managers.Inventory.AddItem("food-potions-3-Max-Potion");
     }
 
     void Energy()
     {
-        Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
-        Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
-        Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
-        Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
-        Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
-        Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
-        Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
-        Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
-        Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
-        Managers.Inventory.AddItem("Food-potions-1-Energy-Potion");
+        Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
+        Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
+        Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
+        Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
+        Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
+        Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
+        Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
+        Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
+        Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
+        Managers.Inventory.AddItem("food-potions-1-Energy-Potion");
     }
     void Food()
     {
-        Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
-        Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
-        Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
-        Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
-        Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
-        Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
-        Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
-        Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
-        Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
-        Managers.Inventory.AddItem("Food-potions-2-Hungry-Potion");
+        Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
+        Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
+        Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
+        Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
+        Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
+        Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
+        Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
+        Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
+        Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
+        Managers.Inventory.AddItem("food-potions-2-Hungry-Potion");
     }
 }

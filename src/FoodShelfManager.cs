@@ -111,12 +111,12 @@ public class FoodShelfManager : MonoBehaviour, IGameManager
         ShelfRestor1_1.SetActive(true);
         ShelfRestor1_2.SetActive(true);
         ShelfRestor1_3.SetActive(true);
-        ShelfRestor1_1.SetActive(true);
-        ShelfRestor1_2.SetActive(true);
-        ShelfRestor1_3.SetActive(true);
-        ShelfRestor1_1.SetActive(true);
-        ShelfRestor1_2.SetActive(true);
-        ShelfRestor1_3.SetActive(true);
+        ShelfRestor2_1.SetActive(true);
+        ShelfRestor2_2.SetActive(true);
+        ShelfRestor2_3.SetActive(true);
+        ShelfRestor3_1.SetActive(true);
+        ShelfRestor3_2.SetActive(true);
+        ShelfRestor3_3.SetActive(true);
 
 
         var newMat = Resources.Load("BackStandard", typeof(Material)) as Material;
@@ -236,12 +236,12 @@ public class FoodShelfManager : MonoBehaviour, IGameManager
             ShelfRestor1_1.SetActive(false);
             ShelfRestor1_2.SetActive(false);
             ShelfRestor1_3.SetActive(false);
-            ShelfRestor1_1.SetActive(false);
-            ShelfRestor1_2.SetActive(false);
-            ShelfRestor1_3.SetActive(false);
-            ShelfRestor1_1.SetActive(false);
-            ShelfRestor1_2.SetActive(false);
-            ShelfRestor1_3.SetActive(false);
+            ShelfRestor2_1.SetActive(false);
+            ShelfRestor2_2.SetActive(false);
+            ShelfRestor2_3.SetActive(false);
+            ShelfRestor3_1.SetActive(false);
+            ShelfRestor3_2.SetActive(false);
+            ShelfRestor3_3.SetActive(false);
             // Both branches advance the shelf 2 counter by one, so the cleanup below leaves one
             // more shelf 2 slot alone.
             _shelf2Cnt++;//next shelf2 spot
@@ -287,12 +287,12 @@ public class FoodShelfManager : MonoBehaviour, IGameManager
             ShelfRestor1_1.SetActive(true);
             ShelfRestor1_2.SetActive(true);
             ShelfRestor1_3.SetActive(true);
-            ShelfRestor1_1.SetActive(true);
-            ShelfRestor1_2.SetActive(true);
-            ShelfRestor1_3.SetActive(true);
-            ShelfRestor1_1.SetActive(true);
-            ShelfRestor1_2.SetActive(true);
-            ShelfRestor1_3.SetActive(true);
+            ShelfRestor2_1.SetActive(true);
+            ShelfRestor2_2.SetActive(true);
+            ShelfRestor2_3.SetActive(true);
+            ShelfRestor3_1.SetActive(true);
+            ShelfRestor3_2.SetActive(true);
+            ShelfRestor3_3.SetActive(true);
             _shelf2Cnt++;//next shelf2 spot
 
             // Outside the potion layout these three slots are shown again before the cleanup below
@@ -318,12 +318,12 @@ public class FoodShelfManager : MonoBehaviour, IGameManager
         while (_shelf2Cnt < foodShelf2.Length - 1)
         {
             _shelf2Cnt = _shelf2Cnt + 1;
-            foodShelf2[_shelf1Cnt - 1].GetComponent<MeshRenderer>().enabled = false;
+            foodShelf2[_shelf2Cnt - 1].GetComponent<MeshRenderer>().enabled = false;
         }
         while (_shelf3Cnt < foodShelf3.Length - 1)
         {
             _shelf3Cnt = _shelf3Cnt + 1;
-            foodShelf3[_shelf1Cnt - 1].GetComponent<MeshRenderer>().enabled = false;
+            foodShelf3[_shelf3Cnt - 1].GetComponent<MeshRenderer>().enabled = false;
         }
         // Counts hidden slots per shelf. When exactly two are hidden, the food in slot 0 is moved
         // to slot 1, so a lone item stands in the middle.
