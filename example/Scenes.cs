@@ -80,6 +80,58 @@ public static class Scenes
         Child(character, "LeftEye", typeof(Rotatelevo));
         Child(character, "Head", typeof(Rotateaj));
         Child(character, "Eyes", typeof(RotateEyes));
+        // The places on the pet that take touches.
+        room.playCollider = Child(character, "play-collider", typeof(BoxCollider), typeof(Play));
+        room.headCollider = Child(character, "head-collider", typeof(BoxCollider), typeof(HeadTouch));
+        room.footCollider = Child(character, "foot-collider", typeof(BoxCollider), typeof(foottouchl));
+        room.footCollider2 = Child(character, "hand-collider", typeof(BoxCollider), typeof(HandTouch));
+        Child(character, "left-cheek", typeof(BoxCollider), typeof(LeviSamar));
+        Child(character, "right-cheek", typeof(BoxCollider), typeof(DesniSamar));
+        foreach (var (part, y) in new[] { (room.playCollider, -1f), (room.headCollider, 2.5f), (room.footCollider, -2.5f), (room.footCollider2, -1.5f) })
+            part.transform.localPosition = new Vector3(part == room.footCollider2 ? 1.5f : 0, y, 0);
+
+        // The bath: soaps and the shower, the dirt they wash off and the bubbles on the pet.
+        room.WC = Obj("WC");
+        room.soapCollider = Child(character, "soap-collider", typeof(BoxCollider));
+        room.soapCollider.transform.position = new Vector3(0, 0, -1);
+        GameObject bubbles = Child(character, "Bubbles");
+        foreach (GameObject b in Enumerable.Range(1, 5).Select(i => Child(bubbles, "bubble " + i, typeof(MeshRenderer), typeof(SphereCollider), typeof(Animator))))
+        {
+            b.tag = "sope-sphere";
+            b.GetComponent<MeshRenderer>().enabled = false;
+        }
+        Soap soap = Child(room.WC, "Soap", typeof(SpriteRenderer), typeof(BoxCollider), typeof(AudioSource), typeof(Soap)).GetComponent<Soap>();
+        soap.tag = "sapun";
+        soap.transform.position = new Vector3(2, -3, 0);
+        Soap1 sponge = Child(room.WC, "Sponge", typeof(SpriteRenderer), typeof(BoxCollider), typeof(AudioSource), typeof(Soap1)).GetComponent<Soap1>();
+        sponge.transform.position = new Vector3(-2, -3, 0);
+        foreach (MonoBehaviour s in new MonoBehaviour[] { soap, sponge })
+            foreach (var (field, part) in new[] { ("soapCollider", room.soapCollider), ("playCollider", room.playCollider), ("eatCollider", mouth), ("HeadCollider", room.headCollider) })
+                s.GetType().GetField(field).SetValue(s, part);
+        sponge.soapSphere = Engine.Prefab("SoapSphere", typeof(MeshRenderer), typeof(SphereCollider), typeof(Animator));
+        sponge.soapSphere.tag = "sope-sphere";
+        sponge.EmptySapun = Child(character, "Foam");
+        ShowerController shower = Child(room.WC, "Shower", typeof(BoxCollider), typeof(AudioSource), typeof(Animator), typeof(ShowerController)).GetComponent<ShowerController>();
+        shower.transform.position = new Vector3(0, 7, 0);
+        shower.soap = soap;
+        shower.Unistivac = Engine.Prefab("Unistivac", typeof(BoxCollider));
+        shower.Unistivac.tag = "Unistivac";
+        foreach (Type dirt in new[] { typeof(UnistyTrigger), typeof(UnistyTrigger1), typeof(UnistyTrigger2), typeof(UnistyTrigger3) })
+            Child(room.WC, dirt.Name, typeof(BoxCollider), typeof(MeshRenderer), typeof(Animator), dirt);
+        Child(room.WC, "Drain", typeof(BoxCollider), typeof(BubbleDestroyer));
+        Child(room.WC, "Towel", typeof(BoxCollider), typeof(DestroySoap));
+        Child(room.WC, "Toilet", typeof(MeshRenderer), typeof(StrokaTekstura));
+        Child(room.WC, "Curtain", typeof(BoxCollider), typeof(Animator), typeof(DragObject));
+        Child(room.WC, "SlidingDoor", typeof(AudioSource), typeof(DragHor)).GetComponent<DragHor>().XlockMax = 3;
+        room.WC.SetActive(false);
+
+        // The bedroom: a second lamp, the light of the rooms and the sleep potion offer.
+        room.BedRoom = Obj("BedRoom");
+        Child(room.BedRoom, "BedLamp", typeof(AudioSource), typeof(LightTogglelampa));
+        room.BedRoom.SetActive(false);
+        Obj("Lights", typeof(LightsManager));
+        Obj("SleepPotionOffer", typeof(NapitakSpavanje));
+
         room.Kitchen = Obj("Kitchen");
         Child(room.Kitchen, "Fridge", typeof(BoxCollider), typeof(ClickOnFridge));
         room.Kitchen.SetActive(false);

@@ -50,9 +50,7 @@ public class WCManager : MonoBehaviour
     public void Stopiraj()
     {
         incValueCoroutineIsRunning = false;
-        // Stopping by name only affects coroutines started with the string overload, so this flag
-        // reset may leave a running IncValue going.
-        StopCoroutine("IncValue");
+        StopCoroutine(IncValueCorutine);
         Debug.Log("STOPIRAJJJJJ");
     }
 
@@ -118,7 +116,7 @@ public class WCManager : MonoBehaviour
 
         if (!incValueCoroutineIsRunning)
         {
-            StartCoroutine(IncValue());
+            IncValueCorutine = StartCoroutine(IncValue());
         }
         SetPercentageText();
         if (!decValueCoroutineIsRunning)
