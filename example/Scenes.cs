@@ -3,6 +3,7 @@ using System.Collections;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Audio;
 using UnityEngine.UI;
 
 /// <summary>
@@ -82,9 +83,11 @@ public static class Scenes
         Child(character, "Eyes", typeof(RotateEyes));
         // The places on the pet that take touches.
         room.playCollider = Child(character, "play-collider", typeof(BoxCollider), typeof(Play));
-        room.headCollider = Child(character, "head-collider", typeof(BoxCollider), typeof(HeadTouch));
+        room.headCollider = Child(character, "head-collider (1)", typeof(BoxCollider), typeof(HeadTouch));
         room.footCollider = Child(character, "foot-collider", typeof(BoxCollider), typeof(foottouchl));
         room.footCollider2 = Child(character, "hand-collider", typeof(BoxCollider), typeof(HandTouch));
+        room.footCollider2.GetComponent<HandTouch>().Grebe = Obj("Grebe", typeof(RectTransform));
+        room.footCollider2.GetComponent<HandTouch>().Grebe.SetActive(false);
         Child(character, "left-cheek", typeof(BoxCollider), typeof(LeviSamar));
         Child(character, "right-cheek", typeof(BoxCollider), typeof(DesniSamar));
         foreach (var (part, y) in new[] { (room.playCollider, -1f), (room.headCollider, 2.5f), (room.footCollider, -2.5f), (room.footCollider2, -1.5f) })
@@ -152,8 +155,12 @@ public static class Scenes
         Child(room.LivingRoom2, "vrata-wc", typeof(BoxCollider)).transform.position = new Vector3(-2, 3, 0);
         Child(room.LivingRoom2, "vrata1", typeof(BoxCollider)).transform.position = new Vector3(2, 3, 0);
         Child(room.LivingRoom2, "LivingChest", typeof(BoxCollider), typeof(Gift12)).transform.position = new Vector3(2, -4, 0);
-        foreach (Component c in Engine.SceneObjects.SelectMany(g => g.GetComponents<Component>()))
-            c.GetType().GetField("CameraMrda")?.SetValue(c, camera);
+        character.AddComponent<CharacterSoundPlayer>();
+        new GameObject("SoundToggle").AddComponent<MicControlC>();
+        room.SettingsSoba = Obj("SettingsRoom");
+        foreach (Type click in new[] { typeof(UISoundPlayer), typeof(RSoundPlay), typeof(SettingsSoundPlayer), typeof(ZSound) })
+            Child(room.SettingsSoba, click.Name, typeof(AudioSource), click);
+        room.SettingsSoba.SetActive(false);
         foreach (GameObject r in new[] { room.livingRoom, room.LivingRoom2 }) r.SetActive(false);
 
         // The need popups show their percentage in a child text.
@@ -194,6 +201,14 @@ public static class Scenes
         MikControl talk = Obj("Microphone", typeof(MikControl)).GetComponent<MikControl>();
         talk.aud = talk.GetComponent<AudioSource>();
         Obj("Listener", typeof(AudioVisualizer));
+
+        // One camera and one audio mixer serve every script that names them.
+        AudioMixer mixer = new AudioMixer { name = "Mixer" };
+        foreach (Component c in Engine.SceneObjects.SelectMany(g => g.GetComponents<Component>()))
+        {
+            c.GetType().GetField("CameraMrda")?.SetValue(c, camera);
+            if (c.GetType().GetField("mixer")?.FieldType == typeof(AudioMixer)) c.GetType().GetField("mixer").SetValue(c, mixer);
+        }
         Fill();
     }
 

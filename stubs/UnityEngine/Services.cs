@@ -132,5 +132,16 @@ namespace UnityEngine.UI
         public float value { get => _value; set => _value = Mathf.Clamp(value, minValue, maxValue); }
     }
 
-    public class Toggle : Selectable { public bool isOn { get; set; } }
+    /// <summary>A toggle; setting isOn to a new value, or a submit (a press), runs the handlers a scene wires to it.</summary>
+    public class Toggle : Selectable, ISubmitHandler
+    {
+        bool on;
+        public readonly List<Action<bool>> onValueChanged = new List<Action<bool>>();
+        public bool isOn
+        {
+            get => on;
+            set { if (on == value) return; on = value; foreach (Action<bool> a in onValueChanged.ToArray()) a(value); }
+        }
+        public void OnSubmit(BaseEventData eventData) { if (interactable) isOn = !isOn; }
+    }
 }
