@@ -184,6 +184,24 @@ public static class Scenes
 
         new GameObject("Mops") { tag = "MOPS" }.AddComponent<Animator>();
 
+        // The level-up canvas lists the new level's items, each a copy of the UIItem prefab.
+        LevelManager levels = managers.GetComponent<LevelManager>();
+        levels.UIItem = Engine.Prefab("UIItem");
+        Child(levels.UIItem, "Text", typeof(Text));
+        Child(levels.UIItem, "Image", typeof(Image));
+
+        // The daily reward, the prize wheel with its named segments, and the share buttons.
+        Obj("DailyReward", typeof(DailyManager));
+        GameObject wheel = Obj("Wheel", typeof(BoxCollider), typeof(Rulet));
+        GameObject circle = Child(wheel, "Circle");
+        foreach (string segment in new[] { "5", "500", "NapitakSrecan", "300", "Spavanje", "100", "Max", "1000", "20", "30", "Jedenje", "15" })
+            Child(circle, segment, typeof(BoxCollider));
+        wheel.GetComponent<Rulet>().Circle = circle;
+        wheel.SetActive(false);
+        Child(room.SettingsSoba, "Share", typeof(BoxCollider), typeof(AudioSource), typeof(btnShare)).transform.position = new Vector3(2.5f, 4.5f, -5);
+        Child(room.SettingsSoba, "MoreGames", typeof(BoxCollider), typeof(btnMoreGames)).transform.position = new Vector3(-2.5f, 4.5f, -5);
+        Obj("BannerButtons", typeof(sakrijvidi));
+
         GameObject ads = new GameObject("Ads");
         ads.AddComponent<adsUnity>();
         ads.AddComponent<Purchaser>();

@@ -57,6 +57,7 @@ public class DailyManager : MonoBehaviour
 
 	private void Init()
 	{
+		currentDate = DateTime.UtcNow;
 		if (!PlayerPrefs.HasKey("firstLaunch"))
 		{
 			Days = 0;
@@ -64,15 +65,13 @@ public class DailyManager : MonoBehaviour
 		}
 		else
 		{
-			currentDate = DateTime.UtcNow;
-			long dateData2 = Convert.ToInt64(PlayerPrefs.GetString("sysString"));
+			long dateData2 = Convert.ToInt64(PlayerPrefs.GetString("sysString", currentDate.ToBinary().ToString()));
 			DateTime oldDate2 = DateTime.FromBinary(dateData2);
 			// Elapsed time since the last quit, using the UTC binary timestamp written in
 			// OnApplicationQuit.
 			difference = currentDate.Subtract(oldDate2);
-			// TimeSpan.Seconds is only the 0–59 seconds component, not the total, so a 90-second
-			// gap adds 30.
-			diffloat += difference.Seconds;
+			// With no stored quit time yet, no time has passed.
+			diffloat += (int)difference.TotalSeconds;
 			PlayerPrefs.SetInt("difference", diffloat);
 			// Past 160000 accumulated seconds the streak resets to day zero.
 			if ((float)diffloat > 160000f)
@@ -163,11 +162,10 @@ public class DailyManager : MonoBehaviour
 
 	private void OnApplicationQuit()
 	{
-		// Measured from currentDate, which is set only when Init found a stored "sysString"; on a
-		// first launch it is still default(DateTime).
+		// The time played since Init counts too.
 		DateTime newDate = DateTime.UtcNow;
 		difference1 = newDate.Subtract(currentDate);
-		diffloat += difference1.Seconds;
+		diffloat += (int)difference1.TotalSeconds;
 		PlayerPrefs.SetInt("difference", diffloat);
 		// Saved here as the start point of the elapsed-time calculation on the next launch.
 		PlayerPrefs.SetString("sysString", DateTime.UtcNow.ToBinary().ToString());

@@ -203,10 +203,9 @@ public class LevelManager : MonoBehaviour, IGameManager
         // ExitLevelUpSplash is no longer tracked.
         _destroyOnExit = new List<GameObject>();
         StartCoroutine("Stop");
-        // The threshold for the level after the next one is read before "level" is incremented,
-        // because OpenCanvas increments it later. After the increment, _levels[level] then matches
-        // the new level.
-        _xpToLevelUp = _levels[level].Xp;
+        // "level" is raised only later, in OpenCanvas, so the new level's threshold is the entry
+        // after _levels[level]; at the last level it stays 0, as in Startup.
+        _xpToLevelUp = level + 1 < _levels.Count ? _levels[level + 1].Xp : 0;
         PlayerPrefs.SetFloat("xpToLevelUp", _xpToLevelUp);
         xpSlid.maxValue = _xpToLevelUp;
         StartCoroutine("Stop");
