@@ -184,6 +184,17 @@ public static class Scenes
 
         new GameObject("Mops") { tag = "MOPS" }.AddComponent<Animator>();
 
+        // The item containers the player arranges: a prefab per item (the TV, the hat) or a
+        // texture on the container's material (the wall, the clothes).
+        Container(room.livingRoom, "TV", "item-container", "living-room", "tv");
+        Container(room.livingRoom, "LivingWall", "item-container", "living-room", "wall")._setMaterialOnly = true;
+        room.Presvlacenje1 = Obj("WardrobeRoom");
+        Container(room.Presvlacenje1, "Hats", "wardrobe-container", "wardrobe", "hats");
+        InstantiateItems clothes = Container(room.Presvlacenje1, "Clothes", "wardrobe-container", "wardrobe", "clothes");
+        clothes._setMaterialOnly = clothes._twoMaterials = true;
+        room.Presvlacenje1.SetActive(false);
+        Obj("CloseButton", typeof(closewarderobeandarangmant));
+
         // The level-up canvas lists the new level's items, each a copy of the UIItem prefab.
         LevelManager levels = managers.GetComponent<LevelManager>();
         levels.UIItem = Engine.Prefab("UIItem");
@@ -242,6 +253,14 @@ public static class Scenes
         GameObject g = Obj(name, components);
         g.transform.SetParent(parent.transform, false);
         return g;
+    }
+
+    static InstantiateItems Container(GameObject room, string name, string tag, string level0, string level1)
+    {
+        InstantiateItems items = Child(room, name, typeof(InstantiateItems)).GetComponent<InstantiateItems>();
+        items.tag = tag;
+        (items.JSONLevel0, items.JSONLevel1, items.uniqueID) = (level0, level1, 1);
+        return items;
     }
 
     static GameObject[] Row(string name, int count, params Type[] components) =>
