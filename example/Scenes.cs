@@ -213,6 +213,19 @@ public static class Scenes
         Child(room.SettingsSoba, "MoreGames", typeof(BoxCollider), typeof(btnMoreGames)).transform.position = new Vector3(-2.5f, 4.5f, -5);
         Obj("BannerButtons", typeof(sakrijvidi));
 
+        // Settings, the language button and the labels it translates, the shop and its prices.
+        Obj("SettingsButtons", typeof(Settings));
+        Button english = Child(room.SettingsSoba, "English", typeof(Button)).GetComponent<Button>();
+        english.onClick.Add(() => TextManager.Instance1.SetLanguage("local_en"));
+        GameObject labels = Obj("Labels");
+        Child(labels, "PlayLabel", typeof(Text), typeof(tx_LOC)).GetComponent<tx_LOC>().STRING = "play";
+        tx_LOC shopLabel = Child(labels, "ShopLabel", typeof(TextMesh), typeof(tx_LOC)).GetComponent<tx_LOC>();
+        (shopLabel.STRING, shopLabel.textMeshbool) = ("shop", true);
+        Obj("Shop", typeof(Ui), typeof(BuyCoins));
+        PrikazijLocCenu prices = Obj("Prices", typeof(PrikazijLocCenu)).GetComponent<PrikazijLocCenu>();
+        (prices.text1, prices.text2, prices.text3, prices.text4, prices.text5) =
+            (Obj("Price1", typeof(Text)), Obj("Price2", typeof(Text)), Obj("Price3", typeof(Text)), Obj("Price4", typeof(Text)), Obj("Price5", typeof(Text)));
+
         GameObject ads = new GameObject("Ads");
         ads.AddComponent<adsUnity>();
         ads.AddComponent<Purchaser>();

@@ -138,6 +138,9 @@ namespace UnityEngine
             AndroidJavaObject.Calls.Clear();
             Random.Source = new System.Random();
             Microphone.Input = i => 0f;
+            Purchasing.UnityPurchasing.StandInPays = false;
+            Purchasing.UnityPurchasing.Requests.Clear();
+            Purchasing.UnityPurchasing.StandInPrices.Clear();
         }
 
         // ---- lifecycle ----

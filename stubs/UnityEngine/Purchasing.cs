@@ -60,11 +60,15 @@ namespace UnityEngine.Purchasing
         public ProductType type { get; }
     }
 
-    public class ProductMetadata { public string localizedPriceString { get; internal set; } }
+    public class ProductMetadata
+    {
+        internal string storeId;
+        public string localizedPriceString => UnityPurchasing.StandInPrices.TryGetValue(storeId, out string price) ? price : "";
+    }
 
     public class Product
     {
-        internal Product(ProductDefinition d) { definition = d; metadata = new ProductMetadata { localizedPriceString = "" }; }
+        internal Product(ProductDefinition d) { definition = d; metadata = new ProductMetadata { storeId = d.storeSpecificId }; }
         public ProductDefinition definition { get; }
         public ProductMetadata metadata { get; }
         public bool availableToPurchase => true;
@@ -90,6 +94,8 @@ namespace UnityEngine.Purchasing
         public static bool StandInPays;
         /// <summary>Products whose purchase was asked for, in order.</summary>
         public static readonly List<string> Requests = new List<string>();
+        /// <summary>The store's localised prices by store-specific id, as the host sets them (none by default).</summary>
+        public static readonly Dictionary<string, string> StandInPrices = new Dictionary<string, string>();
 
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder) =>
             listener.OnInitialized(new Store(listener, builder.products), new Extensions());
