@@ -17,11 +17,22 @@ public static class Scenes
     {
         Engine.RegisterScene(0, "Loading", LoadingScene);
         Engine.RegisterScene(1, "Pet", PetScene);
+        Engine.RegisterScene(10, "XOX", TicTacToeScene);
     }
 
     static void LoadingScene()
     {
         new GameObject("Loading").AddComponent<Loading>();
+        Fill();
+    }
+
+    // Tic-tac-toe: Gamex with the nine cell images and the X and O sprites.
+    static void TicTacToeScene()
+    {
+        Gamex game = Obj("Gamex", typeof(Gamex)).GetComponent<Gamex>();
+        for (int i = 1; i <= 9; i++)
+            typeof(Gamex).GetField("Image" + i).SetValue(game, Obj("Cell" + i, typeof(Image)).GetComponent<Image>());
+        (game.x, game.o) = (new Sprite { name = "X" }, new Sprite { name = "O" });
         Fill();
     }
 
@@ -195,6 +206,23 @@ public static class Scenes
         room.Presvlacenje1.SetActive(false);
         Obj("CloseButton", typeof(closewarderobeandarangmant));
 
+        // Play in the rooms: the mini-games list, the xylophone, the guitar show, the gym and toys.
+        Child(room.livingRoom, "MiniGamesIcon", typeof(BoxCollider), typeof(MiniGames)).transform.position = new Vector3(2.5f, 0, -2);
+        Obj("Xylophone", typeof(Xylophone));
+        Obj("XylophoneKeys", typeof(ksilofon));
+        Child(room.livingRoom, "GuitarShow", typeof(PlayGuitar));
+        Child(room.livingRoom, "Gym", typeof(GymWorkOut)).GetComponent<GymWorkOut>().Character = character;
+        foreach (var (toy, x) in new[] { (typeof(Tv), -2.5f), (typeof(Stolica), -1.5f), (typeof(PandaSmrdi), 1.5f) })
+            Child(room.livingRoom, toy.Name, typeof(BoxCollider), typeof(AudioSource), toy).transform.position = new Vector3(x, 4.5f, -2);
+        Child(room.livingRoom, "Gizmo", typeof(BoxCollider), typeof(Animator), typeof(gizmo)).transform.position = new Vector3(-1.5f, -4.5f, -2);
+        Child(room.livingRoom, "Gizmo1", typeof(BoxCollider), typeof(Animator), typeof(gizmo1)).transform.position = new Vector3(-2.5f, -4.5f, -2);
+        Child(room.livingRoom, "Teddy", typeof(MeckaSkalaza));
+        Child(room.livingRoom, "Pumpkin", typeof(TikvaSwich));
+        Obj("Smiley", typeof(MenjaSmajli));
+        Obj("Shadow", typeof(Senka));
+        Obj("FoodGuard", typeof(ZabraniHranu));
+        Child(room.Kitchen, "KitchenLayout", typeof(MalaVelikaPolozaj));
+
         // The level-up canvas lists the new level's items, each a copy of the UIItem prefab.
         LevelManager levels = managers.GetComponent<LevelManager>();
         levels.UIItem = Engine.Prefab("UIItem");
@@ -237,6 +265,7 @@ public static class Scenes
         lamp.AddComponent<LightToggle>();
         room.MiniGamesSoba = Obj("MiniGamesRoom");
         Child(room.MiniGamesSoba, "Content", typeof(RectTransform));
+        Child(room.MiniGamesSoba, "MiniGamesMenu", typeof(GameMiniMAnager), typeof(minigameList));
         room.MiniGamesSoba.SetActive(false);
 
         // The pet listens: AudioVisualizer hears the microphone, MikControl records and plays back.

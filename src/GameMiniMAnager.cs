@@ -18,13 +18,12 @@ public class GameMiniMAnager : MonoBehaviour {
     private int laze1;
 
     /// <summary>
-    /// When MicControlC.IsSound is true the master volume is set to -80 dB, which is effectively
-    /// silent; otherwise it goes to -3.9 dB. The flag name reads inverted, so keep this mapping as
-    /// written.
+    /// With sound off (MicControlC.IsSound false) the master volume is set to -80 dB, which is
+    /// effectively silent; otherwise it goes to -3.9 dB.
     /// </summary>
     public void Zvuk()
     {
-        if(MicControlC.IsSound)
+        if(!MicControlC.IsSound)
         {
             mixer.SetFloat("MasterVolume", -80f);
         }

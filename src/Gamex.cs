@@ -242,8 +242,7 @@ public class Gamex : MonoBehaviour {
 
 	public void PickPlace(){
 
-		// Only the values of empty cells, all 0, are collected, so druginiz holds their count, not
-		// their indices.
+		// The numbers (1-9) of the empty cells are collected.
 		Izaberi = new int[] {Pozicija1, Pozicija2, Pozicija3, Pozicija4, Pozicija5, Pozicija6, Pozicija7, Pozicija8, Pozicija9};
 
 		for (int i = 0; i < Izaberi.Length; i++) {
@@ -251,7 +250,7 @@ public class Gamex : MonoBehaviour {
 
 			if (Izaberi.ElementAt(i) <= 0){
 
-				druginiz.Add (Izaberi.ElementAt(i));
+				druginiz.Add (i + 1);
 			}
 
 		}
@@ -260,9 +259,8 @@ public class Gamex : MonoBehaviour {
 	}
 	void IzaberiIzNiz(){ 
 
-		// Range with int bounds excludes the maximum: with 5 entries Number is 1 to 4, and with
-		// one entry it is always 1.
-		Number = UnityEngine.Random.Range (1, druginiz.Count);
+		// One of the empty cells at random; with none left Number is 0 and no O is placed.
+		Number = druginiz.ElementAtOrDefault (UnityEngine.Random.Range (0, druginiz.Count));
 	
 	}
 

@@ -44,6 +44,7 @@ public class TutorialTests : GameTest
         Assert.False(Age.AgeGenerator1.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("TutKorak"));
 
+        MicControlC.IsSound = false;
         Age.YesPress();
         Assert.Equal(1, PlayerPrefs.GetInt("ChildMode"));
         Assert.Equal(1, Room.Age1);
