@@ -11,13 +11,14 @@ using UnityEngine.UI;
 /// objects a scene holds and sets the inspector values the game's scripts need; Fill gives every
 /// other inspector reference a blank placeholder, as a scene would hold a real one.
 /// </summary>
-public static class Scenes
+public static partial class Scenes
 {
     public static void Register()
     {
         Engine.RegisterScene(0, "Loading", LoadingScene);
         Engine.RegisterScene(1, "Pet", PetScene);
         Engine.RegisterScene(10, "XOX", TicTacToeScene);
+        RegisterBirds();
     }
 
     static void LoadingScene()
@@ -283,14 +284,14 @@ public static class Scenes
         Fill();
     }
 
-    static GameObject Obj(string name, params Type[] components)
+    internal static GameObject Obj(string name, params Type[] components)
     {
         GameObject g = new GameObject(name);
         foreach (Type t in components) g.AddComponent(t);
         return g;
     }
 
-    static GameObject Child(GameObject parent, string name, params Type[] components)
+    internal static GameObject Child(GameObject parent, string name, params Type[] components)
     {
         GameObject g = Obj(name, components);
         g.transform.SetParent(parent.transform, false);

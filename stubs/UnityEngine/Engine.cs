@@ -101,6 +101,8 @@ namespace UnityEngine
             }
             RunCoroutines(fixedPhase: false);
             foreach (MonoBehaviour mb in Live()) if (mb.started && mb.enabled) Call(mb, "LateUpdate");
+            GUI.Drawn.Clear();
+            foreach (MonoBehaviour mb in Live()) if (mb.started && mb.enabled) Call(mb, "OnGUI");
             EndOfFrame();
         }
 
@@ -150,6 +152,8 @@ namespace UnityEngine
             if (deferAwake > 0) pendingAwake.Add(mb);
             else if (mb.gameObject.activeInHierarchy) Wake(mb);
         }
+
+        internal static void Track(MonoBehaviour mb) => behaviours.Add(mb);
 
         static void Wake(MonoBehaviour mb)
         {

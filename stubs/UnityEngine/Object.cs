@@ -380,7 +380,7 @@ namespace UnityEngine
                 if (c is Transform) continue;
                 var cc = (Component)c.ShallowClone();
                 cc.go = go;
-                if (cc is MonoBehaviour mb) { mb.awoken = false; mb.started = false; }
+                if (cc is MonoBehaviour mb) { mb.awoken = false; mb.started = false; Engine.Track(mb); }
                 go.components.Add(cc);
                 map[c] = cc;
             }
