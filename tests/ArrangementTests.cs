@@ -31,8 +31,8 @@ public class ArrangementTests : GameTest
         Assert.Equal("living-room-tv-2(Clone)", Assert.Single(TV.transform.Cast<Transform>()).name);
     }
 
-    [Fact]
-    public void CyclingShowsTheNextItemAndBuyingTakesCoinsAndLevel()
+    // With 100 coins, the player arranges the living room and cycles the TV to its second item.
+    void ShowTheSecondTv()
     {
         PlayerPrefs.SetInt("coins", 100);
         StartGame();
@@ -40,6 +40,12 @@ public class ArrangementTests : GameTest
         Arrangement.EnterArangment();
         Engine.Step();
         TV.CicleItems();
+    }
+
+    [Fact]
+    public void CyclingShowsTheNextItemAndBuyingTakesCoinsAndLevel()
+    {
+        ShowTheSecondTv();
         Engine.Step();
         Assert.Same(TV, Arrangement._lastInstanciateItemsUsed);
         Assert.Equal(("Flat TV", "40", "2"), (Arrangement.itemTitle.text, Arrangement.itemPriceText.text, Arrangement.itemUnlockLevelText.text));
@@ -66,12 +72,7 @@ public class ArrangementTests : GameTest
     [Fact]
     public void BuyingForCoinsAndUnlockingByVideo()
     {
-        PlayerPrefs.SetInt("coins", 100);
-        StartGame();
-        Managers.Room.CloseInterStitial();
-        Arrangement.EnterArangment();
-        Engine.Step();
-        TV.CicleItems();
+        ShowTheSecondTv();
         adsUnity.IMA_rewardVideo = false;
         Arrangement.watchtounlock();
         Assert.True(Arrangement.BuyforCoins.activeSelf);
