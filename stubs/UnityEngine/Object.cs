@@ -368,9 +368,8 @@ namespace UnityEngine
 
         static GameObject Copy(GameObject src, Transform parent, Dictionary<Object, Object> map)
         {
-            var t = (Transform)src.transform.ShallowClone();
-            typeof(Transform).GetField("children", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(t, new List<Transform>());
-            typeof(Transform).GetField("_parent", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(t, null);
+            var t = (Transform)Activator.CreateInstance(src.transform.GetType(), true);
+            (t.localPosition, t.localRotation, t.localScale) = (src.transform.localPosition, src.transform.localRotation, src.transform.localScale);
             var go = new GameObject(src.name, t) { tag = src.tag, selfActive = src.selfActive || src.prefab };
             if (parent != null) t.SetParent(parent, false);
             map[src] = go;
