@@ -149,6 +149,10 @@ public static partial class Scenes
 
         room.Kitchen = Obj("Kitchen");
         Child(room.Kitchen, "Fridge", typeof(BoxCollider), typeof(ClickOnFridge));
+        // The wide rooms' camera rigs pan with a drag or a swipe and drift back to their target.
+        Child(room.Kitchen, "KitchenCamera", typeof(cam_scroll));
+        Child(room.BedRoom, "BedroomCamera", typeof(cam_scroll1));
+        Child(room.WC, "WcCameraRig", typeof(Swipe4));
         room.Kitchen.SetActive(false);
         inventory.PrvaSlika = plates[0];
         inventory.DrugaSlika = plates[1];

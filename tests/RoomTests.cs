@@ -96,6 +96,39 @@ public class RoomTests : GameTest
     }
 
     [Fact]
+    public void TheWideRoomsPanByDragOrSwipeWithinTheirLimitsAndDriftBack()
+    {
+        StartGame();
+        Room.goToKitchen();
+        Transform kitchen = GameObject.Find("KitchenCamera").transform;
+        Engine.MouseDownAt(new Vector3(100, 600, 0));          // a first press wakes the rig
+        Engine.Step();
+        Engine.MouseUp();
+        Engine.Step();
+        Engine.MouseDownAt(new Vector3(100, 600, 0));
+        Engine.Step();
+        Input.mousePosition = new Vector3(100 + 2 * Screen.width, 600, 0);   // two screens to the right
+        Engine.Step();
+        Engine.MouseUp();
+        Engine.Run(4);
+        Assert.InRange(kitchen.position.x, 35f, 40f);                          // held at its release limit
+        Engine.Run(4);                                                       // idle: back to its target
+        Assert.InRange(kitchen.position.x, -1f, 0f);
+
+        Room.goToWC();
+        Transform wc = GameObject.Find("WcCameraRig").transform;
+        Input.mousePosition = new Vector3(100, 600, 0);
+        Input.SetTouches(new Touch { phase = TouchPhase.Began });
+        Engine.Step();
+        Input.mousePosition = new Vector3(100 + Screen.width, 600, 0);
+        Input.SetTouches(new Touch { phase = TouchPhase.Moved });
+        Engine.Step();
+        Input.SetTouches(new Touch { phase = TouchPhase.Ended });
+        Engine.Run(3);
+        Assert.InRange(wc.position.x, 15f, 18f);
+    }
+
+    [Fact]
     public void EscapeOpensTheQuitPanelQuitSavesAndNoQuitGoesBack()
     {
         StartGame();
