@@ -25,6 +25,7 @@ public static partial class Scenes
         Camera.main.transform.position = new Vector3(0, 0, -10);
         Obj("Background", typeof(SpriteRenderer)).tag = "Background";
         GameObject.Find("Background").GetComponent<SpriteRenderer>().sprite = new Sprite { name = "Background" };
+        Obj("SceneStart", typeof(scene_start));
     }
 
     static GameObject Button(string name, Vector3 at, params Type[] scripts)
