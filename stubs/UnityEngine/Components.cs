@@ -58,7 +58,6 @@ namespace UnityEngine
     public class Material : Object
     {
         public Material(Shader shader) { name = shader?.name ?? ""; }
-        public Material(Material source) { CopyPropertiesFromMaterial(source); }
         public Color color { get; set; } = Color.white;
         public Texture mainTexture { get; set; }
         public Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
@@ -110,7 +109,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
         internal virtual Vector3 Size => Vector3.one;
         internal bool Contains(Vector3 p)
         {
@@ -136,8 +134,6 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity { get; set; }
-        public bool isKinematic { get; set; }
-        public bool useGravity { get; set; } = true;
         public void AddRelativeForce(float x, float y, float z) => AddRelativeForce(new Vector3(x, y, z), ForceMode.Force);
         public void AddRelativeForce(Vector3 f, ForceMode mode) =>
             velocity += transform.rotation * f * (mode == ForceMode.Force ? Time.fixedDeltaTime : 1);
@@ -146,11 +142,10 @@ namespace UnityEngine
     {
         public Vector2 velocity { get; set; }
         public float gravityScale { get; set; } = 1;
-        public bool isKinematic { get; set; }
         public void AddForce(Vector2 force) => velocity += force * Time.fixedDeltaTime;
     }
 
-    public class Light : Behaviour { public float intensity { get; set; } = 1; }
+    public class Light : Behaviour { }
     public class GUIText : Behaviour { public string text { get; set; } }
     public class TextMesh : Component
     {
@@ -163,8 +158,6 @@ namespace UnityEngine
         public bool enableEmission { get; set; } = true;
         public bool isPlaying { get; private set; }
         public void Play(bool withChildren) => isPlaying = true;
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
     }
 
     public struct AnimatorStateInfo
@@ -200,7 +193,6 @@ namespace UnityEngine
         public float volume { get; set; } = 1;
         public float pitch { get; set; } = 1;
         public bool loop { get; set; }
-        public bool mute { get; set; }
         /// <summary>Every clip played with PlayOneShot, in order.</summary>
         public readonly List<AudioClip> OneShots = new List<AudioClip>();
         public bool isPlaying => playing && _clip != null && (loop || Time.time - startedAt < _clip.length);

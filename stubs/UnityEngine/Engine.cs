@@ -343,7 +343,6 @@ namespace UnityEngine
             invokes.Add(new Invocation { owner = owner, method = method, at = time + delay, repeat = repeat });
         internal static void CancelInvoke(MonoBehaviour owner, string method) =>
             invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
-        internal static bool IsInvoking(MonoBehaviour owner, string method) => invokes.Any(i => i.owner == owner && i.method == method);
 
         // ---- input delivered by the host ----
         /// <summary>The finger or mouse goes down on an object: the next frame sends it OnMouseDown.</summary>

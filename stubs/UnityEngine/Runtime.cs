@@ -33,13 +33,12 @@ namespace UnityEngine
     public static class Input
     {
         internal static readonly bool[] buttons = new bool[3], buttonsDown = new bool[3], buttonsUp = new bool[3];
-        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
         internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         static Touch[] current = new Touch[0];
 
         public static Vector3 mousePosition { get; set; }
         public static Touch[] touches => current;
-        public static int touchCount => current.Length;
         public static Touch GetTouch(int i) => current[i];
         public static bool GetMouseButton(int b) => buttons[b];
         public static bool GetMouseButtonDown(int b) => buttonsDown[b];
@@ -47,21 +46,20 @@ namespace UnityEngine
         public static bool GetKey(KeyCode k) => held.Contains(k);
         public static bool GetKey(string name) => held.Any(k => k.ToString().ToLowerInvariant() == name.ToLowerInvariant());
         public static bool GetKeyDown(KeyCode k) => down.Contains(k);
-        public static bool GetKeyUp(KeyCode k) => up.Contains(k);
         public static float GetAxis(string name) => axes.TryGetValue(name, out float v) ? v : 0;
 
         // Host side.
         public static void Press(int b) { buttons[b] = true; buttonsDown[b] = true; }
         public static void Release(int b) { buttons[b] = false; buttonsUp[b] = true; }
         public static void KeyDown(KeyCode k) { held.Add(k); down.Add(k); }
-        public static void KeyUp(KeyCode k) { held.Remove(k); up.Add(k); }
+        public static void KeyUp(KeyCode k) => held.Remove(k);
         /// <summary>Sets the touches seen in the next frame.</summary>
         public static void SetTouches(params Touch[] t) => current = t;
 
         internal static void EndFrame()
         {
             Array.Clear(buttonsDown, 0, 3); Array.Clear(buttonsUp, 0, 3);
-            down.Clear(); up.Clear(); axes.Clear();
+            down.Clear(); axes.Clear();
             current = current.Where(t => t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled)
                 .Select(t => { t.phase = TouchPhase.Stationary; return t; }).ToArray();
         }
@@ -117,7 +115,6 @@ namespace UnityEngine
         public static Camera main => GameObject.FindGameObjectWithTag("MainCamera")?.GetComponent<Camera>();
         public float orthographicSize { get; set; } = 5;
         public float aspect { get => (float)Screen.width / Screen.height; set { } }
-        public bool orthographic { get; set; } = true;
 
         float UnitsPerPixel => 2 * orthographicSize / Screen.height;
         public Vector3 ScreenToWorldPoint(Vector3 s)
@@ -187,7 +184,6 @@ namespace UnityEngine
         public static string GetString(string key, string d) => Values.TryGetValue(key, out object v) && v is string s ? s : d;
         public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void DeleteKey(string key) => Values.Remove(key);
-        public static void DeleteAll() => Values.Clear();
     }
 
     public static class Resources
@@ -237,7 +233,6 @@ namespace UnityEngine
         public static readonly List<string> Messages = new List<string>();
         public static bool Echo;
         public static void Log(object message) { Messages.Add(Convert.ToString(message)); if (Echo) Console.WriteLine(message); }
-        public static void LogWarning(object message) => Log(message);
         public static void LogError(object message) { Messages.Add("ERROR " + message); Console.Error.WriteLine(message); }
     }
 }

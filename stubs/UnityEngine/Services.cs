@@ -66,7 +66,6 @@ namespace UnityEngine
         public static bool Button(Rect r, string text) => Hit(text);
         public static bool Button(Rect r, Texture image) => Hit(image?.name);
         public static void Box(Rect r, string text) => Drawn.Add(text);
-        public static void Label(Rect r, string text) => Drawn.Add(text);
         static bool Hit(string label)
         {
             Drawn.Add(label);
