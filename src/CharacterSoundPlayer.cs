@@ -1207,7 +1207,7 @@ public class CharacterSoundPlayer : MonoBehaviour
             Managers.Room.playCollider.SetActive(false);
             Managers.Room.headCollider.SetActive(false);
             Managers.Room.footCollider.SetActive(false);
-            Managers.Room.footCollider.SetActive(false);
+            Managers.Room.footCollider2.SetActive(false);
 
             //Интеракцијата на кликовите се оневозможува
             Managers.Room.PlayButton.interactable = false;
@@ -1238,7 +1238,7 @@ public class CharacterSoundPlayer : MonoBehaviour
         Managers.Room.playCollider.SetActive(true);
         Managers.Room.headCollider.SetActive(true);
         Managers.Room.footCollider.SetActive(true);
-        Managers.Room.footCollider.SetActive(true);
+        Managers.Room.footCollider2.SetActive(true);
 
         //Интеракцијата на кликовите се овозможува
         Managers.Room.PlayButton.interactable = true;

@@ -67,12 +67,14 @@ public class DailyManager : MonoBehaviour
 		{
 			long dateData2 = Convert.ToInt64(PlayerPrefs.GetString("sysString", currentDate.ToBinary().ToString()));
 			DateTime oldDate2 = DateTime.FromBinary(dateData2);
-			// Elapsed time since the last quit, using the UTC binary timestamp written in
-			// OnApplicationQuit.
+			// Elapsed time since the last quit or the last Init, using the UTC binary timestamp
+			// written there.
 			difference = currentDate.Subtract(oldDate2);
 			// With no stored quit time yet, no time has passed.
 			diffloat += (int)difference.TotalSeconds;
 			PlayerPrefs.SetInt("difference", diffloat);
+			// Counted up to now, so a reload after a mini-game adds only the time since.
+			PlayerPrefs.SetString("sysString", currentDate.ToBinary().ToString());
 			// Past 160000 accumulated seconds the streak resets to day zero.
 			if ((float)diffloat > 160000f)
 			{

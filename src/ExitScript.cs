@@ -24,8 +24,8 @@ public class ExitScript : MonoBehaviour {
     }
 
         /// <summary>
-        /// With BoolNo, closes the parent dialog and clears OnClickScript.shExit; otherwise loads
-        /// scene index 9.
+        /// With BoolNo, closes the parent dialog and clears OnClickScript.shExit; otherwise hands the
+        /// candies won to Moneyyy.Money and loads scene index 9.
         /// </summary>
         void OnMouseUpAsButton()
         {
@@ -37,6 +37,8 @@ public class ExitScript : MonoBehaviour {
         else
         {
             render.sprite = normal;
+            // The candies won are handed to the pet scene, where CoinManager adds them once.
+            Moneyyy.Money = PlayerPrefs.GetInt("ScoreNovi", 0);
             Application.LoadLevel(9);
         }
 

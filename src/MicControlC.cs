@@ -19,9 +19,10 @@ public class MicControlC : MonoBehaviour {
    void Start () {
 
 		// A stored 1 means sound on and shows the toggle off; a stored 2 means sound off. Any
-		// other value leaves the toggle as set in the scene. The current static value is the
-		// fallback when the key is missing.
+		// other value leaves the toggle as set in the scene, with sound on. The current static
+		// value is the fallback when the key is missing.
 		SoundSave = PlayerPrefs.GetFloat ("Sound1", SoundSave);
+		IsSound = SoundSave != 2;
 
 		if (SoundSave == 1)
 		{

@@ -150,6 +150,21 @@ public class PlayerManager : MonoBehaviour, IGameManager
         _timeOnSave = DateTimeNowInSec();
         
         AutoSavePlayerPrefs();
+
+        // Each falling need is announced when it reaches 20, where the pet starts to show it.
+        QueueNeedNotification(play.value, play.decSpeed, "play");
+        QueueNeedNotification(eat.value, eat.decSpeed, "eat");
+        QueueNeedNotification(wc.value, wc.decSpeed, "wc");
+        if (isAwake)
+        {
+            QueueNeedNotification(sleep.value, sleep.decSpeed, "sleep");
+        }
+        Managers.Notification.SendQueuedNotification();
+    }
+
+    void QueueNeedNotification(float value, float decSpeed, string need)
+    {
+        Managers.Notification.QueueNotification((long)((value - 20) * decSpeed), need);
     }
 
     /// <summary>

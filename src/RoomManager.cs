@@ -1336,6 +1336,7 @@ public class RoomManager : MonoBehaviour,IGameManager {
 		Kitchen.SetActive(false);
 		WC.SetActive(false);
         lastLoadedRoom = Rooms.LivingRoom2;
+        SaveLastRoom();
         BedRoom.SetActive(false);
         Supermarket.gameObject.SetActive(false);
 

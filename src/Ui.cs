@@ -70,7 +70,12 @@ if (!PlayGuitar.isOpen){
 			}
 	
 	void OpenCoinsPanelFunc(){
-
+		if(buycoinspanelbool == true){
+			OpenBuyCoinsPanel.SetActive(true);
+		}
+		else if(buycoinspanelbool == false){
+			OpenBuyCoinsPanel.SetActive(false);
+				}
 			}
 	
 	

@@ -125,10 +125,17 @@ public class BirdsTests : GameTest
         Engine.Tap(GameObject.Find("No"));
         Engine.Step();
         Assert.Null(GameObject.Find("ExitDialog(Clone)"));
+        int coins = PlayerPrefs.GetInt("coins");
+        PlayerPrefs.SetInt("ScoreNovi", 8);                                     // the candies won
         Engine.Tap(GameObject.Find("QuitButton"));
         Engine.Tap(GameObject.Find("Yes"));
         Assert.Equal(9, Application.loadedLevel);
         Engine.Run(2);
         Assert.Equal(1, Application.loadedLevel);                              // back to the pet
+        Assert.Equal(coins + 8, Managers.Coin.value);
+        Engine.Run(1);
+        Engine.LoadScene(1);
+        Engine.Run(1);
+        Assert.Equal(coins + 8, Managers.Coin.value);                          // added once
     }
 }

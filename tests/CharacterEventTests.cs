@@ -33,12 +33,12 @@ public class CharacterEventTests : GameTest
         RoomManager room = Managers.Room;
         Events.ZoviAnimacijULed();
         Assert.True(Managers.Player.anim.GetCurrentAnimatorStateInfo(0).IsName("duva u ekran"));
-        Assert.False(room.playCollider.activeSelf || room.PlayButton.interactable || room.EatButton.interactable);
+        Assert.False(room.playCollider.activeSelf || room.footCollider2.activeSelf || room.PlayButton.interactable || room.EatButton.interactable);
         Events.UkljuciLed();
         Assert.Equal(1, Events.Led.GetInteger("_led"));
         Events.IskljuciLed();
         Assert.Equal(0, Events.Led.GetInteger("_led"));
-        Assert.True(room.playCollider.activeSelf && room.PlayButton.interactable && room.SleepButton.interactable);
+        Assert.True(room.playCollider.activeSelf && room.footCollider2.activeSelf && room.PlayButton.interactable && room.SleepButton.interactable);
     }
 
     [Fact]

@@ -5,13 +5,12 @@ using Xunit;
 public class NotificationTests : GameTest
 {
     [Fact]
-    public void TheShortestDelayAboveTheThresholdIsSentWithOneOfItsMessages()
+    public void LosingFocusSendsTheNeedThatRunsLowFirst()
     {
         StartGame();
-        Managers.Notification.QueueNotification(10, "eat");
-        Managers.Notification.QueueNotification(3600, "sleep");
-        Managers.Notification.QueueNotification(600, "play");
-        Managers.Notification.SendQueuedNotification();
+        Managers.Player.eat.value = 20.1f;               // 6 s away: under the threshold
+        Managers.Player.play.value = 30;                 // 10 points at 60 s each
+        Engine.Focus(false);
 
         var sent = AndroidJavaObject.Calls.Where(c => c.method == "SandNotification").ToList();
         Assert.Single(sent);

@@ -101,11 +101,19 @@ public class ProgressTests : GameTest
     }
 
     [Fact]
-    public void ARestartBeforeAnyQuitFindsNoSavedTime()
+    public void TheTimeAwayCountsOnceAndAMissingQuitTimeCountsNone()
     {
         StartGame();
-        Assert.False(PlayerPrefs.HasKey("sysString"));
         Assert.Equal(0, PlayerPrefs.GetInt("difference"));
+        SavedQuit(12);
+        Engine.LoadScene(1);                             // back from a mini-game, twice
+        Engine.Run(1);
+        Engine.LoadScene(1);
+        Engine.Run(1);
+        Assert.InRange(PlayerPrefs.GetInt("difference"), 43200, 43210);
+        int coins = Managers.Coin.value;
+        GameObject.Find("DailyReward").GetComponent<DailyManager>().OpenDay();
+        Assert.Equal(coins, Managers.Coin.value);
     }
 
     [Fact]

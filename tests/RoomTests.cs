@@ -22,6 +22,7 @@ public class RoomTests : GameTest
         Assert.Equal(Room.CharacterWCPostion, Room.Character.transform.position);
         Room.GoToLivingRoom2();
         Assert.Same(Room.LivingRoom2, Shown);
+        Assert.Equal(1, PlayerPrefs.GetInt("lastLoadedRoom"));
         Room.gotoMiniGames();
         Assert.Same(Room.MiniGamesSoba, Shown);
         Room.gotoSettings();

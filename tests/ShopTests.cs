@@ -53,12 +53,15 @@ public class ShopTests : GameTest
         ui.OpenShop();
         Engine.Step();
         Assert.True(ui.ShopPanelMain.activeSelf && ui.BuyCoinsPanel.activeSelf);
+        ui.OpenBuy();
+        Engine.Step();
+        Assert.True(ui.OpenBuyCoinsPanel.activeSelf);
         Assert.False(Room.playCollider.activeSelf || Room.headCollider.activeSelf || Room.ButonsMain.activeSelf);
         GameObject.Find("Shop").GetComponent<BuyCoins>().ShowMusic();
         Assert.True(GameObject.Find("Shop").GetComponent<BuyCoins>().BuyAudio.isPlaying);
         ui.CloseBUYfree();
         Engine.Run(0.3f);
-        Assert.False(ui.ShopPanelMain.activeSelf || ui.BuyCoinsPanel.activeSelf);
+        Assert.False(ui.ShopPanelMain.activeSelf || ui.BuyCoinsPanel.activeSelf || ui.OpenBuyCoinsPanel.activeSelf);
         Assert.True(Room.playCollider.activeSelf && Room.ButonsMain.activeSelf);
 
         PlayerPrefs.SetString("ImaProdaja", "Ne");

@@ -32,6 +32,7 @@ public class TutorialTests : GameTest
     [Fact]
     public void TheYearsMoveWithinTheirBoundsAndALateYearAsksAboutChildMode()
     {
+        MicControlC.IsSound = false;                     // as in a new process
         StartGame(playedBefore: false);
         for (int i = 0; i < 120; i++) Age.UpArrow();
         Assert.Equal(1899, Age.Number1);
@@ -44,12 +45,11 @@ public class TutorialTests : GameTest
         Assert.False(Age.AgeGenerator1.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("TutKorak"));
 
-        MicControlC.IsSound = false;
         Age.YesPress();
         Assert.Equal(1, PlayerPrefs.GetInt("ChildMode"));
         Assert.Equal(1, Room.Age1);
         Assert.False(Room.Age.activeSelf);
-        Assert.Equal(-80f, Age.mixer.Values["MasterVolume"]);
+        Assert.Equal(-3.9f, Age.mixer.Values["MasterVolume"]);      // sound is on until turned off
         Assert.Equal(1, PlayerPrefs.GetInt("TutKorak"));
     }
 
