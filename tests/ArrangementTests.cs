@@ -28,7 +28,7 @@ public class ArrangementTests : GameTest
         Assert.False(Arrangement.isActiveArrangment);
         Assert.Equal(1, PlayerPrefs.GetInt("living-room.tv.1._selectedItem"));
         Engine.Step();
-        Assert.Equal("living-room-tv-2(Clone)", Assert.Single(TV.transform.Cast<Transform>()).name);
+        Assert.Equal("livingroom-tv-2(Clone)", Assert.Single(TV.transform.Cast<Transform>()).name);
     }
 
     // With 100 coins, the player arranges the living room and cycles the TV to its second item.
@@ -58,7 +58,7 @@ public class ArrangementTests : GameTest
         Assert.Equal("50", Arrangement.PareText.text);
         Arrangement.BuyItem();
         Assert.Equal(50, Managers.Coin.value);
-        Assert.Equal(1, PlayerPrefs.GetInt("living-room-tv-2"));
+        Assert.Equal(1, PlayerPrefs.GetInt("livingroom-tv-2"));
         Assert.Equal(1, TV._selectedItem);
         Assert.Same(Arrangement.Select, Arrangement.Global.clip);
 
@@ -80,13 +80,13 @@ public class ArrangementTests : GameTest
         Assert.Equal(60, Managers.Coin.value);
         Assert.False(Arrangement.BuyforCoins.activeSelf);
 
-        PlayerPrefs.DeleteKey("living-room-tv-1");
+        PlayerPrefs.DeleteKey("livingroom-tv-1");
         Arrangement.CallNextItem();
         adsUnity.IMA_rewardVideo = true;
         Arrangement.watchtounlock();
         Assert.Contains(AndroidJavaObject.Calls, c => c.method == "ShowRewardVide0" && (string)c.args[0] == "Kupljeno");
         GameObject.Find("Ads").GetComponent<adsUnity>().IzAS_OdgledaoVideo("Kupljeno");
-        Assert.Equal(1, PlayerPrefs.GetInt("living-room-tv-1"));
+        Assert.Equal(1, PlayerPrefs.GetInt("livingroom-tv-1"));
         Assert.True(Arrangement.watchedPanel.activeSelf);
         Arrangement.OkPanel();
         Engine.Run(0.3f);

@@ -40,6 +40,11 @@ public class ProgressTests : GameTest
         string[] listed = levels.ItemsGroupe.GetComponentsInChildren<UnityEngine.UI.Text>(true).Select(t => t.text).ToArray();
         Assert.Contains("Flat TV", listed);
         Assert.Equal(unlocked, listed.Length);
+        // Each item shows its list's sprite and counts on its room's badge.
+        UnityEngine.UI.Image Icon(string title) => levels.ItemsGroupe.GetComponentsInChildren<UnityEngine.UI.Text>(true)
+            .First(t => t.text == title).transform.parent.Find("Image").GetComponent<UnityEngine.UI.Image>();
+        Assert.Equal((levels.Ograde, levels.Kape, levels.Tiles), (Icon("Flat TV").sprite, Icon("Top Hat").sprite, Icon("Blue Tiles").sprite));
+        Assert.Equal(new[] { "5", "3", "5", "4", "5" }, new[] { levels.CdnevnaText.text, levels.KIcon.text, levels.WcIcon.text, levels.SpIcon.text, levels.WarIconText.text });
 
         levels.levelUpCanvas.SetActive(false);
         GameObject.Find("GameManagers").SendMessage("ExitLevelUpSplash");
