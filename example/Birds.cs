@@ -3,8 +3,9 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The birds mini-game's scenes: 15 (splash), "MainMenu" (bird select and buy), "Scene" (play),
-/// "ShopMenu" and "Shop" (the candy shop pages), and 9, the loading screen back to the pet.
+/// The birds mini-game's scenes: 15 (splash), "MainMenu" (the menu buttons), "BirdSelect" (bird
+/// select and buy), "Scene" (play), "ShopMenu" and "Shop" (the candy shop pages), and 9, the
+/// loading screen back to the pet.
 /// </summary>
 public static partial class Scenes
 {
@@ -12,6 +13,7 @@ public static partial class Scenes
     {
         Engine.RegisterScene(15, "Birds", () => { Obj("Splash", typeof(splash)); Fill(); });
         Engine.RegisterScene(16, "MainMenu", BirdsMenu);
+        Engine.RegisterScene(12, "BirdSelect", BirdSelect);
         Engine.RegisterScene(13, "Scene", BirdsPlay);
         Engine.RegisterScene(7, "ShopMenu", () => { Screen2D(); Obj("ShopMenu", typeof(ShopMenu)); Fill(); });
         Engine.RegisterScene(20, "Shop", () => { Screen2D(); Obj("Shop", typeof(Shop)); Fill(); });
@@ -36,7 +38,26 @@ public static partial class Scenes
         return button;
     }
 
+    // The menu: Play, the bird select, the shop and Quit; each opens the exit dialog on Escape.
     static void BirdsMenu()
+    {
+        Screen2D();
+        // The exit dialog: Yes goes back to the pet, No closes the dialog.
+        GameObject dialog = Engine.Prefab("ExitDialog");
+        Child(dialog, "Yes", typeof(SpriteRenderer), typeof(BoxCollider), typeof(AudioSource), typeof(ExitScript)).transform.localPosition = new Vector3(-1, 0, 0);
+        GameObject no = Child(dialog, "No", typeof(SpriteRenderer), typeof(BoxCollider), typeof(AudioSource), typeof(ExitScript));
+        no.transform.localPosition = new Vector3(1, 0, 0);
+        no.GetComponent<ExitScript>().BoolNo = true;
+        foreach (var (name, level, x) in new[] { ("PlayButton", "Scene", -3f), ("BirdsButton", "BirdSelect", -1f), ("ShopButton", "Shop", 1f), ("QuitButton", "", 3f) })
+        {
+            OnClickScript button = Button(name, new Vector3(x, -4, -2), typeof(OnClickScript)).GetComponent<OnClickScript>();
+            (button.Level, button.isQuit, button.ExitObject) = (level, level == "", dialog.transform);
+        }
+        Button("Sound", new Vector3(2, 4, -2), typeof(AudioOnOff));
+        Fill();
+    }
+
+    static void BirdSelect()
     {
         Screen2D();
         InitBuyNewBird init = Obj("Init", typeof(AudioSource), typeof(InitBuyNewBird)).GetComponent<InitBuyNewBird>();
@@ -49,17 +70,6 @@ public static partial class Scenes
         Child(init.TransO, "BirdSprite", typeof(SpriteRenderer));
         Child(init.TransO, "Select", typeof(SpriteRenderer), typeof(BoxCollider), typeof(AudioSource), typeof(SelectBird));
         init.birdParent = Obj("Birds");
-        Button("ShopButton", new Vector3(2, -4, -2), typeof(OnClickScript)).GetComponent<OnClickScript>().Level = "Shop";
-        OnClickScript quit = Button("QuitButton", new Vector3(-2, -4, -2), typeof(OnClickScript)).GetComponent<OnClickScript>();
-        quit.isQuit = true;
-        // The exit dialog: Yes goes back to the pet, No closes the dialog.
-        GameObject dialog = Engine.Prefab("ExitDialog");
-        Child(dialog, "Yes", typeof(SpriteRenderer), typeof(BoxCollider), typeof(AudioSource), typeof(ExitScript)).transform.localPosition = new Vector3(-1, 0, 0);
-        GameObject no = Child(dialog, "No", typeof(SpriteRenderer), typeof(BoxCollider), typeof(AudioSource), typeof(ExitScript));
-        no.transform.localPosition = new Vector3(1, 0, 0);
-        no.GetComponent<ExitScript>().BoolNo = true;
-        quit.ExitObject = dialog.transform;
-        Button("Sound", new Vector3(2, 4, -2), typeof(AudioOnOff));
         Obj("Candies", typeof(TextMesh), typeof(NewCandyScore));
         Fill();
     }
@@ -73,6 +83,7 @@ public static partial class Scenes
         bird.GetComponent<BirdMove>().jumpHeight = 300;
         GameObject candyP = Obj("Candies");
         GameObject candy = Engine.Prefab("Candy", typeof(BoxCollider2D), typeof(AudioSource), typeof(CandyScript));
+        candy.tag = "candy1";
         Child(candy, "CandyGfx", typeof(Animator));
         GameObject firstCandy = Child(candyP, "Candy", typeof(BoxCollider2D), typeof(AudioSource), typeof(CandyScript));
         firstCandy.tag = "candy";

@@ -52,10 +52,11 @@ public static partial class Scenes
         Need(managers.AddComponent<EatManager>());
         Need(managers.AddComponent<WCManager>());
         Need(managers.AddComponent<SleepManager>());
+        managers.GetComponent<SleepManager>().incValue = 100;           // a sleep refills to 100
         managers.GetComponent<PlayerManager>().anim = anim;
 
         RoomManager room = managers.GetComponent<RoomManager>();
-        room.Character = character;
+        room.Character = managers.GetComponent<ArrangementManager>().character = character;
         room.CharacterLivingRoomPostion = new Vector3(0, -2, 0);
         room.CharacterKitchenPostion = new Vector3(0, -2.5f, 0);
         room.CharacterWCPostion = new Vector3(0, -3, 0);
@@ -172,18 +173,21 @@ public static partial class Scenes
         Child(room.LivingRoom2, "vrata1", typeof(BoxCollider)).transform.position = new Vector3(2, 3, 0);
         Child(room.LivingRoom2, "LivingChest", typeof(BoxCollider), typeof(Gift12)).transform.position = new Vector3(2, -4, 0);
         character.AddComponent<CharacterSoundPlayer>();
-        new GameObject("SoundToggle").AddComponent<MicControlC>();
+        MicControlC sound = Obj("SoundToggle", typeof(Toggle), typeof(MicControlC)).GetComponent<MicControlC>();
+        sound.isSoundOn = sound.GetComponent<Toggle>();
+        sound.isSoundOn.onValueChanged.Add(_ => sound.ToogleSound());
         room.SettingsSoba = Obj("SettingsRoom");
         foreach (Type click in new[] { typeof(UISoundPlayer), typeof(RSoundPlay), typeof(SettingsSoundPlayer), typeof(ZSound) })
             Child(room.SettingsSoba, click.Name, typeof(AudioSource), click);
         room.SettingsSoba.SetActive(false);
         foreach (GameObject r in new[] { room.livingRoom, room.LivingRoom2 }) r.SetActive(false);
 
-        // The need popups show their percentage in a child text.
-        foreach (string need in new[] { "play", "eat", "wc", "sleep" })
+        // The need popups show their manager's percentage in a child text.
+        foreach (var (need, manager) in new (string, MonoBehaviour)[] { ("play", managers.GetComponent<PlayManager>()),
+            ("eat", managers.GetComponent<EatManager>()), ("wc", managers.GetComponent<WCManager>()), ("sleep", managers.GetComponent<SleepManager>()) })
         {
             GameObject popup = Obj(need + "Percentage");
-            Child(popup, need + " percent", typeof(Text));
+            manager.GetType().GetField("percentageText").SetValue(manager, Child(popup, need + " percent", typeof(Text)).GetComponent<Text>());
             popup.SetActive(false);
             typeof(RoomManager).GetField(need + "Percentage").SetValue(room, popup);
         }

@@ -23,6 +23,7 @@ public class ArrangementTests : GameTest
         Engine.Step();
         Assert.True(Arrangement.isActiveArrangment);
         Assert.True(Arrangement.exitArrangementButton.activeSelf);
+        Assert.Equal(Managers.Room.PausePosition, Managers.Room.Character.transform.position);
         TV._selectedItem = 1;
         Arrangement.ArrangementMode(false);
         Assert.False(Arrangement.isActiveArrangment);

@@ -22,6 +22,9 @@ public class BirdsTests : GameTest
     {
         PlayerPrefs.SetInt("scoreCandy", 40);
         OpenBirds();
+        Engine.Tap(GameObject.Find("BirdsButton"));
+        Engine.Step(2);
+        Assert.Equal(("BirdSelect", "40"), (Application.loadedLevelName, GameObject.Find("Candies").GetComponent<TextMesh>().text));
         Assert.NotNull(Tile(0).transform.Find("BirdSprite"));
         Assert.Equal("30", Tile(2).transform.Find("Value").GetComponent<TextMesh>().text);
         Assert.Equal(6, Enumerable.Range(0, 6).Count(i => Tile(i) != null));
@@ -74,6 +77,13 @@ public class BirdsTests : GameTest
         Engine.Tap(GameObject.Find("Retry"));                   // a new game; the best score is kept
         Assert.Equal(1, PlayerPrefs.GetInt("highScore"));
         Assert.NotNull(GameObject.FindGameObjectWithTag("Player"));
+
+        Engine.Step(2);
+        Transform candies = GameObject.Find("Candies").transform;       // one candy waits at a time
+        int waiting = candies.Cast<Transform>().Count();
+        Engine.Contact(GameObject.Find("LeftWall"), GameObject.FindGameObjectWithTag("Player"));
+        Engine.Contact(GameObject.Find("LeftWall"), GameObject.FindGameObjectWithTag("Player"));
+        Assert.Equal(waiting + 1, candies.Cast<Transform>().Count());
     }
 
     [Fact]
@@ -106,8 +116,6 @@ public class BirdsTests : GameTest
         Engine.Tap(sound);
         Assert.Equal((1, 1f), (PlayerPrefs.GetInt("Volume"), AudioListener.volume));
         PlayerPrefs.SetInt("scoreCandy", 12);
-        Engine.Step();
-        Assert.Equal("12", GameObject.Find("Candies").GetComponent<TextMesh>().text);
 
         Engine.Tap(GameObject.Find("ShopButton"));
         Engine.Step();
@@ -121,10 +129,20 @@ public class BirdsTests : GameTest
         Engine.Step(2);
         Assert.Equal("MainMenu", Application.loadedLevelName);
 
-        Engine.Tap(GameObject.Find("QuitButton"));
+        Engine.Key(KeyCode.Escape);                                             // one dialog, however many buttons
+        Assert.Single(Engine.SceneObjects, g => g.name == "ExitDialog(Clone)");
         Engine.Tap(GameObject.Find("No"));
         Engine.Step();
         Assert.Null(GameObject.Find("ExitDialog(Clone)"));
+        Engine.Key(KeyCode.Escape);
+        Assert.NotNull(GameObject.Find("ExitDialog(Clone)"));
+        Engine.Tap(GameObject.Find("No"));
+        Engine.Step();
+        Engine.Tap(GameObject.Find("PlayButton"));
+        Engine.Step();
+        Assert.Equal(("Scene", 2), (Application.loadedLevelName, PlayerPrefs.GetInt("gameCount")));
+        Engine.LoadScene("MainMenu");
+        Engine.Step();
         int coins = PlayerPrefs.GetInt("coins");
         PlayerPrefs.SetInt("ScoreNovi", 8);                                     // the candies won
         Engine.Tap(GameObject.Find("QuitButton"));

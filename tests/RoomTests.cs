@@ -167,6 +167,7 @@ public class RoomTests : GameTest
         Engine.Run(3);
         Room.UpaliEatProcente();
         Assert.True(Room.eatPercentage.activeSelf);
+        Assert.Equal(Managers.Player.eat.value.ToString("F0"), Room.eatPercentage.GetComponentInChildren<UnityEngine.UI.Text>().text);
         Engine.Run(6);
         Assert.False(Room.eatPercentage.activeSelf);
     }

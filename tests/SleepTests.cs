@@ -13,15 +13,15 @@ public class SleepTests : GameTest
         Room.goToBedRoom();
         GameObject lamp = GameObject.Find("lamp");
         LightToggle toggle = lamp.GetComponent<LightToggle>();
-        float sleep = Pet.sleep.value;
         Engine.Tap(lamp);
         Assert.False(Pet.isAwake);
         Assert.False(lamp.GetComponent<Light>().enabled);
         Assert.True(toggle.BlackScreen.activeSelf);
         Assert.True(toggle.Prekidac.isOn);
         Assert.False(PrefsManager.GetBool("isAwake"));
-        Engine.Run(Pet.sleep.incSpeed * 2 + 1);
-        Assert.True(Pet.sleep.value > sleep);
+        Pet.sleep.value = 97;
+        Engine.Run(Pet.sleep.incSpeed * 4 + 1);                   // a sleep refills to 100
+        Assert.Equal(100, Pet.sleep.value);
         Assert.Equal(LightToggle.ambientIntensityOFF, RenderSettings.ambientIntensity);
 
         Engine.Tap(lamp);

@@ -10,13 +10,12 @@ public class SoundTests : GameTest
         PlayerPrefs.SetFloat("Sound1", 2);
         StartGame();
         MicControlC sound = GameObject.Find("SoundToggle").GetComponent<MicControlC>();
-        Assert.True(sound.isSoundOn.isOn);
+        Assert.True(sound.isSoundOn.isOn);                         // sound off is restored at launch
+        Assert.Equal((-80f, false), (sound.mixer.Values["MasterVolume"], MicControlC.IsSound));
         sound.isSoundOn.isOn = false;
-        sound.ToogleSound();
         Assert.Equal((1f, -3.9f, true), (PlayerPrefs.GetFloat("Sound1"), sound.mixer.Values["MasterVolume"], MicControlC.IsSound));
         Assert.Same(Managers.Room.Boing, Managers.Room.GlobalAudioSource.clip);
         sound.isSoundOn.isOn = true;
-        sound.ToogleSound();
         Assert.Equal((2f, -80f, false), (PlayerPrefs.GetFloat("Sound1"), sound.mixer.Values["MasterVolume"], MicControlC.IsSound));
     }
 
