@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Listens to the microphone and measures how loud it is each frame. When a voice has been loud
 /// enough for voiceTime seconds it sets IsRecording, which MikControl turns into a recording
-/// that the pet plays back. MikControl clears the flags when it is done or stopped.
+/// that the pet plays back. MikControl clears the flags when it is done or stopped, and ends the
+/// microphone, which Update starts again once listening is allowed.
 /// </summary>
 [RequireComponent(typeof(AudioSource))]
 public class AudioVisualizer : MonoBehaviour
@@ -33,6 +34,9 @@ public class AudioVisualizer : MonoBehaviour
         // While the pet records or talks back, or the microphone is off, nothing is measured.
         if (MikControl.isSpeaking || !MikControl.MicControlIcon || MikControl.udarac)
             return;
+        // MikControl ends the device on a lockout and after each recording; listening starts again.
+        if (!MikControl.settingsOpen && !Microphone.IsRecording("Built-in Microphone"))
+            Start();
 
         aud.GetOutputData(samples, 0);
         float sum = 0;

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -6,23 +7,32 @@ public class TalkTests : GameTest
     bool State(string name) => Managers.Player.anim.GetCurrentAnimatorStateInfo(0).IsName(name);
 
     [Fact]
-    public void ALoudVoiceIsRecordedForSixSecondsAndPlayedBackThenThePetIdles()
+    public void ALoudVoiceIsRecordedForSixSecondsAndPlayedBackThenThePetListensAgain()
     {
         StartGame();
-        Engine.Run(5);                       // the tap lockout of the start is over
-        Managers.Player.anim.Play("Normalan2");
-        Engine.Run(2);
-        Assert.Equal("Normalan2", Managers.Player.anim.State);
+        Managers.Room.goToKitchen();
+        Engine.Run(5);                                           // the tap lockout of the room change is over
+        MikControl talk = GameObject.Find("Microphone").GetComponent<MikControl>();
+        for (int voice = 1; voice <= 2; voice++)                 // the second voice comes after a whole reply
+        {
+            Managers.Player.anim.Play("Normalan2");
+            Engine.Run(2);
+            Assert.Equal("Normalan2", Managers.Player.anim.State);
 
-        Microphone.Input = i => i % 2 == 0 ? 0.3f : -0.3f;
-        Engine.Run(1);
-        Assert.True(State("SLUSA"));
-        Assert.True(MikControl.isSpeaking);
-        Engine.Run(6.2f);
-        Assert.True(State("Prica"));
-        Assert.True(GameObject.Find("Microphone").GetComponent<AudioSource>().isPlaying);
-        Engine.Run(6);
-        Assert.True(State("Idle"));
+            Microphone.Input = i => i % 2 == 0 ? 0.3f : -0.3f;
+            Engine.Run(1);
+            Assert.True(State("SLUSA"));
+            Assert.True(MikControl.isSpeaking);
+            Engine.Run(6.2f);
+            Assert.True(State("Prica"));
+            Microphone.Input = i => 0f;                          // the voice stops; the reply plays what was recorded
+            float[] reply = new float[8];
+            talk.aud.GetOutputData(reply, 0);
+            Assert.True(talk.aud.isPlaying && reply.Any(s => s != 0));
+            Engine.Run(6);
+            Assert.True(State("Idle"));
+            Engine.Run(8);                                       // the lockout after a reply
+        }
     }
 
     [Fact]

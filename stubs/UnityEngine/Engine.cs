@@ -140,6 +140,7 @@ namespace UnityEngine
             AndroidJavaObject.Calls.Clear();
             Random.Source = new System.Random();
             Microphone.Input = i => 0f;
+            Microphone.Recording.Clear();
             Purchasing.UnityPurchasing.StandInPays = false;
             Purchasing.UnityPurchasing.Requests.Clear();
             Purchasing.UnityPurchasing.StandInPrices.Clear();

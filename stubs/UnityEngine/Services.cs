@@ -28,16 +28,29 @@ namespace UnityEngine
     {
         /// <summary>What the microphone hears: sample value by sample index (silence by default).</summary>
         public static Func<int, float> Input = i => 0f;
-        public static readonly List<string> Recording = new List<string>();
+        internal static readonly List<(string device, AudioClip clip)> Recording = new List<(string, AudioClip)>();
 
         public static AudioClip Start(string device, bool loop, int lengthSec, int frequency)
         {
-            // The clip is live: it reads what the microphone hears when it is played.
+            // The clip is live while its device records: it reads what the microphone hears.
             var clip = new AudioClip { name = "Microphone", frequency = frequency, seconds = lengthSec, live = i => Input(i) };
-            Recording.Add(device);
+            Recording.Add((device, clip));
             return clip;
         }
-        public static void End(string device) => Recording.Remove(device);
+
+        /// <summary>Ends the device's recording: its clips keep what they recorded and hear nothing new.</summary>
+        public static void End(string device)
+        {
+            foreach (var (_, clip) in Recording.FindAll(r => r.device == device))
+            {
+                var recorded = new float[clip.sampleCount];
+                for (int i = 0; i < recorded.Length; i++) recorded[i] = clip.Sample(i);
+                (clip.samples, clip.live) = (recorded, null);
+            }
+            Recording.RemoveAll(r => r.device == device);
+        }
+
+        public static bool IsRecording(string device) => Recording.Exists(r => r.device == device);
     }
 
     public class WWW : IDisposable
