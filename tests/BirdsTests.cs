@@ -139,21 +139,23 @@ public class BirdsTests : GameTest
         Engine.Tap(GameObject.Find("No"));
         Engine.Step();
         Engine.Tap(GameObject.Find("PlayButton"));
-        Engine.Step();
+        Engine.Step(2);
         Assert.Equal(("Scene", 2), (Application.loadedLevelName, PlayerPrefs.GetInt("gameCount")));
-        Engine.LoadScene("MainMenu");
+        Engine.Contact(GameObject.Find("Candies").transform.Cast<Transform>().First().gameObject, GameObject.FindGameObjectWithTag("Player"));
+        Engine.Run(1);                                                          // a candy won, then back to the menu
+        Engine.Key(KeyCode.Escape);
         Engine.Step();
+        Assert.Equal("MainMenu", Application.loadedLevelName);
         int coins = PlayerPrefs.GetInt("coins");
-        PlayerPrefs.SetInt("ScoreNovi", 8);                                     // the candies won
         Engine.Tap(GameObject.Find("QuitButton"));
         Engine.Tap(GameObject.Find("Yes"));
         Assert.Equal(9, Application.loadedLevel);
         Engine.Run(2);
         Assert.Equal(1, Application.loadedLevel);                              // back to the pet
-        Assert.Equal(coins + 8, Managers.Coin.value);
+        Assert.Equal(coins + 1, Managers.Coin.value);
         Engine.Run(1);
         Engine.LoadScene(1);
         Engine.Run(1);
-        Assert.Equal(coins + 8, Managers.Coin.value);                          // added once
+        Assert.Equal(coins + 1, Managers.Coin.value);                          // added once
     }
 }
