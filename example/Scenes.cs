@@ -199,7 +199,7 @@ public static partial class Scenes
         age.AgeGenerator1 = Child(room.Age, "AgePicker");
         age.ChildModeObject = Child(room.Age, "ChildModeQuestion");
         age.ChildModeObject.SetActive(false);
-        (age.Number1, age.Number2, age.Number3, age.SadasnjaGodina) = (1999, 2000, 2001, 2004);
+        (age.Number1, age.Number2, age.Number3, age.SadasnjaGodina, age.Granica) = (1999, 2000, 2001, 2017, 13);
         room.AgeGeneratorSoba.SetActive(false);
 
         new GameObject("Mops") { tag = "MOPS" }.AddComponent<Animator>();

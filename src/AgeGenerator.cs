@@ -71,10 +71,10 @@ public class AgeGenerator : MonoBehaviour {
 		Dugmici.Play();
 		Managers.Room.GlobalAudioSource.clip = Managers.Room.ShowerCurtainClose;
 		Managers.Room.GlobalAudioSource.Play();
-		Granica = SadasnjaGodina - Number2;
+		ageKolko = SadasnjaGodina - Number2;
 		PlayerPrefs.SetInt("ageKolko", ageKolko);
 		agePodesen();
-		if (Granica >= 0)
+		if (ageKolko >= Granica)
 		{
 
 			ChildMode = 0;

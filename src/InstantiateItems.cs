@@ -423,7 +423,7 @@ public class InstantiateItems : MonoBehaviour
 
     /// <summary>
     /// itemFromJSON chooses the item that is loaded and labelled, while the panel branches below
-    /// test _currentItem, so the two can differ when the saved or default item is shown.
+    /// test _currentItem, so the two can differ when the saved item is shown.
     /// </summary>
     public void InstantiateItem(int itemFromJSON)
     {
@@ -616,6 +616,7 @@ public class InstantiateItems : MonoBehaviour
         // selection unchanged.
         if (defaultItem != 1)
         {
+            _currentItem = defaultItem - 1;
             InstantiateItem(defaultItem - 1);
             _selectedItem = defaultItem - 1;
         }

@@ -74,8 +74,8 @@ public class Managers : MonoBehaviour {
     }
 
     /// <summary>
-    /// Every Startup is called in one frame, then the loop counts managers that report Started
-    /// until all have.
+    /// Every Startup is called in one frame, then the loop counts managers that report Started,
+    /// once a frame, until all have.
     /// </summary>
     private IEnumerator StartupManagers()
     {
@@ -91,7 +91,6 @@ public class Managers : MonoBehaviour {
 
         while (numReady < numModules)
         {
-            int lastReady = numReady;
             numReady = 0;
 
             foreach (IGameManager manager in _startSequence)
@@ -102,10 +101,8 @@ public class Managers : MonoBehaviour {
                 }
             }
 
-            // It yields only when the count has grown since the last pass. If it stays flat, the
-            // while loop repeats in the same frame without yielding.
-            if (numReady > lastReady)
-                yield return null;
+            // It yields after every pass, so a manager that needs more than one frame can finish.
+            yield return null;
         }
     }
 }

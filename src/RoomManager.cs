@@ -835,7 +835,7 @@ public class RoomManager : MonoBehaviour,IGameManager {
         WcIcon.SetActive(true);
         EatIcon.SetActive(true);
         SleepIcon.SetActive(true);
-        TutorijalKorak = 5;
+        TutorijalKorak = PlayerPrefs.GetInt("TutKorak");
 	}
 	public void Korak5()
 	{
@@ -949,7 +949,7 @@ public class RoomManager : MonoBehaviour,IGameManager {
     public void UpaliPlayProcente()
     {
         playPercentage.SetActive(true);
-        vremegasenja += 3;
+        vremegasenja = 5f;
         StartCoroutine("UgasiPlayProcente");
     }
     IEnumerator UgasiPlayProcente()
@@ -962,7 +962,7 @@ public class RoomManager : MonoBehaviour,IGameManager {
     public void UpaliEatProcente()
     {
         eatPercentage.SetActive(true);
-        vremegasenja += 3;
+        vremegasenja = 5f;
         StartCoroutine("UgasiEatProcente");
     }
     IEnumerator UgasiEatProcente()
@@ -975,7 +975,7 @@ public class RoomManager : MonoBehaviour,IGameManager {
     public void UpaliWCProcente()
     {
         wcPercentage.SetActive(true);
-        vremegasenja += 3;
+        vremegasenja = 5f;
         StartCoroutine("UgasiWCProcente");
     }
     IEnumerator UgasiWCProcente()
@@ -990,7 +990,7 @@ public class RoomManager : MonoBehaviour,IGameManager {
     public void UpaliSleepProcente()
     {
         sleepPercentage.SetActive(true);
-        vremegasenja += 3;
+        vremegasenja = 5f;
         StartCoroutine("UgasiSleepProcente");
     }
     IEnumerator UgasiSleepProcente()
@@ -1154,6 +1154,7 @@ public class RoomManager : MonoBehaviour,IGameManager {
         wcPercentButton.SetActive(false);
         sleepPercentButton.SetActive(false);
 
+        StopCoroutine("MopsKrece");
         StartCoroutine("MopsKrece");
       
         StartCoroutine("Stop");
@@ -2108,7 +2109,7 @@ public class RoomManager : MonoBehaviour,IGameManager {
 
     public void ButtonFunctions()
     {
-        if (Input.GetKey(KeyCode.Escape) && !Managers.Arrangement.isActiveArrangment && !Presvlacenje1.activeInHierarchy && !InterStitial.activeInHierarchy && !Supermarket.gameObject.activeInHierarchy && !Ui.OpenPanel && !Xylophone.IsOpenXyl && !Managers.Arrangement.BuyNowPanel.activeInHierarchy && !OdgledaoVideoPanel.activeInHierarchy && !Managers.Level.levelUpCanvas.activeInHierarchy && !SettingsSoba.activeInHierarchy && !MiniGamesSoba.activeInHierarchy)
+        if (Input.GetKeyDown(KeyCode.Escape) && !Managers.Arrangement.isActiveArrangment && !Presvlacenje1.activeInHierarchy && !InterStitial.activeInHierarchy && !Supermarket.gameObject.activeInHierarchy && !Ui.OpenPanel && !Xylophone.IsOpenXyl && !Managers.Arrangement.BuyNowPanel.activeInHierarchy && !OdgledaoVideoPanel.activeInHierarchy && !Managers.Level.levelUpCanvas.activeInHierarchy && !SettingsSoba.activeInHierarchy && !MiniGamesSoba.activeInHierarchy)
         {
             OpenPause = true;
             Play.SetActive(false);
@@ -2125,56 +2126,56 @@ public class RoomManager : MonoBehaviour,IGameManager {
             QuitPanel.SetActive(true);
             MikControl.settingsOpen = true;
         }
-        else if (Input.GetKey(KeyCode.Escape) && InterStitial.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && InterStitial.activeInHierarchy)
         {
           
             StartCoroutine("CloseInterstitial1");
         }
-        else if (Input.GetKey(KeyCode.Escape) && Managers.Arrangement.isActiveArrangment)
+        else if (Input.GetKeyDown(KeyCode.Escape) && Managers.Arrangement.isActiveArrangment)
         {
             StartCoroutine("ClosePresvlacenje");
             Debug.Log("MRSSS1");
         }
        
-        else if (Input.GetKey(KeyCode.Escape) && Managers.Room.Presvlacenje1.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && Managers.Room.Presvlacenje1.activeInHierarchy)
         {
             StartCoroutine("GoToLivingRoom1");
             Debug.Log("MRSSS");
         }
-        else if (Input.GetKey(KeyCode.Escape) && MiniGamesSoba.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && MiniGamesSoba.activeInHierarchy)
         {
             StartCoroutine("WaithMiniGames");
         }
-        else if (Input.GetKey(KeyCode.Escape) && SettingsSoba.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && SettingsSoba.activeInHierarchy)
         {
             StartCoroutine("WaithSettings");
         }
       
-        else if (Supermarket.gameObject.activeInHierarchy && Input.GetKey(KeyCode.Escape))
+        else if (Supermarket.gameObject.activeInHierarchy && Input.GetKeyDown(KeyCode.Escape))
         {
             StartCoroutine(WaithSupermarket(0.2f));
         }
-        else if (Ui.OpenPanel && Input.GetKey(KeyCode.Escape))
+        else if (Ui.OpenPanel && Input.GetKeyDown(KeyCode.Escape))
         {
             StartCoroutine(WaithNovcici(0.3f));
         }
-        else if (Input.GetKey(KeyCode.Escape) && Managers.Arrangement.BuyNowPanel.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && Managers.Arrangement.BuyNowPanel.activeInHierarchy)
         {
             StartCoroutine(CloseBuy(0.2f));
         }
-        else if (Input.GetKey(KeyCode.Escape) && OdgledaoVideoPanel.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && OdgledaoVideoPanel.activeInHierarchy)
         {
             StartCoroutine(CloseNovcici(0.2f));
         }
-        else if (Input.GetKey(KeyCode.Escape) && Managers.Level.levelUpCanvas.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && Managers.Level.levelUpCanvas.activeInHierarchy)
         {
             StartCoroutine(CloseNovcici1(0.2f));
         }
-        else if (Input.GetKey(KeyCode.Escape) && rateMenu.activeInHierarchy)
+        else if (Input.GetKeyDown(KeyCode.Escape) && rateMenu.activeInHierarchy)
         {
             StartCoroutine(CloseNovcici1(0.2f));
         }
-        else if (Input.GetKey(KeyCode.Escape))
+        else if (Input.GetKeyDown(KeyCode.Escape))
         {
             StartCoroutine(gotoWCS(0.1f));
         }

@@ -64,7 +64,7 @@ public class Settings : MonoBehaviour {
 	}
 	
 	public void Izzy(){
-		Application.OpenURL("market://details?id=com.lily2.tallking.game");
+		Application.OpenURL("market://details?id=com.izzy.talking.game");
 	}
 	public void IzzyOpen(){
 		Application.OpenURL("market://details?id=com.izzy.talking.game");

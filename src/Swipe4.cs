@@ -130,14 +130,14 @@ public class Swipe4 : MonoBehaviour
                 {
 					// tmp is the fraction of screen width swiped, and a full width pans 22 × 1.2 =
 					// 26.4 units. Example: swiping left by half the screen moves the target 13.2
-					// to the left of x.
+					// to the left of where the camera stood when the touch began.
 					tmp = (fingerStart_X - fingerEnd) / Screen.width;
-					cameraTarget_X = transform.position.x - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * tmp;
+					cameraTarget_X = cameraTarget_Last_X - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * tmp;
                 }
                 else if (CurrentSwipe > 0)
                 {
 					tmp = (fingerStart_X - fingerEnd) / Screen.width;
-					cameraTarget_X = transform.position.x - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * tmp;
+					cameraTarget_X = cameraTarget_Last_X - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * tmp;
                 }
             }
 

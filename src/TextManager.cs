@@ -120,6 +120,10 @@ public class TextManager : MonoBehaviour
                 currentText = null;
                 currentKey = null;
             }
+            else if (currentText == null && (tmpKey == null || temp.Trim().Length == 0 || temp.StartsWith("#")))
+            {
+                // Blank lines, comments and lines before the first msgid carry no text.
+            }
             else if(currentText == null)
             {
                 // With no pair pending, other lines are stored under the last msgid, and later
@@ -135,6 +139,8 @@ public class TextManager : MonoBehaviour
                 textTable.Add(tmpKey, currentText);
             }
         }
+        // The last pair has no following line to commit it.
+        if (currentKey != null && currentText != null) textTable.Add(currentKey, currentText);
         // Toggling each parent off and on reruns tx_LOC.OnEnable, so visible labels take the new
         // texts.
         object[] gos = FindObjectsOfType(typeof(tx_LOC)) as tx_LOC[];

@@ -87,10 +87,10 @@ public class WardrobeMenager : MonoBehaviour, IGameManager
         _eyesCNTMax = _eyesList.Count;
         if (isActive)
         {
-            // In the bedroom the wardrobe does not open and no UI is toggled, though
-            // isActiveWarderobe is already set.
+            // In the bedroom the wardrobe does not open and no UI is toggled.
             if (Managers.Room.BedRoom.activeInHierarchy == true)
             {
+                isActiveWarderobe = false;
                 return;
             }
            

@@ -19,6 +19,7 @@ public class btnShare : MonoBehaviour {
 					
 					// Calls shareAPP2 on the current Unity activity with an empty argument.
 					activity.Call("shareAPP2","");
+					jot.Dispose();
 					
 				}
 			}

@@ -41,7 +41,7 @@ public class cam_scroll : MonoBehaviour
             transform.position = new Vector3(tmp_X, transform.position.y, transform.position.z); 
         }
 
-		if (CanMove) {
+		if (CanMove || Input.GetMouseButtonDown (0)) {
 			Swipe ();
 		} else {
 			BackToCentar ();
@@ -87,7 +87,7 @@ public class cam_scroll : MonoBehaviour
 			Razlika = transform.position.x - cameraTarget_X;
 			// Fraction of the screen dragged; a full-width drag moves the target 30 world units.
 			tmp = (fingerStart_X - Input.mousePosition.x) / Screen.width;
-			cameraTarget_X = transform.position.x - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * tmp;
+			cameraTarget_X = cameraTarget_Last_X - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * tmp;
 			// While dragging, CanClick is false so room taps are ignored until release.
 			CanClick = false;
 			Debug.Log (phaseDrag);

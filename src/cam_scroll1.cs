@@ -45,7 +45,7 @@ public class cam_scroll1 : MonoBehaviour
            tmp_X = transform.position.x - (transform.position.x - cameraTarget_X) * 0.03f;
             transform.position = new Vector3(tmp_X, transform.position.y, transform.position.z); 
         }
-		if (CanMove) {
+		if (CanMove || Input.GetMouseButtonDown (0)) {
 			Swipe ();
 		} else {
 			BackToCentar ();
@@ -92,7 +92,7 @@ public class cam_scroll1 : MonoBehaviour
 			// Fraction of the screen dragged; dragging left gives a positive value and moves the
 			// target right.
 			tmp = (fingerStart_X - Input.mousePosition.x) / Screen.width;
-			cameraTarget_X = transform.position.x - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * tmp;
+			cameraTarget_X = cameraTarget_Last_X - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * tmp;
 			// While dragging, CanClick is false so room taps are ignored until release.
 			CanClick = false;
 			Debug.Log (phaseDrag);

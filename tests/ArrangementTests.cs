@@ -118,5 +118,12 @@ public class ArrangementTests : GameTest
         GameObject.Find("CloseButton").GetComponent<closewarderobeandarangmant>().Close();
         Assert.False(Managers.Wardrobe.isActiveWarderobe || Arrangement.isActiveArrangment);
         Assert.Equal(1, PlayerPrefs.GetInt("wardrobe.hats.1._selectedItem"));
+
+        Managers.Room.goToBedRoom();                    // there the wardrobe does not open
+        Managers.Wardrobe.JebiSe();
+        Engine.Run(1.1f);
+        Assert.False(Managers.Wardrobe.isActiveWarderobe);
+        Engine.Focus(true);
+        Assert.True(Managers.Wardrobe.PlayerUI.activeSelf);
     }
 }

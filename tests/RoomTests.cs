@@ -102,10 +102,6 @@ public class RoomTests : GameTest
         StartGame();
         Room.goToKitchen();
         Transform kitchen = GameObject.Find("KitchenCamera").transform;
-        Engine.MouseDownAt(new Vector3(100, 600, 0));          // a first press wakes the rig
-        Engine.Step();
-        Engine.MouseUp();
-        Engine.Step();
         Engine.MouseDownAt(new Vector3(100, 600, 0));
         Engine.Step();
         Input.mousePosition = new Vector3(100 + 2 * Screen.width, 600, 0);   // two screens to the right
@@ -127,6 +123,51 @@ public class RoomTests : GameTest
         Input.SetTouches(new Touch { phase = TouchPhase.Ended });
         Engine.Run(3);
         Assert.InRange(wc.position.x, 15f, 18f);
+    }
+
+    [Fact]
+    public void AFingerHeldStillAfterADragKeepsTheWideRoomsWhereItLeftThem()
+    {
+        StartGame();
+        foreach (var (show, rig) in new (System.Action, string)[] { (Room.goToKitchen, "KitchenCamera"), (Room.goToBedRoom, "BedroomCamera") })
+        {
+            show();
+            Transform camera = GameObject.Find(rig).transform;
+            Engine.MouseDownAt(new Vector3(100, 600, 0));
+            Engine.Step();
+            Input.mousePosition = new Vector3(100 + Screen.width / 4f, 600, 0);   // a quarter screen: 7.5 to the right
+            Engine.Run(3);
+            Assert.InRange(camera.position.x, 7f, 7.5f);
+            Engine.MouseUp();
+            Engine.Step();
+        }
+
+        Room.goToWC();
+        Transform wc = GameObject.Find("WcCameraRig").transform;
+        Input.mousePosition = new Vector3(100, 600, 0);
+        Input.SetTouches(new Touch { phase = TouchPhase.Began });
+        Engine.Step();
+        Input.mousePosition = new Vector3(100 + Screen.width / 2f, 600, 0);   // half a screen: 13.2
+        for (int i = 0; i < 150; i++)                                       // the finger keeps moving
+        {
+            Input.SetTouches(new Touch { phase = TouchPhase.Moved });
+            Engine.Step();
+        }
+        Assert.InRange(wc.position.x, 12.5f, 13.2f);
+    }
+
+    [Fact]
+    public void HoldingEscapeInTheSupermarketGoesBackOnlyToTheKitchen()
+    {
+        StartGame();
+        Room.CloseInterStitial();
+        Room.goToSupermarket();
+        Input.KeyDown(KeyCode.Escape);
+        Engine.Run(0.5f);
+        Input.KeyUp(KeyCode.Escape);
+        Engine.Run(0.5f);
+        Assert.Same(Room.Kitchen, Shown);
+        Assert.False(Room.QuitPanel.activeSelf);
     }
 
     [Fact]

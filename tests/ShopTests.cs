@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -43,6 +45,15 @@ public class ShopTests : GameTest
         TextManager.Instance1.SetLanguage("local_xx");
         Assert.Equal("Settings", TextManager.GetText("settings"));
         Assert.Equal("no-such-key", TextManager.GetText("no-such-key"));
+
+        // A file with a header comment, blank lines and comments between pairs and no newline after
+        // the last pair.
+        string file = Path.Combine(AppContext.BaseDirectory, "Resources", "Languages", "local_po.txt");
+        File.WriteAllText(file, "# header\n\nmsgid \"play\"\nmsgstr \"Igraj\"\n\n\n# shop\nmsgid \"shop\"\nmsgstr \"Prodavnica\"");
+        try { TextManager.Instance1.SetLanguage("local_po"); }
+        finally { File.Delete(file); }
+        Assert.Equal("Igraj", play.text);
+        Assert.Equal("Prodavnica", TextManager.GetText("shop"));
     }
 
     [Fact]

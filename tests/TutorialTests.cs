@@ -15,7 +15,8 @@ public class TutorialTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt("TutKorak", -1));
         Assert.Equal("Tutorial", Managers.Player.anim.runtimeAnimatorController.name);
 
-        Age.OK();
+        Age.OK();                                        // born 2000: 17 in the gate's year, an adult
+        Assert.Equal(17, PlayerPrefs.GetInt("ageKolko"));
         Assert.Equal(1, PlayerPrefs.GetInt("TutKorak"));
         Assert.True(Room.livingRoom.activeInHierarchy);
         Room.Korak2();
@@ -40,7 +41,7 @@ public class TutorialTests : GameTest
         Assert.Equal(2017, Age.Number3);
         Assert.Equal("2016", Age.Text2.text);
 
-        Age.OK();
+        Age.OK();                                        // under 13: asked about child mode
         Assert.True(Age.ChildModeObject.activeSelf);
         Assert.False(Age.AgeGenerator1.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("TutKorak"));
