@@ -79,6 +79,11 @@ public class DragFood : MonoBehaviour
 		{
 			_anim.Play("OtvorenaUsta");
 		}
+		if (_retrunToStart != null)
+		{
+			StopCoroutine(_retrunToStart);
+		}
+		StopCoroutine("Stop");
 		StartCoroutine("Stop");
 		Player.eatCollider.SetActive(value: true);
 		// A hidden renderer means the slot is empty, so tapping it opens the shop instead of
@@ -274,7 +279,7 @@ public class DragFood : MonoBehaviour
 
 	private IEnumerator Stop()
 	{
-		// Blocks MikControl's hit reaction for two seconds after grabbing food.
+		// Blocks MikControl's hit reaction for two seconds after the last grab of food.
 		MikControl.udarac = true;
 		yield return new WaitForSeconds(2f);
 		MikControl.udarac = false;

@@ -28,10 +28,11 @@ public class EatManager : MonoBehaviour
     {
         incValueCoroutineIsRunning = true;
 
-        // Loops incValue + 1 times, because of the <=, and stops early at 100. Each step adds 1 to
-        // hunger and 1 XP. Example: incValue 5 from value 97 gives 3 steps.
-        for (int a = 0; a <= incValue && value < 100; a++)
+        // Each step takes 1 from the pending incValue and adds 1 to hunger and 1 XP, stopping early
+        // at 100. Example: incValue 5 from value 97 gives 3 steps.
+        while (incValue >= 1 && value < 100)
         {
+            incValue -= 1.0f;
             value += 1.0f;
             slid.value = value;
             SetPercentageText();
@@ -97,7 +98,7 @@ public class EatManager : MonoBehaviour
     {
         // incValueCoroutine is never cleared when IncValue finishes on its own. So after the first
         // feed, every later call goes through the restart branch, which adds to the leftover
-        // incValue.
+        // incValue (0 once a run has finished).
         if (incValueCoroutine == null)
         {
             incValue = incVal;
@@ -107,8 +108,7 @@ public class EatManager : MonoBehaviour
         else if (incValue <= 100)
         {
             // The increment still pending (0 if the run had finished) is added to the new one and
-            // the loop restarts from a = 0. Example: 3 left plus a feed of 10 gives 13, run as 14
-            // steps.
+            // the loop restarts. Example: 3 left plus a feed of 10 gives 13, run as 13 steps.
             incValue += incVal;
             StopCoroutine(incValueCoroutine);
             incValueCoroutine = null;

@@ -320,7 +320,7 @@ public class FoodShelfManager : MonoBehaviour, IGameManager
             _shelf2Cnt = _shelf2Cnt + 1;
             foodShelf2[_shelf2Cnt - 1].GetComponent<MeshRenderer>().enabled = false;
         }
-        while (_shelf3Cnt < foodShelf3.Length - 1)
+        while (_shelf3Cnt < foodShelf3.Length)
         {
             _shelf3Cnt = _shelf3Cnt + 1;
             foodShelf3[_shelf3Cnt - 1].GetComponent<MeshRenderer>().enabled = false;

@@ -198,6 +198,7 @@ public class InventoryManager : MonoBehaviour,IGameManager
 	public void MoveFoodRight()
 	{
 		HideFoodContainers();
+		DeleteItems();
 
 		if (_items.Count >= 3)
 		{

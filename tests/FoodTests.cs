@@ -129,7 +129,7 @@ public class FoodTests : GameTest
 
         Feed(plate);
         Assert.True(GameObject.Find("RightEye").GetComponent<Rotatedesno>().materijal.offsets.ContainsKey("_MainTex"));
-        Assert.InRange(Managers.Player.eat.value, 40 + 25, 40 + 26);
+        Assert.Equal(40 + 25, Managers.Player.eat.value);
         Assert.True(Shown(plate));
         Assert.Equal("1", Inventory.foodContainers[0].count.text);
         Assert.Equal(Inventory.foodContainers[0].container.transform.position, new Vector3(-1, -4, 0));
@@ -138,6 +138,44 @@ public class FoodTests : GameTest
         Feed(plate);
         Assert.Equal(96, Managers.Player.eat.value, 0);
         Assert.True(Shown(plate));
+    }
+
+    [Fact]
+    public void FoodGrabbedAgainWhileSlidingBackStaysWhereItWasCaught()
+    {
+        PlayerPrefs.SetString("_items", "food-meals-1-Soup*2*");
+        StartGame();
+        Managers.Room.goToKitchen();
+        GameObject plate = Inventory.foodContainers[0].container;
+        Engine.MouseDown(plate);
+        Engine.Step();
+        Engine.MouseMove(new Vector3(0, 1, 0));
+        Engine.Step(3);
+        Engine.MouseUp();
+        Engine.Run(2);                                   // on its way back, below the counter line
+        Engine.MouseDown(plate);
+        Engine.Step();
+        Vector3 caught = plate.transform.position;
+        Assert.InRange(caught.y, -3.5f, 0f);
+        Engine.Run(3);
+        Assert.InRange((plate.transform.position - caught).magnitude, 0f, 0.01f);
+        Engine.MouseUp();
+        Engine.Run(6);
+        Assert.Equal(new Vector3(-1, -4, 0), plate.transform.position);
+    }
+
+    [Fact]
+    public void FeedingAgainWhileThePetStillEatsAddsTheNewFoodToWhatIsLeft()
+    {
+        StartGame();
+        EatManager eat = Managers.Player.eat;
+        eat.value = 20;
+        eat.IncEatValue(25);
+        Engine.Step(10);
+        Assert.InRange(eat.value, 25, 35);
+        eat.IncEatValue(25);
+        Engine.Run(3);
+        Assert.Equal(20 + 25 + 25, eat.value);
     }
 
     [Fact]

@@ -33,8 +33,8 @@ public class NeedsTests : GameTest
         Pet.wc.IncWCValue(5);
         Engine.Run(3);
         Assert.Equal(play + 1, Pet.play.value);
-        Assert.Equal(eat + 11, Pet.eat.value, 0);
-        Assert.Equal(wc + 6, Pet.wc.value, 0);      // both loops count their bound in
+        Assert.Equal(eat + 10, Pet.eat.value, 0);
+        Assert.Equal(wc + 6, Pet.wc.value, 0);      // the WC loop counts its bound in
         Assert.True(PlayerPrefs.GetFloat("xp") > xp + 10);
     }
 
