@@ -83,8 +83,7 @@ public class DailyManager : MonoBehaviour
 				PlayerPrefs.SetInt("difference", diffloat);
 			}
 		}
-		// Days 1–5 tint that many day icons green; 0 and above 6 show all white. Days == 6 matches
-		// no branch and leaves the colours unchanged.
+		// Days 1–5 tint that many day icons green; 0 and above 5 show all white.
 		if (Days == 0)
 		{
 			// Color takes 0–1 floats, so 255 is far above the range and renders as full white.
@@ -96,7 +95,7 @@ public class DailyManager : MonoBehaviour
 		}
 		if (Days == 1)
 		{
-			Day1.color = new Color(0f, 255f, 55f, 255f);
+			Day1.color = new Color(0f, 1f, 55f / 255f, 1f);
 			Day2.color = new Color(255f, 255f, 255f, 255f);
 			Day3.color = new Color(255f, 255f, 255f, 255f);
 			Day4.color = new Color(255f, 255f, 255f, 255f);
@@ -104,37 +103,37 @@ public class DailyManager : MonoBehaviour
 		}
 		else if (Days == 2)
 		{
-			Day1.color = new Color(0f, 255f, 55f, 255f);
-			Day2.color = new Color(0f, 255f, 55f, 255f);
+			Day1.color = new Color(0f, 1f, 55f / 255f, 1f);
+			Day2.color = new Color(0f, 1f, 55f / 255f, 1f);
 			Day3.color = new Color(255f, 255f, 255f, 255f);
 			Day4.color = new Color(255f, 255f, 255f, 255f);
 			Day5.color = new Color(255f, 255f, 255f, 255f);
 		}
 		else if (Days == 3)
 		{
-			Day1.color = new Color(0f, 255f, 55f, 255f);
-			Day2.color = new Color(0f, 255f, 55f, 255f);
-			Day3.color = new Color(0f, 255f, 55f, 255f);
+			Day1.color = new Color(0f, 1f, 55f / 255f, 1f);
+			Day2.color = new Color(0f, 1f, 55f / 255f, 1f);
+			Day3.color = new Color(0f, 1f, 55f / 255f, 1f);
 			Day4.color = new Color(255f, 255f, 255f, 255f);
 			Day5.color = new Color(255f, 255f, 255f, 255f);
 		}
 		else if (Days == 4)
 		{
-			Day1.color = new Color(0f, 255f, 55f, 255f);
-			Day2.color = new Color(0f, 255f, 55f, 255f);
-			Day3.color = new Color(0f, 255f, 55f, 255f);
-			Day4.color = new Color(0f, 255f, 55f, 255f);
+			Day1.color = new Color(0f, 1f, 55f / 255f, 1f);
+			Day2.color = new Color(0f, 1f, 55f / 255f, 1f);
+			Day3.color = new Color(0f, 1f, 55f / 255f, 1f);
+			Day4.color = new Color(0f, 1f, 55f / 255f, 1f);
 			Day5.color = new Color(255f, 255f, 255f, 255f);
 		}
 		else if (Days == 5)
 		{
-			Day1.color = new Color(0f, 255f, 55f, 255f);
-			Day2.color = new Color(0f, 255f, 55f, 255f);
-			Day3.color = new Color(0f, 255f, 55f, 255f);
-			Day4.color = new Color(0f, 255f, 55f, 255f);
-			Day5.color = new Color(0f, 255f, 55f, 255f);
+			Day1.color = new Color(0f, 1f, 55f / 255f, 1f);
+			Day2.color = new Color(0f, 1f, 55f / 255f, 1f);
+			Day3.color = new Color(0f, 1f, 55f / 255f, 1f);
+			Day4.color = new Color(0f, 1f, 55f / 255f, 1f);
+			Day5.color = new Color(0f, 1f, 55f / 255f, 1f);
 		}
-		else if (Days > 6)
+		else if (Days > 5)
 		{
 			Day1.color = new Color(255f, 255f, 255f, 255f);
 			Day2.color = new Color(255f, 255f, 255f, 255f);

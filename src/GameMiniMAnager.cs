@@ -180,6 +180,7 @@ public class GameMiniMAnager : MonoBehaviour {
         // prviUlaz is kept both in the static field and in PlayerPrefs, stored as 1 or 0, so it
         // survives the scene change.
         PlayerPrefs.SetInt("prviUlaz",UIController.prviUlaz?1:0);
+        PlayerPrefs.Save();
         yield return new WaitForSeconds(0.3f);
 
         Application.LoadLevel(3);          

@@ -25,8 +25,7 @@ public class GymWorkOut : MonoBehaviour
 
     public void Run()
     {
-       // Exercise only runs when both sleep and food are above 30. Exactly 30 fails both tests, so
-       // neither branch runs and the tap does nothing.
+       // Exercise only runs when both sleep and food are above 30; otherwise the potion hint shows.
        if(Managers.Player.sleep.value>30 && Managers.Player.eat.value >30)
         {
             Managers.Level.addXp(3f);
@@ -34,7 +33,7 @@ public class GymWorkOut : MonoBehaviour
             // method again.
             StartCoroutine(Run(5f));
         }
-       else if(Managers.Player.sleep.value < 30 || Managers.Player.eat.value < 30)
+       else if(Managers.Player.sleep.value <= 30 || Managers.Player.eat.value <= 30)
         {
             // Shows the potion hint for 2 seconds instead of exercising.
             StartCoroutine(Potion(2f));
@@ -42,13 +41,13 @@ public class GymWorkOut : MonoBehaviour
     }
     public void PressTegici()
     {
-        // Same threshold rule as Run: a value of exactly 30 matches neither branch.
+        // Same threshold rule as Run.
         if(Managers.Player.sleep.value >30 && Managers.Player.eat.value > 30)
         {
             Managers.Level.addXp(3f);
             StartCoroutine(Tegici(9f));
         }
-        else if(Managers.Player.sleep.value < 30|| Managers.Player.eat.value < 30)
+        else if(Managers.Player.sleep.value <= 30|| Managers.Player.eat.value <= 30)
         {
             StartCoroutine(Potion(2f));
         }

@@ -125,6 +125,7 @@ public class MoveeRigidBody : MonoBehaviour
 			if ( t.phase == TouchPhase.Began && trail == null ){
 
 				startTime = Time.time;
+				allAngles.Clear();
 
 				firstPressPos = new Vector2 ( t.position.x, t.position.y );
 
@@ -205,6 +206,7 @@ public class MoveeRigidBody : MonoBehaviour
 				}
 
 				currentSwipe.Normalize();
+				prolaziTest = true;
 
 
 				// Swipe left 
@@ -222,6 +224,7 @@ public class MoveeRigidBody : MonoBehaviour
                 if (prolaziTest)
                 {
                     eventTime = Time.time;
+                    swingActivate = true;
 
                     forceFinal = force * 1.5f;
                     speedFinal = speed;

@@ -130,10 +130,10 @@ public class Rulet : MonoBehaviour
         if (pretisnutodugme == true)
         {
             // Exact compare is reliable because the clamp above sets DirectionZ to 0 exactly.
-            // While the flag stays true this starts another Sacekaj every frame until a reward is
-            // claimed or the wheel is closed.
+            // The flag is cleared so the reveal starts once per spin.
             if (DirectionZ == 0)
             {
+                pretisnutodugme = false;
                 StartCoroutine("Sacekaj");
             }
         }
@@ -298,8 +298,7 @@ public class Rulet : MonoBehaviour
     }
 
     /// <summary>
-    /// Claim handler. It clears pretisnutodugme first so that Update stops opening the reward
-    /// again, then pays out by index.
+    /// Claim handler. It clears pretisnutodugme first, then pays out by index.
     /// </summary>
     public void Dugme()
     {
@@ -352,8 +351,8 @@ public class Rulet : MonoBehaviour
         }
         else if (StaJeStao == 9)
         {
-            // Index 9 comes from the segment named "20", but this pays 50 coins.
-            Managers.Coin.AddCoins(50);
+            // Index 9 comes from the segment named "20".
+            Managers.Coin.AddCoins(20);
         }
         else if (StaJeStao == 10)
         {

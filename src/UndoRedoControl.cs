@@ -52,8 +52,11 @@ public class UndoRedoControl : MonoBehaviour
         yield return www;
 
         // SetPixels needs the loaded image to have the same pixel count as baseTex.
-        Painter.baseTex.SetPixels(www.texture.GetPixels());
+        Texture2D loaded = www.texture;
+        Painter.baseTex.SetPixels(loaded.GetPixels());
         Painter.baseTex.Apply();
+        Destroy(loaded);
+        www.Dispose();
         yield break;
     }
 

@@ -20,8 +20,8 @@ public class Xylophone : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Escape closes via Exit after 0.3 s; while held it starts a new Exit every frame.
-		if (Input.GetKey (KeyCode.Escape) && IsOpenXyl == true) {
+		// Escape closes via Exit after 0.3 s, once per press.
+		if (Input.GetKeyDown (KeyCode.Escape) && IsOpenXyl == true) {
 			StartCoroutine (Exit (0f));
 		}
 		// Re-hidden every frame because other scripts may switch these controls back on.
@@ -49,10 +49,13 @@ public class Xylophone : MonoBehaviour {
 		// Set before the waits so Update hides controls straight away.
 		IsOpenXyl = true;
 		yield return new WaitForSeconds (0.2f);
+		// A Quit during the waits leaves the view closed.
+		if (!IsOpenXyl) yield break;
 		// Animation order: "ksilofon" for 0.3 s, then the idle loop, and only then the play panel
 		// appears.
 		Managers.Player.anim.Play ("ksilofon");
 		yield return new WaitForSeconds (0.3f);
+		if (!IsOpenXyl) yield break;
 		Managers.Player.anim.Play ("ksilofon ajdl");
 		KsilBack.SetActive (true);
 

@@ -92,7 +92,7 @@ public class ProgressTests : GameTest
         PlayerPrefs.SetInt("DayOffer", 2);
         StartGame();
         DailyManager daily = GameObject.Find("DailyReward").GetComponent<DailyManager>();
-        Assert.Equal(new Color(0f, 255f, 55f, 255f), daily.Day2.color);
+        Assert.Equal(new Color(0f, 1f, 55f / 255f, 1f), daily.Day2.color);      // green: 0, 255, 55 of 255
         Assert.Equal(new Color(255f, 255f, 255f, 255f), daily.Day3.color);
         int coins = Managers.Coin.value;
         daily.OpenDay();
@@ -140,6 +140,9 @@ public class ProgressTests : GameTest
         Assert.True(rulet._Prefab8.activeSelf && rulet._Button1.activeSelf);
         rulet.Dugme();
         Assert.Equal(coins + 1000, Managers.Coin.value);
+        Engine.Contact(wheel, rulet.Circle.transform.Find("20").gameObject);
+        rulet.Dugme();
+        Assert.Equal(coins + 1000 + 20, Managers.Coin.value);
 
         Engine.Contact(wheel, rulet.Circle.transform.Find("Max").gameObject);
         Managers.Player.play.value = 10;
