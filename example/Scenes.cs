@@ -143,7 +143,9 @@ public static partial class Scenes
 
         // The bedroom: a second lamp, the light of the rooms and the sleep potion offer.
         room.BedRoom = Obj("BedRoom");
-        Child(room.BedRoom, "BedLamp", typeof(AudioSource), typeof(LightTogglelampa));
+        LightTogglelampa bedLamp = Child(room.BedRoom, "BedLamp", typeof(AudioSource), typeof(LightTogglelampa)).GetComponent<LightTogglelampa>();
+        bedLamp.Prekidac = Obj("BedLampSwitch", typeof(Toggle)).GetComponent<Toggle>();
+        bedLamp.Prekidac.onValueChanged.Add(_ => bedLamp.Toggle1());
         room.BedRoom.SetActive(false);
         Obj("Lights", typeof(LightsManager));
         Obj("SleepPotionOffer", typeof(NapitakSpavanje));
@@ -271,7 +273,10 @@ public static partial class Scenes
         GameObject lamp = new GameObject("lamp");
         lamp.AddComponent<BoxCollider>();
         lamp.AddComponent<AudioSource>();
-        lamp.AddComponent<LightToggle>();
+        LightToggle lampToggle = lamp.AddComponent<LightToggle>();
+        // The lamp's switch calls Toggle1 when it is flipped.
+        lampToggle.Prekidac = Obj("LampSwitch", typeof(Toggle)).GetComponent<Toggle>();
+        lampToggle.Prekidac.onValueChanged.Add(_ => lampToggle.Toggle1());
         room.MiniGamesSoba = Obj("MiniGamesRoom");
         Child(room.MiniGamesSoba, "Content", typeof(RectTransform));
         Child(room.MiniGamesSoba, "MiniGamesMenu", typeof(GameMiniMAnager), typeof(minigameList));

@@ -139,9 +139,8 @@ public class HeadTouch : MonoBehaviour
 			{
 				Managers.Player.anim.Play ("sp glava");
 			}
-
-            kliknuo = false;
 		} 
+        kliknuo = false;
         StartCoroutine("Stop");
 	}
 

@@ -45,7 +45,7 @@ using UnityEngine.UI;
             else
             {
                 lightToToggle.enabled = Managers.Player.isAwake;
-                Prekidac.isOn = !lightToToggle.enabled;
+                Prekidac.SetIsOnWithoutNotify(!lightToToggle.enabled);
             }
            
             _anim = Managers.Player.anim;
@@ -53,7 +53,8 @@ using UnityEngine.UI;
         }
 
         /// <summary>
-        /// The direction comes from the light's state. Prekidac.isOn is kept in step with it.
+        /// The direction comes from the light's state. Prekidac.isOn is kept in step with it
+        /// without calling the switch's Toggle1.
         /// </summary>
         public void Toggle()
         {
@@ -72,7 +73,7 @@ using UnityEngine.UI;
                 BlackScreen.SetActive(true);
                 Vatra.SetActive(false);
                 Managers.Room.ArrangeIcon.SetActive(false);
-                Prekidac.isOn = true;
+                Prekidac.SetIsOnWithoutNotify(true);
                 PlayerPrefs.Save();
             }
             else
@@ -88,7 +89,7 @@ using UnityEngine.UI;
                 Managers.Room.ArrangeIcon.SetActive(true);
                 BlackScreen.SetActive(false);
                 Vatra.SetActive(true);
-                Prekidac.isOn = false;
+                Prekidac.SetIsOnWithoutNotify(false);
                 PlayerPrefs.Save();
             }
             // Extra lights copy the main light's final state.

@@ -46,7 +46,7 @@ using UnityEngine.UI;
             else
             {
                 lightToToggle.enabled = Managers.Player.isAwake;
-                Prekidac.isOn = !lightToToggle.enabled;
+                Prekidac.SetIsOnWithoutNotify(!lightToToggle.enabled);
             }
            
 
@@ -56,7 +56,7 @@ using UnityEngine.UI;
 
         /// <summary>
         /// The direction is chosen from the light's state, not from isAwake. Prekidac.isOn is
-        /// updated here to match.
+        /// updated here to match, without calling the switch's Toggle1.
         /// </summary>
         public void Toggle()
         {
@@ -74,7 +74,7 @@ using UnityEngine.UI;
                 BlackScreen.SetActive(true);
                 Vatra.SetActive(false);
                 Managers.Room.ArrangeIcon.SetActive(false);
-                Prekidac.isOn = true;
+                Prekidac.SetIsOnWithoutNotify(true);
                 // Save flushes PlayerPrefs to disk now, so the new sleep state survives a quit.
                 PlayerPrefs.Save();
             }
@@ -91,7 +91,7 @@ using UnityEngine.UI;
                 Managers.Room.ArrangeIcon.SetActive(true);
                 BlackScreen.SetActive(false);
                 Vatra.SetActive(true);
-                Prekidac.isOn = false;
+                Prekidac.SetIsOnWithoutNotify(false);
                 PlayerPrefs.Save();
             }
             // Extra lights copy the main light's final state in both directions.

@@ -59,6 +59,7 @@ public class Play : MonoBehaviour
                                         {
                                             // Both branches start Stop, so once the outer checks
                                             // pass this room test does not change what happens.
+                                            StopCoroutine("Stop");
                                             if (!Managers.Room.Age.activeInHierarchy
                                                 && Managers.Room.Age1 == 0
                                                 && !Managers.Room.BedRoom.activeInHierarchy
@@ -88,9 +89,9 @@ public class Play : MonoBehaviour
     {
         if (!PlayerPrefs.HasKey("firstLaunch"))
         {
-            // A visible level-up screen cuts in and plays "Arrangment" with the sound, whatever
-            // the other checks say.
-            if (Managers.Level.levelUpCanvas.activeInHierarchy)
+            // A visible level-up screen cuts in and plays "Arrangment" with the sound once,
+            // whatever the other checks say.
+            if (Managers.Level.levelUpCanvas.activeInHierarchy && !_anim.GetCurrentAnimatorStateInfo(0).IsName("Arrangment"))
             {
                 Managers.Player.anim.Play("Arrangment");
                 NeSwipe = false;
@@ -136,19 +137,19 @@ public class Play : MonoBehaviour
                                                                                 // grows with the frame rate and the time spent
                                                                                 // dragging.
                                                                                 Managers.Player.play.IncPlayValue();
-                                                                                // The stroke restarts only when "mazenje2" is not
-                                                                                // already playing, which keeps it from restarting
-                                                                                // every frame; the per-frame play gain still
-                                                                                // applies.
-                                                                                if (!_anim.GetCurrentAnimatorStateInfo(0).IsName("mazenje2"))
+                                                                                // The stroke restarts only when neither "mazenje"
+                                                                                // nor "mazenje2" is already playing, which keeps it
+                                                                                // from restarting every frame; the per-frame play
+                                                                                // gain still applies.
+                                                                                if (!_anim.GetCurrentAnimatorStateInfo(0).IsName("mazenje") && !_anim.GetCurrentAnimatorStateInfo(0).IsName("mazenje2"))
                                                                                 {
                                                                                     _anim.Play("mazenje");
 
                                                                                     NeSwipe = true;
                                                                                     Managers.Player.anim.SetInteger("Mazenje", 0);
-                                                                                    // Each call starts another Stop coroutine, and any
-                                                                                    // earlier one still running will clear udarac when
-                                                                                    // its own five seconds end.
+                                                                                    // A running Stop is replaced, so udarac is held five
+                                                                                    // seconds from now.
+                                                                                    StopCoroutine("Stop");
                                                                                     StartCoroutine("Stop");
                                                                                     StartCoroutine("MazenjeAdd");
                                                                                 }
@@ -168,7 +169,7 @@ public class Play : MonoBehaviour
         }
         else
         {
-            if (Managers.Level.levelUpCanvas.activeInHierarchy)
+            if (Managers.Level.levelUpCanvas.activeInHierarchy && !_anim.GetCurrentAnimatorStateInfo(0).IsName("Arrangment"))
             {
                 Managers.Player.anim.Play("Arrangment");
 
@@ -209,11 +210,12 @@ public class Play : MonoBehaviour
                                                                         {
                                                                             _cnt += Time.deltaTime;
                                                                             Managers.Player.play.IncPlayValue();
-                                                                            if (!_anim.GetCurrentAnimatorStateInfo(0).IsName("mazenje2"))
+                                                                            if (!_anim.GetCurrentAnimatorStateInfo(0).IsName("mazenje") && !_anim.GetCurrentAnimatorStateInfo(0).IsName("mazenje2"))
                                                                             {
                                                                                 _anim.Play("mazenje");
                                                                                 NeSwipe = true;
                                                                                 Managers.Player.anim.SetInteger("Mazenje", 0);
+                                                                                StopCoroutine("Stop");
                                                                                 StartCoroutine("Stop");
                                                                                 StartCoroutine("MazenjeAdd");
                                                                             }
@@ -260,7 +262,8 @@ public class Play : MonoBehaviour
                                             if (!Managers.Wardrobe.isActiveWarderobe)
                                             {
                                                 // 0.5 s separates a poke from a stroke; _cnt is
-                                                // reset below so every gesture is timed from zero.
+                                                // reset at the end so every gesture is timed from
+                                                // zero.
                                                 if (Managers.Room.Age1 == 0 && _cnt < 0.5f) // udzarac
                                                 {
                                                     Brojac++;
@@ -283,6 +286,7 @@ public class Play : MonoBehaviour
                                                         // matching follow-up.
                                                         Managers.Player.anim.SetInteger("stomak", Brojac);
                                                         MikControl.udarac = true;
+                                                        StopCoroutine("Stop");
                                                         StartCoroutine("Stop");
                                                     }
                                                     else
@@ -295,6 +299,7 @@ public class Play : MonoBehaviour
                                                 else
                                                 {
                                                     _anim.CrossFade("mazenje3", 0.07f);
+                                                    StopCoroutine("Stop");
                                                     StartCoroutine("Stop");
 
                                                     NeSwipe = false;
@@ -302,7 +307,6 @@ public class Play : MonoBehaviour
                                                     Igrac.clip = None1;
                                                     Igrac.Play();
                                                 }
-                                                _cnt = 0;
                                             }
                                         }
                                     }
@@ -315,7 +319,9 @@ public class Play : MonoBehaviour
         }
 
         // Runs even when every check failed, so each release holds MikControl.udarac true for five
-        // seconds.
+        // seconds, and the drag time is reset.
+        _cnt = 0;
+        StopCoroutine("Stop");
         StartCoroutine("Stop");
     }
 
@@ -329,8 +335,8 @@ public class Play : MonoBehaviour
     }
 
     /// <summary>
-    /// Holds MikControl.udarac true for five seconds. Copies that overlap each clear it when they
-    /// finish, so the earliest one ends the hold.
+    /// Holds MikControl.udarac true for five seconds. Each start replaces the running copy, so the
+    /// hold lasts five seconds from the last gesture.
     /// </summary>
     private System.Collections.IEnumerator Stop()
     {

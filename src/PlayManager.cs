@@ -18,8 +18,8 @@ public class PlayManager : MonoBehaviour
 
     private void Start()
     {
-        // The saved bonus is read here, then WaithforHapp resets it to zero and stores that, so a
-        // bonus is applied at most once per launch.
+        // The saved bonus is read here, then WaithforHapp adds it and stores zero, so a bonus is
+        // applied at most once per launch.
         addHapienesGame=PlayerPrefs.GetFloat("valuePlay",addHapienesGame);
         DecPlayValue();
         StartCoroutine(WaithforHapp(0.5f));
@@ -107,9 +107,12 @@ public class PlayManager : MonoBehaviour
 
     public IEnumerator WaithforHapp(float time)
     {
-        // Consumes the one-shot bonus: it is zeroed in memory and in prefs.
+        // Consumes the one-shot bonus: once the saved needs are loaded, it is added to play, then
+        // zeroed in memory and in prefs.
+        yield return new WaitForSeconds(time);
+        value = Mathf.Clamp(value + addHapienesGame, 0, 100);
+        slid.value = value;
         addHapienesGame = 0;
         PlayerPrefs.SetFloat("valuePlay",addHapienesGame);
-        yield return new WaitForSeconds(time);
     }
 }

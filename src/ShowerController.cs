@@ -39,6 +39,10 @@ public class ShowerController:MonoBehaviour
 
 	private void OnMouseDown()
 	{
+		if (_retrunToStart != null)
+		{
+			StopCoroutine(_retrunToStart);
+		}
 		// Coins become payable again only once wc has moved more than 40 from WcBroj, its value at
 		// the last payout. Example: WcBroj 50 and wc 95 give 45, so MozeNovcici is cleared.
 		var a = Mathf.Abs(Managers.Player.wc.value - WcBroj);

@@ -79,9 +79,8 @@ public class SleepManager : MonoBehaviour
                 Debug.Log("UPALIO PROCENTE nije tutorijal");
                 yield return new WaitForSeconds(incSpeed);
             }
-            // Reset inside the loop, so the flag is false after the first step.
-            incValueCoroutineIsRunning = false;
         }
+        incValueCoroutineIsRunning = false;
 
     }
 

@@ -40,6 +40,10 @@ public class Soap : MonoBehaviour
 
 	void OnMouseDown()
 	{
+		if (_retrunToStart != null)
+		{
+			StopCoroutine(_retrunToStart);
+		}
 		if (!Managers.Player.wc.numberTwo)
 		{
 			// The shower appears only when numberTwo is false.

@@ -35,6 +35,10 @@ public class Soap1 : MonoBehaviour {
 
     void OnMouseDown()
     {
+	    if (_retrunToStart != null)
+	    {
+		    StopCoroutine(_retrunToStart);
+	    }
 	    if (!Managers.Player.wc.numberTwo)
 	    {
 		    if (Managers.Player.isAwake)
@@ -87,6 +91,7 @@ public class Soap1 : MonoBehaviour {
 										    gameObject.transform.position.z - 0.4f), gameObject.transform.rotation) as GameObject;
 							    _tmpObj.transform.parent = EmptySapun.transform;
 							    _tmpObj.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
+							    _sopeSpheres.Add(_tmpObj);
 							    _isSoap = true;
 						    }
 					    }

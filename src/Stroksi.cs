@@ -17,7 +17,7 @@ public class Stroksi : MonoBehaviour
 
 	private void Update()
 	{
-		// Restarts whichever coroutine has finished and saves every frame.
+		// Restarts the decrease when it has finished, refills at 0, and saves every frame.
 		INcDec();
 		StrokaLevelFunc();
 	}
@@ -35,10 +35,9 @@ public class Stroksi : MonoBehaviour
 	IEnumerator IncValue()
 	{
 		incValueRunning = true;
-		while (StrokaLevel < 100)
+		if (StrokaLevel < 100)
 		{
-			// Jumps straight to 100 instead of stepping. The loop rechecks every DecSpeed seconds,
-			// and a DecSpeed of 0 means every frame.
+			// Jumps straight to 100 instead of stepping, then waits DecSpeed seconds.
 			StrokaLevel = 100;
 			yield return new WaitForSeconds(DecSpeed);
 		}
@@ -61,7 +60,8 @@ public class Stroksi : MonoBehaviour
 	void INcDec()
 	{
 		DecWCValue();
-		IncStrokaValue();
+		// The level refills only once the decrease has run it down to 0.
+		if (!decValueRunning) IncStrokaValue();
 	}
 	void StrokaLevelFunc()
 	{

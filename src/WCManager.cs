@@ -65,7 +65,7 @@ public class WCManager : MonoBehaviour
             // toilet flushes and the character leaves.
             Managers.Room.Character.transform.position = Managers.Room.CharacterWCPostionToilet;
         }
-        for (int i = 0; i <= incValue && value < 100; i++)
+        for (int i = 0; i < incValue && value < 100; i++)
         {
             value++;
             slid.value = value;

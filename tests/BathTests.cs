@@ -46,6 +46,8 @@ public class BathTests : GameTest
         Engine.Step(20);
         Assert.True(Bubbles.Length > before);
         Assert.True(Managers.Player.anim.GetCurrentAnimatorStateInfo(0).IsName("SapunjaSe"));
+        Engine.Step(200);                                       // at most ten spheres, however long it rubs
+        Assert.InRange(GameObject.Find("Foam").transform.Cast<Transform>().Count(), 1, 10);
         Engine.MouseUp();
         Engine.Step();
         Assert.False(Room.soapCollider.activeSelf);

@@ -34,8 +34,18 @@ public class NeedsTests : GameTest
         Engine.Run(3);
         Assert.Equal(play + 1, Pet.play.value);
         Assert.Equal(eat + 10, Pet.eat.value, 0);
-        Assert.Equal(wc + 6, Pet.wc.value, 0);      // the WC loop counts its bound in
+        Assert.Equal(wc + 5, Pet.wc.value, 0);
         Assert.True(PlayerPrefs.GetFloat("xp") > xp + 10);
+    }
+
+    [Fact]
+    public void APlayBonusSavedByAMiniGameIsAddedOnceAtStart()
+    {
+        PlayerPrefs.SetFloat("valuePlay", 15);
+        StartGame();
+        Engine.Run(1);
+        Assert.InRange(Pet.play.value, 80 + 15 - 0.1f, 80 + 15);
+        Assert.Equal(0, PlayerPrefs.GetFloat("valuePlay"));
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -18,6 +19,7 @@ public class SleepTests : GameTest
         Assert.False(lamp.GetComponent<Light>().enabled);
         Assert.True(toggle.BlackScreen.activeSelf);
         Assert.True(toggle.Prekidac.isOn);
+        Assert.DoesNotContain(AndroidJavaObject.Calls, c => c.args.Contains("PrekidacZaLampuLok"));   // the tap moves the switch without its handler
         Assert.False(PrefsManager.GetBool("isAwake"));
         Pet.sleep.value = 97;
         Engine.Run(Pet.sleep.incSpeed * 4 + 1);                   // a sleep refills to 100
@@ -39,17 +41,18 @@ public class SleepTests : GameTest
         StartGame();
         Room.goToBedRoom();
         LightToggle toggle = GameObject.Find("lamp").GetComponent<LightToggle>();
-        toggle.Prekidac.isOn = true;
-        toggle.Toggle1();
+        toggle.Prekidac.isOn = true;                        // the switch calls Toggle1
         Assert.False(Pet.isAwake);
         toggle.Prekidac.isOn = false;
-        toggle.Toggle1();
         Assert.True(Pet.isAwake);
+        AndroidJavaObject.Calls.Clear();
 
         GameObject bedLamp = GameObject.Find("BedLamp");
         Engine.Tap(bedLamp);
         Assert.False(Pet.isAwake);
         Assert.False(bedLamp.GetComponent<Light>().enabled);
+        Assert.True(bedLamp.GetComponent<LightTogglelampa>().Prekidac.isOn);
+        Assert.DoesNotContain(AndroidJavaObject.Calls, c => c.args.Contains("PrekidacZaLampuLok"));   // the tap moves the switch without its handler
         Room.OpenPause = true;
         Engine.Tap(bedLamp);
         Assert.False(Pet.isAwake);

@@ -23,6 +23,7 @@ public class TouchTests : GameTest
         Engine.MouseDown(belly);
         Engine.Run(1);
         Assert.True(State("mazenje"));
+        Assert.Equal(1, Anim.Starts["mazenje"]);        // started once, not again every frame
         Assert.True(Managers.Player.play.value > play);
         Engine.MouseUp();
         Engine.Step();
@@ -90,6 +91,21 @@ public class TouchTests : GameTest
         Engine.Step(2);
         Engine.MouseUp();
         Assert.True(State("5_12_kad_se_udari_na_desno"));
+    }
+
+    [Fact]
+    public void AHeadTapOnTheSleepingPetIsNotTakenForAHeadSwipeOnceItWakes()
+    {
+        Ready();
+        Room.goToBedRoom();
+        GameObject lamp = GameObject.Find("lamp");
+        lamp.SendMessage("Toggle");
+        Engine.Tap(Room.headCollider);
+        Assert.True(State("sp udarac"));
+        Engine.Tap(lamp);
+        Engine.Step(5);
+        Assert.True(Managers.Player.isAwake);
+        Assert.False(Anim.Starts.ContainsKey("sp glava"));
     }
 
     [Fact]

@@ -171,13 +171,16 @@ namespace UnityEngine
     {
         readonly Dictionary<string, int> ints = new Dictionary<string, int>();
         public readonly List<string> Triggers = new List<string>();
+        /// <summary>How many times each state was started (played or crossfaded to).</summary>
+        public readonly Dictionary<string, int> Starts = new Dictionary<string, int>();
         public string State { get; private set; } = "";
         public float speed { get; set; } = 1;
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-        public void Play(string state) => State = state;
-        public void Play(string state, int layer) => State = state;
-        public void Play(string state, int layer, float time) => State = state;
-        public void CrossFade(string state, float duration) => State = state;
+        public void Play(string state) => Begin(state);
+        public void Play(string state, int layer) => Begin(state);
+        public void Play(string state, int layer, float time) => Begin(state);
+        public void CrossFade(string state, float duration) => Begin(state);
+        void Begin(string state) { State = state; Starts[state] = Starts.GetValueOrDefault(state) + 1; }
         public void SetInteger(string name, int value) => ints[name] = value;
         public int GetInteger(string name) => ints.TryGetValue(name, out int v) ? v : 0;
         public void SetTrigger(string name) => Triggers.Add(name);

@@ -154,6 +154,7 @@ namespace UnityEngine.UI
             get => on;
             set { if (on == value) return; on = value; foreach (Action<bool> a in onValueChanged.ToArray()) a(value); }
         }
+        public void SetIsOnWithoutNotify(bool value) => on = value;
         public void OnSubmit(BaseEventData eventData) { if (interactable) isOn = !isOn; }
     }
 }
