@@ -186,7 +186,7 @@ public class BirdMove : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D collider)
     {
-        if (collider.tag == "triggerWalls")
+        if (collider.tag == "triggerWalls" && !dead)
         {
             animator.SetTrigger("Death");
             dead = true;
@@ -208,6 +208,8 @@ public class BirdMove : MonoBehaviour
 
     public static void Reset()
     {
+        rightScript.brBombonica = 0;
+        pravacPticeDesno = true;
         Application.LoadLevel(Application.loadedLevel);
        
     }

@@ -39,7 +39,7 @@ public class CandyScore : MonoBehaviour
         // The run score restarts at zero each time the scene loads.
         CandyScore.scoreCandy = 0;
 
-        candy = pickups.GetComponent<CandyScript>();
+        if (pickups != null) candy = pickups.GetComponent<CandyScript>();
     }
 
     public void OnDestroy()

@@ -32,12 +32,12 @@ public class CandyScript : MonoBehaviour
         animator.Play("CandyR");
     }
     /// <summary>
-    /// Each player contact adds one point; the candy is removed after 0.5 seconds so its sound and
-    /// particles can play.
+    /// The first player contact adds one point; the candy is removed after 0.5 seconds so its sound
+    /// and particles can play.
     /// </summary>
     void OnTriggerEnter2D(Collider2D collider)
     {
-        if (collider.tag == "Player")
+        if (collider.tag == "Player" && !candy)
         {
             
             particle.SetActive(true);

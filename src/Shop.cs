@@ -40,8 +40,9 @@ public class Shop : MonoBehaviour {
 	{
 		
 		
-		// GetKey fires on every frame the key is held.
-		if (Input.GetKey("escape")) 
+		// GetKeyDown fires once per press, so a key still held from the page before does not
+		// leave this one too.
+		if (Input.GetKeyDown("escape")) 
 			Application.LoadLevel ("MainMenu");   
 		
 	}

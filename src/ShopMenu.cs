@@ -34,7 +34,7 @@ public class ShopMenu : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKey("escape")) 
+		if (Input.GetKeyDown("escape")) 
 			Application.LoadLevel ("Shop");   
 		
 	}

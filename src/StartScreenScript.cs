@@ -33,6 +33,7 @@ public class StartScreenScript : MonoBehaviour {
 		if(showingGameOverScreen) {
 			if (Input.GetKeyDown (KeyCode.Space)||Input.GetMouseButtonDown(0)) {
 				GetComponent<SpriteRenderer>().enabled=false;
+				sawOnce = true;
 				// A tap or Space hides the overlay and restores normal gravity.
 				spaceship.GetComponent<Rigidbody2D>().gravityScale =1;
 			}

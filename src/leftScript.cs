@@ -40,7 +40,7 @@ public class leftScript : MonoBehaviour {
 		//postavlja se toliko elemenata niza na jedinicu koliki je trenutni nivo
 		//(jedinica na odgovarajucem mestu u nizu oznacava
 		//da se odgovarajuca igla prikazuje)
-		for (int i=0;i<BirdMove.nivo;i++)
+		for (int i=0;i<BirdMove.nivo && i<niz.Length;i++)
 			niz[i] = 1;
 		
 		//ako je nivo veci ili jednak broju vidljivih igala,

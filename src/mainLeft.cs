@@ -55,7 +55,7 @@ public class mainLeft : MonoBehaviour {
 
 
 		//rezim zaustavljanja
-		if(Mathf.Sin((Time.timeSinceLevelLoad-time))*MoveSpeed > 0.97f)
+		if(Mathf.Sin((Time.timeSinceLevelLoad-time)*MoveSpeed) > 0.97f)
 		{
 			Expand = false;
 			work = false;		

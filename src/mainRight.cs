@@ -42,9 +42,8 @@ public class mainRight : MonoBehaviour {
 			_mainRight.transform.position=startPosition - MoveVector*(MoveRange*Mathf.Sin((Time.timeSinceLevelLoad-time)*MoveSpeed));
 		}
 		
-		// The stop test compares sin(elapsed) times MoveSpeed, so with 0.5 it can never reach
-		// 0.97.
-		if(Mathf.Sin((Time.timeSinceLevelLoad-time))*MoveSpeed > 0.97f)
+		// Stops once the spike is out 97% of MoveRange.
+		if(Mathf.Sin((Time.timeSinceLevelLoad-time)*MoveSpeed) > 0.97f)
 		{
 			Expand = false;
 			work = false;		

@@ -49,10 +49,10 @@ public class mainUp : MonoBehaviour {
 		}
 		
 		
-		// Unlike the side spikes, Retract here leaves Expand set, so the spike may expand again
-		// next frame.
+		// As on the side spikes, Retract also ends the expansion.
 		if(Retract)
 			{
+				Expand = false;
 				if(!work)
 				{
 					work = true;

@@ -39,7 +39,7 @@ public class rightScript : MonoBehaviour {
 		}
 		
 
-		for (int i=0;i<BirdMove.nivo;i++)
+		for (int i=0;i<BirdMove.nivo && i<niz.Length;i++)
 			niz[i] = 1;
 		
 		if (BirdMove.nivo>=BirdMove.vidljivoSiljaka)

@@ -46,6 +46,7 @@ public class BirdsTests : GameTest
     public void TheBirdWaitsForATapFlapsScoresOnTheWallsAndDiesOnSpikes()
     {
         PlayerPrefs.SetInt("highScore", 0);
+        typeof(StartScreenScript).GetField("sawOnce", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);   // as in a new process
         OpenBirds();
         Engine.LoadScene("Scene");
         Engine.Step(2);
@@ -87,6 +88,28 @@ public class BirdsTests : GameTest
     }
 
     [Fact]
+    public void TheSpikesOfTheWallAheadComeOutOnceAndStayOut()
+    {
+        OpenBirds();
+        Engine.LoadScene("Scene");
+        Engine.Step(2);
+        GameObject bird = GameObject.FindGameObjectWithTag("Player");
+        Engine.Contact(GameObject.Find("RightWall"), bird);
+        mainLeft[] left = initL.spikes_left.Select(s => s.GetComponent<mainLeft>()).Where(s => s.Expand).ToArray();
+        Vector3[] from = left.Select(s => s.transform.position).ToArray();
+        Assert.NotEmpty(left);
+        Engine.Run(4);
+        Assert.All(left, s => Assert.False(s.Expand));
+        Assert.All(left.Select((s, i) => (s.transform.position - from[i]).magnitude), d => Assert.InRange(d, 1.9f, 2f));
+
+        Engine.Contact(GameObject.Find("LeftWall"), bird);
+        mainRight[] right = initR.spikes_right.Select(s => s.GetComponent<mainRight>()).Where(s => s.Expand).ToArray();
+        Assert.NotEmpty(right);
+        Engine.Run(4);
+        Assert.All(right, s => Assert.False(s.Expand));
+    }
+
+    [Fact]
     public void WithARewardVideoDeathOffersDoubleCandiesAndTheVideoAddsThem()
     {
         OpenBirds();
@@ -125,6 +148,13 @@ public class BirdsTests : GameTest
         Assert.Equal("ShopMenu", Application.loadedLevelName);
         Engine.Step();
         Assert.Contains("12", GUI.Drawn);
+        Input.KeyDown(KeyCode.Escape);                                          // held: back one page only
+        Engine.Step(3);
+        Input.KeyUp(KeyCode.Escape);
+        Engine.Step();
+        Assert.Equal("Shop", Application.loadedLevelName);
+        GUI.Pressed = "Candies";
+        Engine.Step(2);
         GUI.Pressed = "back_button";
         Engine.Step(2);
         Assert.Equal("MainMenu", Application.loadedLevelName);

@@ -46,6 +46,7 @@ namespace UnityEngine
         public static bool GetKey(KeyCode k) => held.Contains(k);
         public static bool GetKey(string name) => held.Any(k => k.ToString().ToLowerInvariant() == name.ToLowerInvariant());
         public static bool GetKeyDown(KeyCode k) => down.Contains(k);
+        public static bool GetKeyDown(string name) => down.Any(k => k.ToString().ToLowerInvariant() == name.ToLowerInvariant());
         public static float GetAxis(string name) => axes.TryGetValue(name, out float v) ? v : 0;
 
         // Host side.
