@@ -141,7 +141,7 @@ public static partial class Scenes
         Child(room.WC, "SlidingDoor", typeof(AudioSource), typeof(DragHor)).GetComponent<DragHor>().XlockMax = 3;
         room.WC.SetActive(false);
 
-        // The bedroom: a second lamp, the light of the rooms and the sleep potion offer.
+        // The bedroom: a second lamp with its switch, the light of the rooms and the sleep potion offer.
         room.BedRoom = Obj("BedRoom");
         LightTogglelampa bedLamp = Child(room.BedRoom, "BedLamp", typeof(AudioSource), typeof(LightTogglelampa)).GetComponent<LightTogglelampa>();
         bedLamp.Prekidac = Obj("BedLampSwitch", typeof(Toggle)).GetComponent<Toggle>();
@@ -194,7 +194,8 @@ public static partial class Scenes
             typeof(RoomManager).GetField(need + "Percentage").SetValue(room, popup);
         }
 
-        // The age gate: a room holding the panel with the year picker and the child-mode question.
+        // The age gate: a room holding the panel with the year picker and the child-mode question,
+        // asked when the age in the gate's year is under its limit.
         room.AgeGeneratorSoba = Obj("AgeRoom");
         room.Age = Child(room.AgeGeneratorSoba, "Age", typeof(AgeGenerator));
         AgeGenerator age = room.Age.GetComponent<AgeGenerator>();
