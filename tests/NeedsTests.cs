@@ -74,9 +74,10 @@ public class NeedsTests : GameTest
         Engine.LoadScene(0);
         Engine.Run(1.6f);
         Engine.Run(0.15f);
-        // A restarted fall takes its first point at once.
-        Assert.InRange(Pet.play.value, play - 1, play);
-        Assert.InRange(Pet.eat.value, eat - 1, eat);
+        // A restarted fall takes its first point at once, and the clock may pass a whole second
+        // between the save and the load (1/60 of a point).
+        Assert.InRange(Pet.play.value, play - 1 - 1 / 60f, play);
+        Assert.InRange(Pet.eat.value, eat - 1 - 1 / 60f, eat);
         Assert.InRange(Pet.wc.value, wc, wc);
         Assert.InRange(Pet.sleep.value, sleep - 1, sleep);
     }
