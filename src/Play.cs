@@ -89,9 +89,9 @@ public class Play : MonoBehaviour
     {
         if (!PlayerPrefs.HasKey("firstLaunch"))
         {
-            // A visible level-up screen cuts in and plays "Arrangment" with the sound once,
-            // whatever the other checks say.
-            if (Managers.Level.levelUpCanvas.activeInHierarchy && !_anim.GetCurrentAnimatorStateInfo(0).IsName("Arrangment"))
+            // A visible level-up screen cuts in and plays "Arrangment" with the sound, whatever
+            // the other checks say, and again only once the sound has played through.
+            if (Managers.Level.levelUpCanvas.activeInHierarchy && !Igrac.isPlaying)
             {
                 Managers.Player.anim.Play("Arrangment");
                 NeSwipe = false;
@@ -169,7 +169,7 @@ public class Play : MonoBehaviour
         }
         else
         {
-            if (Managers.Level.levelUpCanvas.activeInHierarchy && !_anim.GetCurrentAnimatorStateInfo(0).IsName("Arrangment"))
+            if (Managers.Level.levelUpCanvas.activeInHierarchy && !Igrac.isPlaying)
             {
                 Managers.Player.anim.Play("Arrangment");
 
