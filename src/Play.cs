@@ -286,7 +286,6 @@ public class Play : MonoBehaviour
                                                         // matching follow-up.
                                                         Managers.Player.anim.SetInteger("stomak", Brojac);
                                                         MikControl.udarac = true;
-                                                        StopCoroutine("Stop");
                                                         StartCoroutine("Stop");
                                                     }
                                                     else
@@ -299,7 +298,6 @@ public class Play : MonoBehaviour
                                                 else
                                                 {
                                                     _anim.CrossFade("mazenje3", 0.07f);
-                                                    StopCoroutine("Stop");
                                                     StartCoroutine("Stop");
 
                                                     NeSwipe = false;
