@@ -387,10 +387,10 @@ public class ArrangementManager : MonoBehaviour, IGameManager {
     public void VracajNormalno()
     {
         watchToUnlock.SetActive(false);
-        GameObject[] itemCoantienrs = GameObject.FindGameObjectsWithTag("item-container");
-        for (int i = 0; i < itemCoantienrs.Length; i++)
+        GameObject[] itemContainers = GameObject.FindGameObjectsWithTag("item-container");
+        for (int i = 0; i < itemContainers.Length; i++)
         {
-            InstantiateItems _instantiateItems = itemCoantienrs[i].GetComponent<InstantiateItems>();
+            InstantiateItems _instantiateItems = itemContainers[i].GetComponent<InstantiateItems>();
             if (_instantiateItems != null)
             {
                 _instantiateItems.InstantiateSelectedItem();
@@ -564,11 +564,11 @@ public class ArrangementManager : MonoBehaviour, IGameManager {
         {
             // On leaving edit mode every item container places its chosen item and saves the
             // choice; the same loop runs in VracajNormalno.
-            GameObject[] itemCoantienrs = GameObject.FindGameObjectsWithTag("item-container");
+            GameObject[] itemContainers = GameObject.FindGameObjectsWithTag("item-container");
 
-            for (int i = 0; i < itemCoantienrs.Length; i++)
+            for (int i = 0; i < itemContainers.Length; i++)
             {
-                InstantiateItems _instantiateItems = itemCoantienrs[i].GetComponent<InstantiateItems>();
+                InstantiateItems _instantiateItems = itemContainers[i].GetComponent<InstantiateItems>();
                 if (_instantiateItems != null)
                 {
                     _instantiateItems.InstantiateSelectedItem();

@@ -37,7 +37,7 @@ public class MicControlC : MonoBehaviour {
 		   
 	}
 	/// <summary>
-	/// This mutes the master group one second after it is started. brm restores the normal -3.9 dB
+	/// This mutes the master group one second after it is started. RestoreVolume restores the normal -3.9 dB
 	/// level after the same delay.
 	/// </summary>
 	IEnumerator Cekaj()
@@ -52,9 +52,9 @@ public class MicControlC : MonoBehaviour {
    }
 	public void GasiInterstitial(){
 		
-		StartCoroutine("brm");
+		StartCoroutine("RestoreVolume");
 	}
-	IEnumerator brm(){
+	IEnumerator RestoreVolume(){
 		yield return new WaitForSeconds(1);
 		mixer.SetFloat ("MasterVolume", -3.9f);
 

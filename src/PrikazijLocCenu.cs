@@ -14,8 +14,7 @@ public class PrikazijLocCenu : MonoBehaviour {
         // Ads with a Purchaser. OsveziCene runs before the five static price strings are copied
         // into the labels.
         if (!Application.isEditor) { 
-        Purchaser tmp = GameObject.Find("Ads").GetComponent<Purchaser>();
-        tmp.OsveziCene();
+        GameObject.Find("Ads").GetComponent<Purchaser>().OsveziCene();
         text1.GetComponent<Text>().text = Purchaser.kProductIDNonConsumable_localPrice_1;
         text2.GetComponent<Text>().text = Purchaser.kProductIDNonConsumable_localPrice_2;
         text3.GetComponent<Text>().text = Purchaser.kProductIDNonConsumable_localPrice_3;

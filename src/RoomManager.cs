@@ -2189,9 +2189,9 @@ public class RoomManager : MonoBehaviour,IGameManager {
         CloseInterStitial();
         mixer.SetFloat("MasterVolume", -3.2f);
         StopCoroutine("Cekaj");
-        StartCoroutine("brm");
+        StartCoroutine("RestoreVolume");
     }
-    IEnumerator brm()
+    IEnumerator RestoreVolume()
     {
 
         yield return new WaitForSeconds(0.2f);

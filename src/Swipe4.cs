@@ -20,8 +20,8 @@ public class Swipe4 : MonoBehaviour
     private float cameraTarget_X;
     private float cameraTarget_Last_X;
     private float fingerStart_X;
-    private float tmp_X;
-    private float tmp;
+    private float nextX;
+    private float swipedFraction;
 	public static float Razlika;
     private bool phaseDrag;
     private float Timer = 0f;
@@ -44,7 +44,7 @@ public class Swipe4 : MonoBehaviour
         cameraTarget_X = transform.position.x;
 
         cameraTarget_Last_X = cameraTarget_X;
-        tmp_X = 0;
+        nextX = 0;
     }
 
     // Update is called once per frame
@@ -52,8 +52,8 @@ public class Swipe4 : MonoBehaviour
     {
         // Closes 3% of the remaining gap per frame. Example: at x 10 with target 0 the camera
         // moves to 9.7.
-        tmp_X = transform.position.x - (transform.position.x - cameraTarget_X) * 0.03f;
-        transform.position = new Vector3(tmp_X, transform.position.y, transform.position.z);
+        nextX = transform.position.x - (transform.position.x - cameraTarget_X) * 0.03f;
+        transform.position = new Vector3(nextX, transform.position.y, transform.position.z);
         SwipeMouseUp();
         if (CanMove == false)
         {
@@ -86,7 +86,7 @@ public class Swipe4 : MonoBehaviour
         // the move to target at 20 units/s.
         cameraTarget_X = transform.position.x;
         cameraTarget_Last_X = transform.position.x;
-        tmp_X = 0;
+        nextX = 0;
         fingerStart_X = 0;
         phaseDrag = false;
         float step = 20 * Time.deltaTime;
@@ -103,7 +103,7 @@ public class Swipe4 : MonoBehaviour
 	            CanMove = true;
                 cameraTarget_Last_X = transform.position.x;
 
-                tmp_X = 0;
+                nextX = 0;
 
                 // Input.mousePosition follows the primary touch on mobile.
                 fingerStart_X = Input.mousePosition.x;
@@ -128,16 +128,16 @@ public class Swipe4 : MonoBehaviour
 
                 if (CurrentSwipe < 0)
                 {
-					// tmp is the fraction of screen width swiped, and a full width pans 22 × 1.2 =
+					// swipedFraction is the fraction of screen width swiped, and a full width pans 22 × 1.2 =
 					// 26.4 units. Example: swiping left by half the screen moves the target 13.2
 					// to the left of where the camera stood when the touch began.
-					tmp = (fingerStart_X - fingerEnd) / Screen.width;
-					cameraTarget_X = cameraTarget_Last_X - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * tmp;
+					swipedFraction = (fingerStart_X - fingerEnd) / Screen.width;
+					cameraTarget_X = cameraTarget_Last_X - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * swipedFraction;
                 }
                 else if (CurrentSwipe > 0)
                 {
-					tmp = (fingerStart_X - fingerEnd) / Screen.width;
-					cameraTarget_X = cameraTarget_Last_X - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * tmp;
+					swipedFraction = (fingerStart_X - fingerEnd) / Screen.width;
+					cameraTarget_X = cameraTarget_Last_X - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * swipedFraction;
                 }
             }
 

@@ -12,7 +12,6 @@ public class TextManager : MonoBehaviour
     static TextManager instance;
     static Hashtable textTable;
     public static TextManager Instance1;
-    static string tmpJez;
 
     private TextManager()
     {
@@ -37,7 +36,6 @@ public class TextManager : MonoBehaviour
 
     public void SetLanguage(string lang)
     {
-        tmpJez = "set-" + lang;
         // Falls back to local_en when the requested file is missing.
         if (!LoadLanguage(lang))
             LoadLanguage("local_en");
@@ -69,7 +67,6 @@ public class TextManager : MonoBehaviour
     /// <returns>True if successful, false if failure.</returns>
     static public bool LoadLanguage(string filename)
     {
-        tmpJez = "Load-" + filename;
         TextManager i = GetInstance();
 
         // Special case: If fname == null, destroy the old table instead.
@@ -96,21 +93,21 @@ public class TextManager : MonoBehaviour
 
         // Now parse the file
         string currentKey = null;
-        string tmpKey = null;
+        string lastKey = null;
         
         string currentText = null;
-        string temp;
-        while ((temp = lines.ReadLine()) != null)
+        string line;
+        while ((line = lines.ReadLine()) != null)
         {
-            if (temp.StartsWith("msgid \""))
+            if (line.StartsWith("msgid \""))
             {
                 // Strips the prefix and the closing quote: msgid "hello" gives hello.
-                currentKey = temp.Substring(7, temp.Length - 8);
-                tmpKey = currentKey;
+                currentKey = line.Substring(7, line.Length - 8);
+                lastKey = currentKey;
             }
-            else if (temp.StartsWith("msgstr \""))
+            else if (line.StartsWith("msgstr \""))
             {
-                currentText = temp.Substring(8, temp.Length - 9);
+                currentText = line.Substring(8, line.Length - 9);
             }
             else if (currentKey != null && currentText != null)
             {
@@ -120,7 +117,7 @@ public class TextManager : MonoBehaviour
                 currentText = null;
                 currentKey = null;
             }
-            else if (currentText == null && (tmpKey == null || temp.Trim().Length == 0 || temp.StartsWith("#")))
+            else if (currentText == null && (lastKey == null || line.Trim().Length == 0 || line.StartsWith("#")))
             {
                 // Blank lines, comments and lines before the first msgid carry no text.
             }
@@ -128,23 +125,23 @@ public class TextManager : MonoBehaviour
             {
                 // With no pair pending, other lines are stored under the last msgid, and later
                 // lines are appended after a newline.
-                currentText = temp;
-                textTable.Remove(tmpKey);
-                textTable.Add(tmpKey, currentText);
+                currentText = line;
+                textTable.Remove(lastKey);
+                textTable.Add(lastKey, currentText);
             }
             else
             {
-                currentText += "\n"+temp;
-                textTable.Remove(tmpKey);
-                textTable.Add(tmpKey, currentText);
+                currentText += "\n"+line;
+                textTable.Remove(lastKey);
+                textTable.Add(lastKey, currentText);
             }
         }
         // The last pair has no following line to commit it.
         if (currentKey != null && currentText != null) textTable.Add(currentKey, currentText);
         // Toggling each parent off and on reruns tx_LOC.OnEnable, so visible labels take the new
         // texts.
-        object[] gos = FindObjectsOfType(typeof(tx_LOC)) as tx_LOC[];
-        foreach (tx_LOC t in gos)
+        tx_LOC[] labels = FindObjectsOfType(typeof(tx_LOC)) as tx_LOC[];
+        foreach (tx_LOC t in labels)
         {
             t.transform.parent.gameObject.SetActive(false);
             t.transform.parent.gameObject.SetActive(true);

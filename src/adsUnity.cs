@@ -32,13 +32,13 @@ public class adsUnity : MonoBehaviour
 			Destroy(gameObject);
 			return;
 		}
-		StartCoroutine("ProveravajVideoKaoStoTrebalostAAAAlnooooo");
+		StartCoroutine("ProveravajVideo");
 	}
 	public static void TrebaDaUgasi()
 	{
-		Instance.StopCoroutine("ProveravajVideoKaoStoTrebalostAAAAlnooooo");
+		Instance.StopCoroutine("ProveravajVideo");
 	}
-	IEnumerator ProveravajVideoKaoStoTrebalostAAAAlnooooo()
+	IEnumerator ProveravajVideo()
 	{
 		while (true)
 		{

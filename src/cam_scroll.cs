@@ -14,8 +14,8 @@ public class cam_scroll : MonoBehaviour
 	private float cameraTarget_X;
 	private float cameraTarget_Last_X;
 	private float fingerStart_X;
-	private float tmp_X = 0;
-	private float tmp;
+	private float nextX = 0;
+	private float swipedFraction;
 
 	public static float Razlika;
 	private bool phaseDrag = false;
@@ -28,7 +28,7 @@ public class cam_scroll : MonoBehaviour
 		CanClick = true;
 		cameraTarget_X = transform.position.x;
 		cameraTarget_Last_X = cameraTarget_X;
-		tmp_X = 0;
+		nextX = 0;
 		phaseDrag = false;
 	}
 	void Update()
@@ -37,8 +37,8 @@ public class cam_scroll : MonoBehaviour
         {
            // Eases 3% of the remaining gap per frame; e.g. at x=0 toward 10 the camera goes to
            // 0.3.
-           tmp_X = transform.position.x - (transform.position.x - cameraTarget_X) * 0.03f;
-            transform.position = new Vector3(tmp_X, transform.position.y, transform.position.z); 
+           nextX = transform.position.x - (transform.position.x - cameraTarget_X) * 0.03f;
+            transform.position = new Vector3(nextX, transform.position.y, transform.position.z); 
         }
 
 		if (CanMove || Input.GetMouseButtonDown (0)) {
@@ -66,7 +66,7 @@ public class cam_scroll : MonoBehaviour
 		// Target follows the camera so easing does not pull it back when swiping resumes.
 		cameraTarget_X = transform.position.x;
 		cameraTarget_Last_X = transform.position.x;
-		tmp_X = 0;
+		nextX = 0;
 		fingerStart_X = 0;
 		phaseDrag = false;
 		float move = 20 * Time.deltaTime;
@@ -78,7 +78,7 @@ public class cam_scroll : MonoBehaviour
 		{
 			phaseDrag = true;
 			cameraTarget_Last_X = transform.position.x;
-			tmp_X = 0f;
+			nextX = 0f;
 			fingerStart_X = Input.mousePosition.x;
 		}
 
@@ -86,8 +86,8 @@ public class cam_scroll : MonoBehaviour
 		{
 			Razlika = transform.position.x - cameraTarget_X;
 			// Fraction of the screen dragged; a full-width drag moves the target 30 world units.
-			tmp = (fingerStart_X - Input.mousePosition.x) / Screen.width;
-			cameraTarget_X = cameraTarget_Last_X - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * tmp;
+			swipedFraction = (fingerStart_X - Input.mousePosition.x) / Screen.width;
+			cameraTarget_X = cameraTarget_Last_X - kolikoWPJeScenaSiroka * kolikoEkranaJeScenaSiroka * swipedFraction;
 			// While dragging, CanClick is false so room taps are ignored until release.
 			CanClick = false;
 			Debug.Log (phaseDrag);

@@ -9,12 +9,12 @@ public class cam_scroll2 : MonoBehaviour {
     private Vector3 firstClick;
 
 
-    private float tmp_X = 0;
+    private float panSpeed = 0;
 
     private Vector3 pos;
     private float kolikoWPJeScenaSiroka = 22f;
     private float Scena_ZonaIvice = 18f;
-    private float tmp_axis;
+    private float mouseDelta;
 
 
 
@@ -37,25 +37,25 @@ public class cam_scroll2 : MonoBehaviour {
         //horizontal follow
         if (Input.GetMouseButtonDown(0))
         {
-            tmp_X = 0;
+            panSpeed = 0;
             firstClick = Input.mousePosition;
         }
         else if (Input.GetMouseButton(0))
         {
             // While dragging, the latest mouse delta sets the speed. Once input stops, the speed
             // decays by a factor of 0.85 per frame, so 1.0 drops to about 0.2 after 10 frames.
-            tmp_axis = Input.GetAxis("Mouse X") * 0.15f;
+            mouseDelta = Input.GetAxis("Mouse X") * 0.15f;
 
-            if (tmp_axis != 0)
-                tmp_X = tmp_axis;
+            if (mouseDelta != 0)
+                panSpeed = mouseDelta;
             else
-                tmp_X = tmp_X * 0.85f;
+                panSpeed = panSpeed * 0.85f;
              
         }
         else
-            tmp_X = tmp_X * 0.85f;
+            panSpeed = panSpeed * 0.85f;
 
-        transform.Translate(-tmp_X, 0, 0);
+        transform.Translate(-panSpeed, 0, 0);
 
         // rubberband
         pos = transform.position;
@@ -125,8 +125,8 @@ public class cam_scroll2 : MonoBehaviour {
     void BackToCentar()
     {
 
-        Debug.Log(tmp_X);
-        tmp_X = 0;
+        Debug.Log(panSpeed);
+        panSpeed = 0;
         float izracun= 20.0f * Time.deltaTime;
         // This sets the position instantly. The camera then glides there through its easing above.
         transform.position = new Vector3(-0.05f, 22.2f, -5.40004f);

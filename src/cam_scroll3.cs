@@ -11,10 +11,10 @@ public class cam_scroll3 : MonoBehaviour {
     private Vector3 pos;
     private float kolikoWPJeScenaSiroka = 32f;
     private float Scena_ZonaIvice = 30f;
-    private float tmp_axis;
+    private float mouseDelta;
 
     private float Timer = 0;
-    private float tmp_X = 0;
+    private float panSpeed = 0;
 
     // Update is called once per frame
     void Update()
@@ -30,25 +30,25 @@ public class cam_scroll3 : MonoBehaviour {
         //horizontal follow
         if (Input.GetMouseButtonDown(0))
         {
-            tmp_X = 0;
+            panSpeed = 0;
             firstClick = Input.mousePosition;
         }
 
         else if (Input.GetMouseButton(0))
         {
-            tmp_axis = Input.GetAxis("Mouse X") * 0.15f;
+            mouseDelta = Input.GetAxis("Mouse X") * 0.15f;
 
-            if (tmp_axis != 0)
-                tmp_X = tmp_axis;
+            if (mouseDelta != 0)
+                panSpeed = mouseDelta;
             else
-                tmp_X = tmp_X * 0.85f;
+                panSpeed = panSpeed * 0.85f;
         }
 
         else
-            tmp_X = tmp_X * 0.85f;
+            panSpeed = panSpeed * 0.85f;
 
 
-        transform.Translate(-tmp_X, 0, 0);
+        transform.Translate(-panSpeed, 0, 0);
 
         // rubberband
         pos = transform.position;
@@ -116,10 +116,10 @@ public class cam_scroll3 : MonoBehaviour {
     void BackToCentar()
     {
 
-        Debug.Log(tmp_X);
+        Debug.Log(panSpeed);
       
         float izracun = 20.0f * Time.deltaTime;
-        // Unlike cam_scroll2, tmp_X is not reset here. Any leftover momentum keeps moving the
+        // Unlike cam_scroll2, panSpeed is not reset here. Any leftover momentum keeps moving the
         // target after it jumps to the centre.
         transform.position = new Vector3(-0.05000051f, 22.2f, -5.40004f);
     }
