@@ -15,11 +15,11 @@ public class btnShare : MonoBehaviour {
 			{	
 				using(AndroidJavaObject activity = jc.GetStatic<AndroidJavaObject>("currentActivity"))
 				{
-					var jot = new AndroidJavaClass ("com.birds.funcasualgames.UnityPlayerNativeActivity");
+					var nativeActivity = new AndroidJavaClass ("com.birds.funcasualgames.UnityPlayerNativeActivity");
 					
 					// Calls shareAPP2 on the current Unity activity with an empty argument.
 					activity.Call("shareAPP2","");
-					jot.Dispose();
+					nativeActivity.Dispose();
 					
 				}
 			}

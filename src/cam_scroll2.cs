@@ -75,14 +75,14 @@ public class cam_scroll2 : MonoBehaviour {
                 Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                 if (Physics.Raycast(ray, out hit))
                 {
-                    string SrutStrutSrut = hit.transform.name;
-                    Debug.Log("sta kliknuo "+ SrutStrutSrut);
-                    if(SrutStrutSrut.Equals("SobaKucica"))
+                    string hitName = hit.transform.name;
+                    Debug.Log("sta kliknuo "+ hitName);
+                    if(hitName.Equals("SobaKucica"))
                     {
                         Managers.Room.GoToLivingRoom2();
                     }
                     
-                    if(SrutStrutSrut.Equals("Chest"))
+                    if(hitName.Equals("Chest"))
                     {
                         // GameObject.Find returns null if no Chest is active, which would throw on
                         // SendMessage.

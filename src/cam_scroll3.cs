@@ -64,17 +64,17 @@ public class cam_scroll3 : MonoBehaviour {
                 Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                 if (Physics.Raycast(ray, out hit))
                 {
-                    string SrutStrutSrut = hit.transform.name;
-                    Debug.Log("sta kliknuo " + SrutStrutSrut);
-                    if(SrutStrutSrut.Equals("vrata-wc"))
+                    string hitName = hit.transform.name;
+                    Debug.Log("sta kliknuo " + hitName);
+                    if(hitName.Equals("vrata-wc"))
                     {
                         Managers.Room.goToWC();
                     }
-                    if (SrutStrutSrut.Equals("vrata1"))
+                    if (hitName.Equals("vrata1"))
                     {
                         Managers.Room.goToBedRoom();
                     }
-                    if(SrutStrutSrut.Equals("LivingChest"))
+                    if(hitName.Equals("LivingChest"))
                     {
                         GameObject.Find("LivingChest").SendMessage("Otvori", string.Empty);
                     }
