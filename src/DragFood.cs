@@ -16,7 +16,7 @@ public class DragFood : MonoBehaviour
 
 	private Vector3 _offset;
 
-	private Coroutine _retrunToStart;
+	private Coroutine _returnToStart;
 
 	private Animator _anim;
 
@@ -26,7 +26,7 @@ public class DragFood : MonoBehaviour
 
 	public float collisionDole;
 
-	private GameObject tmp;
+	private GameObject heldFood;
 
 	public static bool KliknutMis = false;
 
@@ -57,7 +57,7 @@ public class DragFood : MonoBehaviour
 		Width = Screen.width;
 		Height = Screen.height;
 		Smanjuj = false;
-		_startPosition = base.gameObject.transform.position;
+		_startPosition = gameObject.transform.position;
 	}
 
 	public void Start()
@@ -71,31 +71,31 @@ public class DragFood : MonoBehaviour
 	private void OnMouseDown()
 	{
 		// The item is looked up by its GameObject name, so food names in the scene must be unique.
-		HranaKoja = base.name;
-		tmp = GameObject.Find(HranaKoja);
+		HranaKoja = name;
+		heldFood = GameObject.Find(HranaKoja);
 		KliknutMis = false;
 		Player.eat.daljede = true;
-		if (base.gameObject.GetComponent<MeshRenderer>().enabled && Player.isAwake)
+		if (gameObject.GetComponent<MeshRenderer>().enabled && Player.isAwake)
 		{
 			_anim.Play("OtvorenaUsta");
 		}
-		if (_retrunToStart != null)
+		if (_returnToStart != null)
 		{
-			StopCoroutine(_retrunToStart);
+			StopCoroutine(_returnToStart);
 		}
 		StopCoroutine("Stop");
 		StartCoroutine("Stop");
 		Player.eatCollider.SetActive(value: true);
 		// A hidden renderer means the slot is empty, so tapping it opens the shop instead of
 		// dragging.
-		if (!base.gameObject.GetComponent<MeshRenderer>().enabled && !Room.OpenPause && !Arrangement.isActiveArrangment && !Managers.Level.levelUpCanvas.activeInHierarchy && !Room.InterStitial.activeInHierarchy)
+		if (!gameObject.GetComponent<MeshRenderer>().enabled && !Room.OpenPause && !Arrangement.isActiveArrangment && !Managers.Level.levelUpCanvas.activeInHierarchy && !Room.InterStitial.activeInHierarchy)
 		{
 			Room.goToSupermarket();
 		}
-		_screenPoint = Camera.main.WorldToScreenPoint(base.gameObject.transform.position);
+		_screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
 		// Offset keeps the grab point under the cursor instead of snapping the item's centre to
 		// it.
-		_offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, _screenPoint.z));
+		_offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, _screenPoint.z));
 	}
 
 	private void OnMouseDrag()
@@ -103,16 +103,16 @@ public class DragFood : MonoBehaviour
 		Player.eat.daljede = true;
 		vucemHranu = true;
 		najeden = false;
-		_screenPoint1 = Camera.main.WorldToScreenPoint(base.gameObject.transform.position);
+		_screenPoint1 = Camera.main.WorldToScreenPoint(gameObject.transform.position);
 		// At 95 or more the pet is full and refuses; Polozaj records the screen quadrant of the
 		// item (1–4).
-		if (Player.eat.value >= 95f && Player.isAwake && base.gameObject.GetComponent<MeshRenderer>().enabled)
+		if (Player.eat.value >= 95f && Player.isAwake && gameObject.GetComponent<MeshRenderer>().enabled)
 		{
 			mrda = true;
 			// Right half of the screen; the vertical split is at Height/1.7, roughly 59% up.
-			if (_screenPoint1.x > (float)(Width / 2))
+			if (_screenPoint1.x > Width / 2)
 			{
-				if (_screenPoint1.y > (float)Height / 1.7f)
+				if (_screenPoint1.y > Height / 1.7f)
 				{
 					Polozaj = 3;
 					// Restarting the refusal clip while it is already playing would restart it
@@ -149,7 +149,7 @@ public class DragFood : MonoBehaviour
 					}
 				}
 			}
-			else if (_screenPoint1.y > (float)Height / 1.7f)
+			else if (_screenPoint1.y > Height / 1.7f)
 			{
 				Polozaj = 2;
 				if (!Player.anim.GetCurrentAnimatorStateInfo(0).IsName("NeceDaJede") && !Player.anim.GetCurrentAnimatorStateInfo(0).IsName("NeceJedeGlavno"))
@@ -192,7 +192,7 @@ public class DragFood : MonoBehaviour
 		{
 			Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, _screenPoint.z);
 			Vector3 curPosition = Camera.main.ScreenToWorldPoint(mousePos) + _offset;
-			float vecinox = curPosition.y;
+			float dragY = curPosition.y;
 			// Depth grows by 1 per second up to about 2.3, pulling the item toward the camera
 			// while dragged.
 			if (_screenPoint.z <= 2.3f)
@@ -200,18 +200,18 @@ public class DragFood : MonoBehaviour
 				_screenPoint.z += 1f * Time.deltaTime;
 			}
 			// Items below world y 0.08 are not moved, keeping them above the counter.
-			if (vecinox > 0.08f)
+			if (dragY > 0.08f)
 			{
 				Vector3 mousePos2 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, _screenPoint.z);
 				Vector3 curPosition2 = Camera.main.ScreenToWorldPoint(mousePos2) + _offset;
-				base.transform.position = curPosition2;
+				transform.position = curPosition2;
 			}
 		}
 	}
 
 	private void Update()
 	{
-		if (vucemHranu && tmp != null)
+		if (vucemHranu && heldFood != null)
 		{
 			// Smanjuj is set by EatFood when a bite lands; the item shrinks at 1.7 scale units per
 			// second until under 0.02.
@@ -224,10 +224,10 @@ public class DragFood : MonoBehaviour
 					hranapodignuta = true;
 					StartCoroutine(vratinapocpoz());
 					Debug.Log("koliko puta pozvan inum");
-					tmp.transform.localPosition = new Vector3(tmp.transform.localPosition.x, tmp.transform.localPosition.y - 0.1f, tmp.transform.localPosition.z);
+					heldFood.transform.localPosition = new Vector3(heldFood.transform.localPosition.x, heldFood.transform.localPosition.y - 0.1f, heldFood.transform.localPosition.z);
 				}
-				tmp.transform.localScale = new Vector3(tmp.transform.localScale.x - Time.deltaTime * 1.7f, tmp.transform.localScale.y - Time.deltaTime * 1.7f, tmp.transform.localScale.z - Time.deltaTime * 1.7f);
-				if (tmp.transform.localScale.x < 0.02f)
+				heldFood.transform.localScale = new Vector3(heldFood.transform.localScale.x - Time.deltaTime * 1.7f, heldFood.transform.localScale.y - Time.deltaTime * 1.7f, heldFood.transform.localScale.z - Time.deltaTime * 1.7f);
+				if (heldFood.transform.localScale.x < 0.02f)
 				{
 					Smanjuj = false;
 				}
@@ -235,7 +235,7 @@ public class DragFood : MonoBehaviour
 			else
 			{
 				// Outside a bite the item is held at its default scale of 0.3063395.
-				tmp.transform.localScale = new Vector3(0.3063395f, 0.3063395f, 0.3063395f);
+				heldFood.transform.localScale = new Vector3(0.3063395f, 0.3063395f, 0.3063395f);
 			}
 		}
 	}
@@ -243,9 +243,9 @@ public class DragFood : MonoBehaviour
 	private IEnumerator vratinapocpoz()
 	{
 		yield return new WaitForSeconds(0.05f);
-		tmp.transform.localPosition = new Vector3(tmp.transform.localPosition.x, tmp.transform.localPosition.y + 0.035f, tmp.transform.localPosition.z);
+		heldFood.transform.localPosition = new Vector3(heldFood.transform.localPosition.x, heldFood.transform.localPosition.y + 0.035f, heldFood.transform.localPosition.z);
 		yield return new WaitForSeconds(0.05f);
-		tmp.transform.localPosition = new Vector3(tmp.transform.localPosition.x, tmp.transform.localPosition.y + 0.065f, tmp.transform.localPosition.z);
+		heldFood.transform.localPosition = new Vector3(heldFood.transform.localPosition.x, heldFood.transform.localPosition.y + 0.065f, heldFood.transform.localPosition.z);
 	}
 
 	public void OnMouseUp()
@@ -258,7 +258,7 @@ public class DragFood : MonoBehaviour
 
 	public IEnumerator ReturnToStartPostion()
 	{
-		base.gameObject.transform.position = Vector3.Lerp(base.gameObject.transform.position, _startPosition, Time.smoothDeltaTime);
+		gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, _startPosition, Time.smoothDeltaTime);
 		yield return new WaitForSeconds(0.1f);
 	}
 
@@ -304,16 +304,16 @@ public class DragFood : MonoBehaviour
 		Smanjuj = false;
 		// A hidden renderer means the item was eaten: reset it and refill the inventory instead of
 		// animating back.
-		if (!base.gameObject.GetComponent<MeshRenderer>().enabled)
+		if (!gameObject.GetComponent<MeshRenderer>().enabled)
 		{
-			base.gameObject.transform.position = _startPosition;
-			base.gameObject.transform.localScale = new Vector3(0.3063395f, 0.3063395f, 0.3063395f);
+			gameObject.transform.position = _startPosition;
+			gameObject.transform.localScale = new Vector3(0.3063395f, 0.3063395f, 0.3063395f);
 			Inventory.InstantiateItem();
 			Inventory.FillEmptySlots();
 		}
 		else
 		{
-			_retrunToStart = StartCoroutine(MoveFromTo(base.gameObject.transform, base.gameObject.transform.position, _startPosition, retrunSpeed));
+			_returnToStart = StartCoroutine(MoveFromTo(gameObject.transform, gameObject.transform.position, _startPosition, retrunSpeed));
 		}
 		Player.eatCollider.SetActive(value: false);
 		if (Player.isAwake)

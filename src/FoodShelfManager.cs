@@ -147,8 +147,8 @@ public class FoodShelfManager : MonoBehaviour, IGameManager
         // Salad". Only the parts before and after the first dash are used.
         if (!(sFoodType.ToLower().IndexOf('-') == -1))
         {
-            var array = sFoodType.Split('-');
-            sFoodType = array[0].Substring(0, 1).ToUpper() + array[0].Substring(1) + " " + array[1].Substring(0, 1).ToUpper() + array[1].Substring(1);
+            var words = sFoodType.Split('-');
+            sFoodType = words[0].Substring(0, 1).ToUpper() + words[0].Substring(1) + " " + words[1].Substring(0, 1).ToUpper() + words[1].Substring(1);
             FoodTypeDisplay.text = sFoodType;
 
         }

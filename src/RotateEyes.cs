@@ -5,7 +5,7 @@ public class RotateEyes : MonoBehaviour
     public Transform lookingObj;
     public Vector3 LookingMouse;
     public Vector3 _startPosition;
-    private Coroutine _retrunToStart;
+    private Coroutine _returnToStart;
     public float retrunSpeed = 1.3f;
     public bool myState;
     public Vector3 originalrotation;

@@ -18,7 +18,7 @@ public class ShowerController:MonoBehaviour
 	public float retrunSpeed = 1.3f;
 	Vector3 _screenPoint;
 	Vector3 _offset;
-	private Coroutine _retrunToStart;
+	private Coroutine _returnToStart;
 	private float _removeCNT;
 	AudioSource _showerSound;
 
@@ -39,9 +39,9 @@ public class ShowerController:MonoBehaviour
 
 	private void OnMouseDown()
 	{
-		if (_retrunToStart != null)
+		if (_returnToStart != null)
 		{
-			StopCoroutine(_retrunToStart);
+			StopCoroutine(_returnToStart);
 		}
 		// Coins become payable again only once wc has moved more than 40 from WcBroj, its value at
 		// the last payout. Example: WcBroj 50 and wc 95 give 45, so MozeNovcici is cleared.
@@ -124,7 +124,7 @@ public class ShowerController:MonoBehaviour
 		}
 		_showerSound.Stop();
 		emit.enableEmission = false;
-		_retrunToStart = StartCoroutine(MoveFromTo(gameObject.transform, gameObject.transform.position, _startPosition, retrunSpeed));
+		_returnToStart = StartCoroutine(MoveFromTo(gameObject.transform, gameObject.transform.position, _startPosition, retrunSpeed));
 		soap.RestSphereList();
 		ParticleCollider._ParticleCollider = false;
 		ShowerBAck();

@@ -17,7 +17,7 @@ public class Soap : MonoBehaviour
 	Vector3 _startPosition;
 	Vector3 _screenPoint;
 	Vector3 _offset;
-	private Coroutine _retrunToStart;
+	private Coroutine _returnToStart;
 	private List<GameObject> _sopeSpheres;
 	public static bool _isSoap = false;
 	public GameObject EmptySapun;
@@ -40,9 +40,9 @@ public class Soap : MonoBehaviour
 
 	void OnMouseDown()
 	{
-		if (_retrunToStart != null)
+		if (_returnToStart != null)
 		{
-			StopCoroutine(_retrunToStart);
+			StopCoroutine(_returnToStart);
 		}
 		if (!Managers.Player.wc.numberTwo)
 		{
@@ -107,7 +107,7 @@ public class Soap : MonoBehaviour
 	{
 		_soapSound.Stop();
 		GetComponent<SpriteRenderer>().sortingOrder = 26;
-		_retrunToStart = StartCoroutine(MoveFromTo(gameObject.transform, gameObject.transform.position, _startPosition, retrunSpeed));
+		_returnToStart = StartCoroutine(MoveFromTo(gameObject.transform, gameObject.transform.position, _startPosition, retrunSpeed));
 		playCollider.SetActive(true);
 		eatCollider.SetActive(true);
 		HeadCollider.SetActive(true);

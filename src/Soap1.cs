@@ -18,7 +18,7 @@ public class Soap1 : MonoBehaviour {
     Vector3 _startPosition;
     Vector3 _screenPoint;
     Vector3 _offset;
-    private Coroutine _retrunToStart;
+    private Coroutine _returnToStart;
     private GameObject _tmpObj;
     private List<GameObject> _sopeSpheres;
     public GameObject soapClone;
@@ -35,9 +35,9 @@ public class Soap1 : MonoBehaviour {
 
     void OnMouseDown()
     {
-	    if (_retrunToStart != null)
+	    if (_returnToStart != null)
 	    {
-		    StopCoroutine(_retrunToStart);
+		    StopCoroutine(_returnToStart);
 	    }
 	    if (!Managers.Player.wc.numberTwo)
 	    {
@@ -121,7 +121,7 @@ public class Soap1 : MonoBehaviour {
     {
 	    GetComponent<SpriteRenderer>().GetComponent<Renderer>().sortingOrder = 0;
 		_soapSound.Stop();
-		_retrunToStart = StartCoroutine(MoveFromTo(gameObject.transform, gameObject.transform.position, _startPosition, retrunSpeed));
+		_returnToStart = StartCoroutine(MoveFromTo(gameObject.transform, gameObject.transform.position, _startPosition, retrunSpeed));
 
 		// Release hides the soap collider again and brings back the play, eat and head colliders.
 		soapCollider.SetActive(false);
