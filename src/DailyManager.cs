@@ -29,7 +29,7 @@ public class DailyManager : MonoBehaviour
 
 	private TimeSpan difference1;
 
-	private int diffloat;
+	private int secondsAway;
 
 	public int Days;
 
@@ -46,7 +46,7 @@ public class DailyManager : MonoBehaviour
 	private void Awake()
 	{
 		// Values loaded here are the defaults Init works from; Init zeroes them on a first launch.
-		diffloat = PlayerPrefs.GetInt("difference", diffloat);
+		secondsAway = PlayerPrefs.GetInt("difference", secondsAway);
 		Days = PlayerPrefs.GetInt("DayOffer", Days);
 	}
 
@@ -61,7 +61,7 @@ public class DailyManager : MonoBehaviour
 		if (!PlayerPrefs.HasKey("firstLaunch"))
 		{
 			Days = 0;
-			diffloat = 0;
+			secondsAway = 0;
 		}
 		else
 		{
@@ -71,16 +71,16 @@ public class DailyManager : MonoBehaviour
 			// written there.
 			difference = currentDate.Subtract(oldDate2);
 			// With no stored quit time yet, no time has passed.
-			diffloat += (int)difference.TotalSeconds;
-			PlayerPrefs.SetInt("difference", diffloat);
+			secondsAway += (int)difference.TotalSeconds;
+			PlayerPrefs.SetInt("difference", secondsAway);
 			// Counted up to now, so a reload after a mini-game adds only the time since.
 			PlayerPrefs.SetString("sysString", currentDate.ToBinary().ToString());
 			// Past 160000 accumulated seconds the streak resets to day zero.
-			if ((float)diffloat > 160000f)
+			if (secondsAway > 160000f)
 			{
 				Clean();
 				PlayerPrefs.SetInt("DayOffer", Days);
-				PlayerPrefs.SetInt("difference", diffloat);
+				PlayerPrefs.SetInt("difference", secondsAway);
 			}
 		}
 		// Days 1–5 tint that many day icons green; 0 and above 5 show all white.
@@ -151,8 +151,8 @@ public class DailyManager : MonoBehaviour
 		Day4.color = new Color(255f, 255f, 255f, 255f);
 		Day5.color = new Color(255f, 255f, 255f, 255f);
 		Days = 0;
-		diffloat = 0;
-		PlayerPrefs.SetInt("difference", diffloat);
+		secondsAway = 0;
+		PlayerPrefs.SetInt("difference", secondsAway);
 		PlayerPrefs.SetInt("DayOffer", Days);
 	}
 
@@ -166,8 +166,8 @@ public class DailyManager : MonoBehaviour
 		// The time played since Init counts too.
 		DateTime newDate = DateTime.UtcNow;
 		difference1 = newDate.Subtract(currentDate);
-		diffloat += (int)difference1.TotalSeconds;
-		PlayerPrefs.SetInt("difference", diffloat);
+		secondsAway += (int)difference1.TotalSeconds;
+		PlayerPrefs.SetInt("difference", secondsAway);
 		// Saved here as the start point of the elapsed-time calculation on the next launch.
 		PlayerPrefs.SetString("sysString", DateTime.UtcNow.ToBinary().ToString());
 	}
@@ -176,12 +176,12 @@ public class DailyManager : MonoBehaviour
 	{
 		// A claim is allowed only between 80000 and 159999 accumulated seconds; it resets the
 		// counter so the next claim needs a new wait.
-		if ((float)diffloat > 80000f && (float)diffloat < 159999f)
+		if (secondsAway > 80000f && secondsAway < 159999f)
 		{
 			Days++;
-			diffloat = 0;
+			secondsAway = 0;
 			PlayerPrefs.SetInt("DayOffer", Days);
-			PlayerPrefs.SetInt("difference", diffloat);
+			PlayerPrefs.SetInt("difference", secondsAway);
 			// Rewards rise per day: 30, 50, 100, 250, 500 coins; past day 5 the counter still
 			// increments but pays nothing.
 			if (Days == 1)

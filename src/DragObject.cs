@@ -33,8 +33,8 @@ public class DragObject : MonoBehaviour
 		{
 			// Animator is off during the drag so it does not override the manual position.
 			anim.enabled = false;
-			screenPoint = Camera.main.WorldToScreenPoint(base.gameObject.transform.position);
-			offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
+			screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
+			offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 		}
 	}
 
@@ -46,8 +46,8 @@ public class DragObject : MonoBehaviour
 			Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 			Vector3 curPosition = Camera.main.ScreenToWorldPoint(mousePos) + offset;
 			// Only x follows the pointer, clamped between minPosition and maxPosition.
-			Vector3 cur2Position = new Vector3(Mathf.Clamp(curPosition.x, minPosition, maxPosition), base.transform.position.y, base.transform.position.z);
-			base.transform.position = cur2Position;
+			Vector3 cur2Position = new Vector3(Mathf.Clamp(curPosition.x, minPosition, maxPosition), transform.position.y, transform.position.z);
+			transform.position = cur2Position;
 		}
 	}
 

@@ -386,9 +386,8 @@ public class GameMiniMAnager : MonoBehaviour {
         if (!PlayerPrefs.HasKey("firstLaunch"))
             PlayerPrefs.SetInt("firstLaunch", 1);
 
-        float laze = 0f;
         // pareBreak is stored as a float, so the Brick scene must read it with GetFloat.
-        PlayerPrefs.SetFloat("pareBreak",laze);
+        PlayerPrefs.SetFloat("pareBreak", 0f);
         
         Managers.Player.AutoSavePlayerPrefs();
         Managers.Room.SaveLastRoom();

@@ -56,7 +56,7 @@ public class Gamex : MonoBehaviour {
 
 	int[] Izaberi;
 
-	List<int> druginiz = new List<int> ();
+	List<int> freeCells = new List<int> ();
 
 	void Start () {
 
@@ -250,7 +250,7 @@ public class Gamex : MonoBehaviour {
 
 			if (Izaberi.ElementAt(i) <= 0){
 
-				druginiz.Add (i + 1);
+				freeCells.Add (i + 1);
 			}
 
 		}
@@ -260,7 +260,7 @@ public class Gamex : MonoBehaviour {
 	void IzaberiIzNiz(){ 
 
 		// One of the empty cells at random; with none left Number is 0 and no O is placed.
-		Number = druginiz.ElementAtOrDefault (UnityEngine.Random.Range (0, druginiz.Count));
+		Number = freeCells.ElementAtOrDefault (UnityEngine.Random.Range (0, freeCells.Count));
 	
 	}
 
@@ -269,9 +269,6 @@ public class Gamex : MonoBehaviour {
 		PickPlace ();
 
 		yield return new WaitForSeconds (0.1f);
-		foreach (int i in druginiz){
-			
-		}
 		
 
 		yield return new WaitForSeconds (0.1f);	
@@ -299,7 +296,7 @@ public class Gamex : MonoBehaviour {
 		NacrtajOx();
 
 		// The list is cleared after each O so the next PickPlace starts from empty.
-		druginiz.Clear();
+		freeCells.Clear();
 	
 
 	}

@@ -177,14 +177,14 @@ public class MoveeRigidBody : MonoBehaviour
 				float diffy2 = endPos.y - startPos.y;
 				Vector2 diff2 = new Vector2(diffx2, diffy2);
 
-				float tmpDist=Mathf.Sqrt(Mathf.Pow(diff2.x,2)+Mathf.Pow(diff2.y,2));
+				float swipeDistance=Mathf.Sqrt(Mathf.Pow(diff2.x,2)+Mathf.Pow(diff2.y,2));
 
 				float angle2 = Mathf.Atan(diff2.y/diff2.x)*Mathf.Rad2Deg;
 
-				float tmpTime=Time.time-startTime;
+				float swipeTime=Time.time-startTime;
 
 				// World units per second from start to end.
-				speed=(tmpDist/ tmpTime);  
+				speed=(swipeDistance/ swipeTime);  
 
 				// X and Y hold the displacement, Z its length, all divided by elapsed time. E.g.
 				// (3,4) over 0.5 s gives (6,8,10).

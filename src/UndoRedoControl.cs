@@ -66,16 +66,16 @@ public class UndoRedoControl : MonoBehaviour
         // unchanged position instead, e.g. 0.png after ClearActions.
         position++;
         var bytes = texToSave.EncodeToPNG();
-        var btsPath = Path.Combine(Application.persistentDataPath + "/undoStack", position + ".png");
-        File.WriteAllBytes(btsPath, bytes);
+        var pngPath = Path.Combine(Application.persistentDataPath + "/undoStack", position + ".png");
+        File.WriteAllBytes(pngPath, bytes);
         if (position > 0) undoPointer.interactable = true;
     }
 
     public static void AddInitialStack(Texture2D texToSave)
     {
         var bytes = texToSave.EncodeToPNG();
-        var btsPath = Path.Combine(Application.persistentDataPath + "/undoStack", position + ".png");
-        File.WriteAllBytes(btsPath, bytes);
+        var pngPath = Path.Combine(Application.persistentDataPath + "/undoStack", position + ".png");
+        File.WriteAllBytes(pngPath, bytes);
     }
 
     public static void ClearActions()
