@@ -19,6 +19,6 @@ public class DestroySoap : MonoBehaviour
 	private IEnumerator Destroyer()
 	{
 		yield return new WaitForSeconds(0.05f);
-		Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 }

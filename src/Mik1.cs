@@ -102,13 +102,13 @@ public class Mik1 : MonoBehaviour {
      {       
          {
              float[] data = new float[256];
-             float a = 0;
+             float sum = 0;
              aud1.GetOutputData(data,0);
              foreach(float s in data)
              {
-                 a += Mathf.Abs(s);
+                 sum += Mathf.Abs(s);
              }
-             return a/256;
+             return sum/256;
          }
      }
 }

@@ -45,9 +45,9 @@ public class ShowerController:MonoBehaviour
 		}
 		// Coins become payable again only once wc has moved more than 40 from WcBroj, its value at
 		// the last payout. Example: WcBroj 50 and wc 95 give 45, so MozeNovcici is cleared.
-		var a = Mathf.Abs(Managers.Player.wc.value - WcBroj);
-		Debug.Log(a+"BRojRacunaj");
-		if (a > 40)
+		var wcChange = Mathf.Abs(Managers.Player.wc.value - WcBroj);
+		Debug.Log(wcChange+"BRojRacunaj");
+		if (wcChange > 40)
 		{
 			MozeNovcici = false;
 		}
@@ -77,10 +77,9 @@ public class ShowerController:MonoBehaviour
 			curPosition.y = Mathf.Clamp(curPosition.y, 5f, 9f);
 			curPosition.x = Mathf.Clamp(curPosition.x, -5.79f, 1f);
 			transform.position = curPosition;
-			int SOAP = 0;
 			// Range(0, 10) gives 0..9, so values 0..2 spawn an object on about 30% of drag frames.
-			SOAP = UnityEngine.Random.Range(0, 10);
-			if (SOAP < 3)
+			int roll = UnityEngine.Random.Range(0, 10);
+			if (roll < 3)
 			{
 				Instantiate(Unistivac, new Vector3(curPosition.x, curPosition.y, -4.6f), Quaternion.identity);
 			}
@@ -101,7 +100,7 @@ public class ShowerController:MonoBehaviour
 		{
 			Debug.Log("GDeSI");
 			Managers.Coin.AddCoins(3);
-			this.Novcici.SetInteger("Moze", 1);
+			Novcici.SetInteger("Moze", 1);
 			Novcici1.SetInteger("Moze",2);
 			Novcici2.SetInteger("Moze",3);
 			MozeNovcici = true;

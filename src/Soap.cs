@@ -22,7 +22,7 @@ public class Soap : MonoBehaviour
 	public static bool _isSoap = false;
 	public GameObject EmptySapun;
 	private float _instantiateCNT;
-	private GameObject _tmpObj;
+	private GameObject _newSphere;
 	public GameObject Balonciki;
 	private AudioSource _soapSound;
 	public static int KOlkoBalonceta = 0;

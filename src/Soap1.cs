@@ -19,7 +19,7 @@ public class Soap1 : MonoBehaviour {
     Vector3 _screenPoint;
     Vector3 _offset;
     private Coroutine _returnToStart;
-    private GameObject _tmpObj;
+    private GameObject _newSphere;
     private List<GameObject> _sopeSpheres;
     public GameObject soapClone;
 	private AudioSource _soapSound;
@@ -79,19 +79,18 @@ public class Soap1 : MonoBehaviour {
 					    if (hit.transform.name == "soap-collider" && _instantiateCNT == 0)
 					    {
 						    Managers.Player.anim.Play("SapunjaSe");
-						    int SOAP = 0;
-						    SOAP = Random.Range(0, 10);
+						    int roll = Random.Range(0, 10);
 						    // Values 4..9 pass, so about 60% of qualifying frames create a sphere.
-						    if (SOAP > 3)
+						    if (roll > 3)
 						    {
 							    // The sphere is placed at 0.4 lower z than the soap, parented
 							    // under EmptySapun and scaled to 0.3.
-							    _tmpObj = Instantiate(soapSphere,
+							    _newSphere = Instantiate(soapSphere,
 								    new Vector3(gameObject.transform.position.x, gameObject.transform.position.y,
 										    gameObject.transform.position.z - 0.4f), gameObject.transform.rotation) as GameObject;
-							    _tmpObj.transform.parent = EmptySapun.transform;
-							    _tmpObj.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
-							    _sopeSpheres.Add(_tmpObj);
+							    _newSphere.transform.parent = EmptySapun.transform;
+							    _newSphere.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
+							    _sopeSpheres.Add(_newSphere);
 							    _isSoap = true;
 						    }
 					    }

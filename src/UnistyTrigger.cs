@@ -10,13 +10,13 @@ public class UnistyTrigger : MonoBehaviour {
 
 	private bool OnObject;
     public static bool Udarac;
-    int TEmp;
+    int sphereCount;
 	void Start () {
 		
 	}
 	
 	/// <summary>
-	/// Each tap counts every object tagged "sope-sphere" into TEmp, so the count grows by that
+	/// Each tap counts every object tagged "sope-sphere" into sphereCount, so the count grows by that
 	/// number per tap.
 	/// </summary>
 	void OnMouseDown()
@@ -24,7 +24,7 @@ public class UnistyTrigger : MonoBehaviour {
 		 GameObject[] SopeSphere  = GameObject.FindGameObjectsWithTag("sope-sphere");
 			foreach(GameObject SopeS in SopeSphere )
 		{
-			TEmp++;
+			sphereCount++;
 		}
 
 	}
@@ -81,7 +81,7 @@ public class UnistyTrigger : MonoBehaviour {
 	}
 	/// <summary>
 	/// After 5 s, Udarac is true only if more than 5 spheres were counted since the last check;
-	/// TEmp always resets.
+	/// sphereCount always resets.
 	/// </summary>
 	IEnumerator Proveri()
 	{
@@ -90,12 +90,12 @@ public class UnistyTrigger : MonoBehaviour {
 			Managers.Player.anim.Play ("trese se");
 		}
 		yield return new WaitForSeconds (5f);
-		if (TEmp > 5) {
+		if (sphereCount > 5) {
 			Udarac = true;
-			TEmp = 0;
+			sphereCount = 0;
 		} 
 		else {
-				TEmp = 0;
+				sphereCount = 0;
 			Udarac = false;
 		}
 	}

@@ -14,6 +14,6 @@ public class destroyz : MonoBehaviour {
 	IEnumerator Destroys(float Time)
 	{
 		yield return new WaitForSeconds (Time);
-		 Destroy(this.gameObject);
+		 Destroy(gameObject);
 	}
 }
