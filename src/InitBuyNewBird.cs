@@ -20,7 +20,7 @@ public class InitBuyNewBird : MonoBehaviour {
      
 
 
-	private GameObject tmp;
+	private GameObject tile;
 	public static GameObject[] birds = null;
 	private Vector3 pos;
 	public static bool osvezi=false;
@@ -67,67 +67,66 @@ public class InitBuyNewBird : MonoBehaviour {
 		
 		// Six slots. The index is the bird id used in the "Unlocked" keys and in the tile name.
 		for (int i = 0; i < 6; i++) {
-			int tmpInt;
-			tmpInt=PlayerPrefs.GetInt ("Unlocked" + i, 0);
-			Debug.Log ("Unlocked" + i+"="+tmpInt);
+			int unlocked=PlayerPrefs.GetInt ("Unlocked" + i, 0);
+			Debug.Log ("Unlocked" + i+"="+unlocked);
 			// Unlocked birds use the TransO prefab. Locked ones use the Cube prefab, which carries
 			// a price.
-			if (tmpInt>0){
-				tmp =(GameObject) Instantiate(TransO,new Vector3(0, 2-i*Cube.GetComponent<Renderer>().bounds.size.y,0),Quaternion.identity);
+			if (unlocked>0){
+				tile =(GameObject) Instantiate(TransO,new Vector3(0, 2-i*Cube.GetComponent<Renderer>().bounds.size.y,0),Quaternion.identity);
 			} else {
-				tmp =(GameObject) Instantiate(Cube,new Vector3(1, 2-i*Cube.GetComponent<Renderer>().bounds.size.y, 0), Quaternion.identity);
+				tile =(GameObject) Instantiate(Cube,new Vector3(1, 2-i*Cube.GetComponent<Renderer>().bounds.size.y, 0), Quaternion.identity);
 			}
 			
 			// These prices must match the ones SelectGFX charges, or the tile shows a price
 			// different from what is taken.
-			int tmpScore=0;
-			switch(i *1*1+""){
+			int price=0;
+			switch(i+""){
 			case "0":
-				tmpScore = 0;
+				price = 0;
 				break;
 			case "1":
-				tmpScore = 5;
+				price = 5;
 				break;
 			case "2":
-				tmpScore = 30;
+				price = 30;
 				break;
 			case "3":
-				tmpScore = 100;
+				price = 100;
 				break;
 			case "4":
-				tmpScore = 120;
+				price = 120;
 				break;
 			case "5":
-				tmpScore = 150;
+				price = 150;
 				break;
 			}
 			
 			// A "Value" child means a locked tile, which gets the price text. Otherwise a
 			// "BirdSprite" child gets the bird picture.
-			Transform MonkeyImage = tmp.transform.Find ("Value");
-			if (MonkeyImage)
-			MonkeyImage.GetComponent<TextMesh>().text=""+tmpScore;
+			Transform tileChild = tile.transform.Find ("Value");
+			if (tileChild)
+			tileChild.GetComponent<TextMesh>().text=""+price;
 			else {
-				MonkeyImage = tmp.transform.Find ("BirdSprite");
-				if (MonkeyImage) {
-				switch(i *1*1+""){
+				tileChild = tile.transform.Find ("BirdSprite");
+				if (tileChild) {
+				switch(i+""){
 				case "0":
-					MonkeyImage.GetComponent<SpriteRenderer>().sprite=birdGfx0;
+					tileChild.GetComponent<SpriteRenderer>().sprite=birdGfx0;
 					break;
 				case "1":
-					MonkeyImage.GetComponent<SpriteRenderer>().sprite=birdGfx1;
+					tileChild.GetComponent<SpriteRenderer>().sprite=birdGfx1;
 					break;
 				case "2":
-					MonkeyImage.GetComponent<SpriteRenderer>().sprite=birdGfx2;
+					tileChild.GetComponent<SpriteRenderer>().sprite=birdGfx2;
 					break;
 				case "3":
-					MonkeyImage.GetComponent<SpriteRenderer>().sprite=birdGfx3;
+					tileChild.GetComponent<SpriteRenderer>().sprite=birdGfx3;
 					break;
 				case "4":
-					MonkeyImage.GetComponent<SpriteRenderer>().sprite=birdGfx4;
+					tileChild.GetComponent<SpriteRenderer>().sprite=birdGfx4;
 					break;
 				case "5":
-					MonkeyImage.GetComponent<SpriteRenderer>().sprite=birdGfx5;
+					tileChild.GetComponent<SpriteRenderer>().sprite=birdGfx5;
 					break;
 				}
 				}
@@ -135,8 +134,8 @@ public class InitBuyNewBird : MonoBehaviour {
 			
 			// The tile is named by its index. SelectGFX and SelectBird read it through
 			// transform.parent.name.
-			tmp.name=""+i;
-			birds[i]=tmp;
+			tile.name=""+i;
+			birds[i]=tile;
 			
 			
 			birds[i].transform.parent=birdParent.transform;

@@ -18,36 +18,36 @@ public class SelectGFX : MonoBehaviour {
 	/// </summary>
 	void OnMouseUpAsButton () {
 
-		int a =PlayerPrefs.GetInt("scoreCandy",0);
-		int tmpValue=0;
+		int candies =PlayerPrefs.GetInt("scoreCandy",0);
+		int price=0;
 		
 		// Tile "0" has no case, so its price stays 0.
 		switch(transform.parent.name+""){
 		
 		
 		case "1":
-			tmpValue = 5;
+			price = 5;
 			break;
 		case "2":
-			tmpValue = 30;
+			price = 30;
 			break;
 		case "3":
-			tmpValue = 100;
+			price = 100;
 			break;
 		case "4":
-			tmpValue = 120;
+			price = 120;
 			break;
 		case "5":
-			tmpValue = 150;
+			price = 150;
 			break;
 		}
 		
-		if(a>=tmpValue)  {
+		if(candies>=price)  {
 			GameObject init = GameObject.FindGameObjectWithTag("init");
 			init.GetComponent<AudioSource>().Play ();
 			
 			// Deducts the price and marks the bird unlocked.
-			PlayerPrefs.SetInt ("scoreCandy",a-tmpValue);
+			PlayerPrefs.SetInt ("scoreCandy",candies-price);
 			PlayerPrefs.SetInt ("Unlocked"+transform.parent.name,1);
 			Debug.Log ("Unlocked"+transform.parent.name+"="+ PlayerPrefs.GetInt ("Unlocked"+transform.parent.name,0));
 			

@@ -17,20 +17,17 @@ public class initD: MonoBehaviour {
 		
 		
 		// Sits 1.6 units above the screen bottom plus about half a spike height.
-		Object tmp = Instantiate(spike,new Vector3(Camera.main.ScreenToWorldPoint( new Vector3(Screen.width/2f,0,0)).x,worldBottomCorner.y+1.6f+spike.GetComponent<Renderer>().bounds.size.y *0.52f,0), Quaternion.identity);
-		spikes_down [0] = (Transform) tmp;
+		spikes_down [0] = (Transform) Instantiate(spike,new Vector3(Camera.main.ScreenToWorldPoint( new Vector3(Screen.width/2f,0,0)).x,worldBottomCorner.y+1.6f+spike.GetComponent<Renderer>().bounds.size.y *0.52f,0), Quaternion.identity);
 		spikes_down [0].parent = spikeParent.transform;
 		
 		for (int i = 1; i < 12; i++)         
 		{
 			// Spikes are spaced 1.2 spike widths apart. With width 0.5, the i=3 spike sits 1.8
 			// left of centre.
-			Object tmp00 = Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint( new Vector3(Screen.width/2f,0,0)).x - i * 1.2f * spike.GetComponent<Renderer>().bounds.size.x,worldBottomCorner.y + 1.6f +spike.GetComponent<Renderer>().bounds.size.y * 0.52f ,0), Quaternion.identity);
-			spikes_down[i*2] = (Transform) tmp00;
+			spikes_down[i*2] = (Transform) Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint( new Vector3(Screen.width/2f,0,0)).x - i * 1.2f * spike.GetComponent<Renderer>().bounds.size.x,worldBottomCorner.y + 1.6f +spike.GetComponent<Renderer>().bounds.size.y * 0.52f ,0), Quaternion.identity);
 			spikes_down [i*2].parent = spikeParent.transform;
 			
-			Object tmp01 = Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint( new Vector3(Screen.width/2f,0,0)).x+ i * 1.2f * spike.GetComponent<Renderer>().bounds.size.x,worldBottomCorner.y + 1.6f +spike.GetComponent<Renderer>().bounds.size.y * 0.52f ,0), Quaternion.identity);
-			spikes_down[i*2+1] = (Transform) tmp01;
+			spikes_down[i*2+1] = (Transform) Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint( new Vector3(Screen.width/2f,0,0)).x+ i * 1.2f * spike.GetComponent<Renderer>().bounds.size.x,worldBottomCorner.y + 1.6f +spike.GetComponent<Renderer>().bounds.size.y * 0.52f ,0), Quaternion.identity);
 			spikes_down [i*2+1].parent = spikeParent.transform;
 		}
 		

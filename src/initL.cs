@@ -24,8 +24,7 @@ public class initL: MonoBehaviour {
 		
 		for (int i = 0; i < 11; i++) {
 			
-			Object tmp00 = Instantiate (spike,new Vector3(-1.7f,2-i*spike.GetComponent<Renderer>().bounds.size.y,0), Quaternion.identity);
-			spikes_left [i] = (Transform) tmp00;
+			spikes_left [i] = (Transform) Instantiate (spike,new Vector3(-1.7f,2-i*spike.GetComponent<Renderer>().bounds.size.y,0), Quaternion.identity);
 			spikes_left [i].parent = spikeParent.transform;
 			// This overrides the spawn position. Each spike sits just past the left edge, and its
 			// y is i*h*1.3-3.4. With h=1, i=10 gives 9.6.

@@ -23,8 +23,7 @@ public class initR: MonoBehaviour {
 
 		for (int i = 0; i < 11; i++) {
 		
-			Object tmp00 = Instantiate (spike,new Vector3(2.21f,0.56f+i*spike.GetComponent<Renderer>().bounds.size.y,0), Quaternion.identity);
-			spikes_right [i] = (Transform) tmp00;
+			spikes_right [i] = (Transform) Instantiate (spike,new Vector3(2.21f,0.56f+i*spike.GetComponent<Renderer>().bounds.size.y,0), Quaternion.identity);
 			spikes_right [i].parent = spikeParent.transform;
 			// Each spike is pushed 0.2 spike widths past the right screen edge.
 			spikes_right [i].position = new Vector3(worldTopCorner.x + spike.GetComponent<Renderer>().bounds.size.x * 0.2f,

@@ -20,19 +20,16 @@ public class initU : MonoBehaviour {
 
 
 		// The top row hangs 0.85 spike heights below the top edge of the screen.
-		Object tmp = Instantiate(spike,new Vector3(Camera.main.ScreenToWorldPoint( new Vector3(Screen.width/2f,0,0)).x,worldTopCorner.y-spike.GetComponent<Renderer>().bounds.size.y * 0.85f,0), Quaternion.identity);
-			spikes_up [0] = (Transform) tmp;
+		spikes_up [0] = (Transform) Instantiate(spike,new Vector3(Camera.main.ScreenToWorldPoint( new Vector3(Screen.width/2f,0,0)).x,worldTopCorner.y-spike.GetComponent<Renderer>().bounds.size.y * 0.85f,0), Quaternion.identity);
 			spikes_up [0].parent = spikeParent.transform;
             
 			for (int i = 1; i < 12; i++)         
 		{
 				
-			Object tmp00 = Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint( new Vector3(Screen.width/2f,0,0)).x - i * 1.2f * spike.GetComponent<Renderer>().bounds.size.x,worldTopCorner.y - spike.GetComponent<Renderer>().bounds.size.y * 0.85f ,0), Quaternion.identity);
-			spikes_up[i*2] = (Transform) tmp00;
+			spikes_up[i*2] = (Transform) Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint( new Vector3(Screen.width/2f,0,0)).x - i * 1.2f * spike.GetComponent<Renderer>().bounds.size.x,worldTopCorner.y - spike.GetComponent<Renderer>().bounds.size.y * 0.85f ,0), Quaternion.identity);
 			spikes_up [i*2].parent = spikeParent.transform;
 				
-			Object tmp01 = Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint( new Vector3(Screen.width/2f,0,0)).x+ i * 1.2f * spike.GetComponent<Renderer>().bounds.size.x,worldTopCorner.y - spike.GetComponent<Renderer>().bounds.size.y * 0.85f ,0), Quaternion.identity);
-			spikes_up[i*2+1] = (Transform) tmp01;
+			spikes_up[i*2+1] = (Transform) Instantiate(spike, new Vector3(Camera.main.ScreenToWorldPoint( new Vector3(Screen.width/2f,0,0)).x+ i * 1.2f * spike.GetComponent<Renderer>().bounds.size.x,worldTopCorner.y - spike.GetComponent<Renderer>().bounds.size.y * 0.85f ,0), Quaternion.identity);
 			spikes_up [i*2+1].parent = spikeParent.transform;
         }
 

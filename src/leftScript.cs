@@ -9,7 +9,7 @@ public class leftScript : MonoBehaviour {
 	private float z;
 	private int[] niz;
 	private Vector3 pos;
-	private GameObject tmp;
+	private GameObject spawnedCandy;
 
 
 	// Use this for initialization
@@ -81,9 +81,9 @@ public class leftScript : MonoBehaviour {
 
 		    //za sve iglecice menja vidljivost
 			for (int i = 0; i < BirdMove.vidljivoSiljaka; i++) {
-				mainLeft test = initL.spikes_left [i].gameObject.GetComponent<mainLeft> ();
+				mainLeft spike = initL.spikes_left [i].gameObject.GetComponent<mainLeft> ();
 				if (niz [i] > 0) {
-					test.Expand = true;
+					spike.Expand = true;
 				}
 			}
 
@@ -104,9 +104,9 @@ public class leftScript : MonoBehaviour {
 				y = Random.Range(Camera.main.ScreenToWorldPoint(new Vector3(0,Screen.height,0)).y -1.1f,Camera.main.ScreenToWorldPoint(new Vector3(0,0,0)).y + 2.8f); 
 				pos = new Vector3(x, y, 0);
 				
-				tmp = Instantiate(candy, pos, Quaternion.identity) as GameObject;
+				spawnedCandy = Instantiate(candy, pos, Quaternion.identity) as GameObject;
 				rightScript.brBombonica = 1;
-				tmp.transform.parent = candyP.transform;		
+				spawnedCandy.transform.parent = candyP.transform;		
 				// The candy is placed back at pos half a second after spawning, overriding any
 				// movement in between.
 				StartCoroutine(setCandyPos());
@@ -118,10 +118,10 @@ public class leftScript : MonoBehaviour {
 		//igle sa desne strane se vracaju
 		foreach( Transform spikes_right in initR.spikes_right)
 		{
-			mainRight test = spikes_right.gameObject.GetComponent<mainRight>();
+			mainRight spike = spikes_right.gameObject.GetComponent<mainRight>();
 
 			// Hitting the left wall pulls back every right spike, whatever was expanded.
-			test.Retract = true;
+			spike.Retract = true;
 		}
 	
 	}
@@ -129,7 +129,7 @@ public class leftScript : MonoBehaviour {
 	IEnumerator setCandyPos() {
 
 		yield return new WaitForSeconds(0.5f);
-		tmp.transform.position = pos;
+		spawnedCandy.transform.position = pos;
 
 	}
 }

@@ -12,7 +12,7 @@ public class rightScript : MonoBehaviour {
 	private float z;
 	private int[] niz;
 	private Vector3 pos;
-	private GameObject tmp;
+	private GameObject spawnedCandy;
 	/// <summary>
 	/// Shared candy counter: 1 after a candy is spawned by either wall.
 	/// </summary>
@@ -68,9 +68,9 @@ public class rightScript : MonoBehaviour {
 
 		    //za sve iglecice menja vidljivost
 			for (int i = 0; i < BirdMove.vidljivoSiljaka; i++) {
-				mainRight test = initR.spikes_right [i].gameObject.GetComponent<mainRight> ();
+				mainRight spike = initR.spikes_right [i].gameObject.GetComponent<mainRight> ();
 				if (niz [i] > 0) {
-					test.Expand = true;
+					spike.Expand = true;
 				}
 			}
 			
@@ -92,9 +92,9 @@ public class rightScript : MonoBehaviour {
 				y = Random.Range(Camera.main.ScreenToWorldPoint(new Vector3(0,Screen.height,0)).y - 1.7f,Camera.main.ScreenToWorldPoint(new Vector3(0,0,0)).y + 2.8f); 
 				pos = new Vector3(x, y, 0);
 
-				tmp = Instantiate(candy, pos, Quaternion.identity) as GameObject;
+				spawnedCandy = Instantiate(candy, pos, Quaternion.identity) as GameObject;
 				brBombonica = 1;
-				tmp.transform.parent = candyP.transform;
+				spawnedCandy.transform.parent = candyP.transform;
 				StartCoroutine(setCandyPos());
 			}
 
@@ -106,10 +106,10 @@ public class rightScript : MonoBehaviour {
 		//igle sa leve strane se vracaju
 		foreach( Transform spikes_left in initL.spikes_left)
 		{
-			mainLeft test = spikes_left.gameObject.GetComponent<mainLeft>();
+			mainLeft spike = spikes_left.gameObject.GetComponent<mainLeft>();
 			
 			// Hitting the right wall pulls back every left spike.
-			test.Retract = true;
+			spike.Retract = true;
 		}
 		
 	}
@@ -117,7 +117,7 @@ public class rightScript : MonoBehaviour {
 	IEnumerator setCandyPos() {
 		
 		yield return new WaitForSeconds(0.5f);
-		tmp.transform.position = pos;
+		spawnedCandy.transform.position = pos;
 		
 	}
 	
