@@ -4,12 +4,8 @@ public class Animm : MonoBehaviour
 {
 
     /// <summary>
-    /// Nothing runs here; the empty constructor and Start do no work.
+    /// Nothing runs here; Start does no work.
     /// </summary>
-    public  Animm()
-    {
-    }
-
     private void Start()
     {
     }

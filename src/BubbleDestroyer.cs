@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class BubbleDestroyer : MonoBehaviour {
 
-	public BubbleDestroyer()
-	{
-	}
-
 	void OnTriggerEnter(Collider other)
 	{
 		if (other.gameObject.tag == "sope-sphere")

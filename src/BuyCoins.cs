@@ -4,10 +4,6 @@ public class BuyCoins : MonoBehaviour {
 	public AudioSource BuyAudio;
 	public AudioClip BuyCoinsPanel;
 
-	public BuyCoins()
-	{
-	}
-
 	// Use this for initialization
 	void Start () {
 	

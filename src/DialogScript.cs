@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class DialogScript : MonoBehaviour {
 
-    public DialogScript()
-    {
-        
-    }
-
     void OnGUI()
     {
         

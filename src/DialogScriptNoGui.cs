@@ -4,9 +4,6 @@ using UnityEngine.Purchasing;
 
 public class DialogScriptNoGui : MonoBehaviour {
 
-    public DialogScriptNoGui()
-    {}
-
     void Start()
     {
        

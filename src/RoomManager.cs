@@ -105,9 +105,6 @@ public class RoomManager : MonoBehaviour,IGameManager {
     public GameObject MicObject;
     public GameObject Volume;
     public GameObject CoinsIcon;
-    public RoomManager()
-    {
-    }
 
     public void Awake()
     {

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class _ResizeSprite : MonoBehaviour
 {
-    public _ResizeSprite()
-    {
-    }
-
     private void Start()
     {
         Resize();

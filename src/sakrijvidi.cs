@@ -3,10 +3,6 @@ using UnityEngine;
 public class sakrijvidi : MonoBehaviour
 {
 
-	public sakrijvidi()
-	{
-	}
-
 	void Start()
 	{
 
