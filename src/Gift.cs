@@ -11,7 +11,7 @@ public class Gift : MonoBehaviour
     public GameObject Gift1;
     public BoxCollider Kocka; 
     private Vector2 CurrentPosition;
-    private Vector3 mainCam;
+    private Vector3 cameraAtPress;
     public GameObject CameraMrda;
    private void Start()
 	{

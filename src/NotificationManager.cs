@@ -39,18 +39,16 @@ public class NotificationManager : MonoBehaviour, IGameManager {
 
         times.Sort();
 
-        foreach (long b in times)
+        foreach (long delay in times)
         {
-            if (b > timeThreshold)
+            if (delay > timeThreshold)
             {
-                long key = b;
-
                 List<string> candidates =
-                    Managers.Database.GetStringValue("notification", _notifications[b]);
+                    Managers.Database.GetStringValue("notification", _notifications[delay]);
                               
                 string selectedMessage = candidates[UnityEngine.Random.Range(0, candidates.Count)];
 
-                SandNotification(key, selectedMessage);
+                SandNotification(delay, selectedMessage);
 
                 _notifications.Clear();
 
@@ -63,7 +61,7 @@ public class NotificationManager : MonoBehaviour, IGameManager {
     public void SandNotification(long delay, string message)
     {
         // Sent as "delay-message", for example 3600 and "hi" become "3600-hi".
-        string t = delay + "-" + message;
+        string payload = delay + "-" + message;
 
 
         if (!Application.isEditor)
@@ -71,7 +69,7 @@ public class NotificationManager : MonoBehaviour, IGameManager {
             using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
             using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
             {
-                jo.Call("SandNotification", t);
+                jo.Call("SandNotification", payload);
             }
         }
     }

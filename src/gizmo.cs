@@ -6,15 +6,15 @@ public class gizmo : MonoBehaviour
 {
     private Vector3 screenPoint;
     private Vector3 offset;
-    private float ScaleX = -24.8f;
+    private float savedX = -24.8f;
     public bool IsDragable = true;
 
 
     public void Start()
     {
         // Reads the saved x, default -24.8, to restore the item where the player left it.
-        ScaleX = PlayerPrefs.GetFloat("SkalaX1", -24.8f);
-        gameObject.transform.localPosition = new Vector3(ScaleX, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
+        savedX = PlayerPrefs.GetFloat("SkalaX1", -24.8f);
+        gameObject.transform.localPosition = new Vector3(savedX, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
 
     }
 
@@ -55,7 +55,7 @@ public class gizmo : MonoBehaviour
     public IEnumerator PamtiPoziciju()
     {
         yield return new WaitForSeconds(1f);
-        ScaleX = gameObject.transform.localPosition.x;
-        PlayerPrefs.SetFloat("SkalaX1", ScaleX);
+        savedX = gameObject.transform.localPosition.x;
+        PlayerPrefs.SetFloat("SkalaX1", savedX);
     }
 }

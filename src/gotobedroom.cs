@@ -3,7 +3,7 @@ using UnityEngine;
 public class gotobedroom : MonoBehaviour {
 
     private Vector2 CurrentPosition;
-    private Vector3 mainCam; 
+    private Vector3 cameraAtPress; 
     public GameObject CameraMrda;
 	// Use this for initialization
 	void Start () {
@@ -19,13 +19,13 @@ public class gotobedroom : MonoBehaviour {
     /// </summary>
     public void OnMouseDown()
     {
-        mainCam.x = CameraMrda.transform.position.x;
+        cameraAtPress.x = CameraMrda.transform.position.x;
     }
     public void OnMouseUp()
     {
         // Exact float equality: any camera drift between press and release cancels the room
         // change.
-        if (mainCam.x == Camera.main.transform.position.x)
+        if (cameraAtPress.x == Camera.main.transform.position.x)
         {
             Debug.Log("Kliknuto");
             Managers.Room.goToBedRoom();
