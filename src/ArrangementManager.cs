@@ -104,9 +104,9 @@ public class ArrangementManager : MonoBehaviour, IGameManager {
         TekstLevel.text = _itemUnlockLevel.ToString();
         // Early-unlock price adds a quarter of the base price for every level still missing, and
         // integer division truncates. Example: base 100, unlock level 8, player level 5 gives
-        // (3*100*1/4)+100 = 175. Player level at or above the unlock level leaves the base price
+        // (3*100/4)+100 = 175. Player level at or above the unlock level leaves the base price
         // or less.
-        _itemPrice = ((_itemUnlockLevel - Managers.Level.level) * MoneyZaGore * 1 / 4) + MoneyZaGore;
+        _itemPrice = ((_itemUnlockLevel - Managers.Level.level) * MoneyZaGore / 4) + MoneyZaGore;
         PareText.text = _itemPrice.ToString();
     }
     public Text TekstLevel;
