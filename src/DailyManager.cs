@@ -27,7 +27,7 @@ public class DailyManager : MonoBehaviour
 
 	private TimeSpan difference;
 
-	private TimeSpan difference1;
+	private TimeSpan sessionTime;
 
 	private int secondsAway;
 
@@ -65,11 +65,11 @@ public class DailyManager : MonoBehaviour
 		}
 		else
 		{
-			long dateData2 = Convert.ToInt64(PlayerPrefs.GetString("sysString", currentDate.ToBinary().ToString()));
-			DateTime oldDate2 = DateTime.FromBinary(dateData2);
+			long savedBinary = Convert.ToInt64(PlayerPrefs.GetString("sysString", currentDate.ToBinary().ToString()));
+			DateTime lastDate = DateTime.FromBinary(savedBinary);
 			// Elapsed time since the last quit or the last Init, using the UTC binary timestamp
 			// written there.
-			difference = currentDate.Subtract(oldDate2);
+			difference = currentDate.Subtract(lastDate);
 			// With no stored quit time yet, no time has passed.
 			secondsAway += (int)difference.TotalSeconds;
 			PlayerPrefs.SetInt("difference", secondsAway);
@@ -165,8 +165,8 @@ public class DailyManager : MonoBehaviour
 	{
 		// The time played since Init counts too.
 		DateTime newDate = DateTime.UtcNow;
-		difference1 = newDate.Subtract(currentDate);
-		secondsAway += (int)difference1.TotalSeconds;
+		sessionTime = newDate.Subtract(currentDate);
+		secondsAway += (int)sessionTime.TotalSeconds;
 		PlayerPrefs.SetInt("difference", secondsAway);
 		// Saved here as the start point of the elapsed-time calculation on the next launch.
 		PlayerPrefs.SetString("sysString", DateTime.UtcNow.ToBinary().ToString());
@@ -186,27 +186,27 @@ public class DailyManager : MonoBehaviour
 			// increments but pays nothing.
 			if (Days == 1)
 			{
-				OpenReward.SetActive(value: true);
+				OpenReward.SetActive(true);
 				Coin.AddCoins(30);
 			}
 			else if (Days == 2)
 			{
-				OpenReward.SetActive(value: true);
+				OpenReward.SetActive(true);
 				Coin.AddCoins(50);
 			}
 			else if (Days == 3)
 			{
-				OpenReward.SetActive(value: true);
+				OpenReward.SetActive(true);
 				Coin.AddCoins(100);
 			}
 			else if (Days == 4)
 			{
-				OpenReward.SetActive(value: true);
+				OpenReward.SetActive(true);
 				Coin.AddCoins(250);
 			}
 			else if (Days == 5)
 			{
-				OpenReward.SetActive(value: true);
+				OpenReward.SetActive(true);
 				Coin.AddCoins(500);
 			}
 		}

@@ -85,7 +85,7 @@ public class DragFood : MonoBehaviour
 		}
 		StopCoroutine("Stop");
 		StartCoroutine("Stop");
-		Player.eatCollider.SetActive(value: true);
+		Player.eatCollider.SetActive(true);
 		// A hidden renderer means the slot is empty, so tapping it opens the shop instead of
 		// dragging.
 		if (!gameObject.GetComponent<MeshRenderer>().enabled && !Room.OpenPause && !Arrangement.isActiveArrangment && !Managers.Level.levelUpCanvas.activeInHierarchy && !Room.InterStitial.activeInHierarchy)
@@ -315,7 +315,7 @@ public class DragFood : MonoBehaviour
 		{
 			_returnToStart = StartCoroutine(MoveFromTo(gameObject.transform, gameObject.transform.position, _startPosition, retrunSpeed));
 		}
-		Player.eatCollider.SetActive(value: false);
+		Player.eatCollider.SetActive(false);
 		if (Player.isAwake)
 		{
 			if (mrda)
