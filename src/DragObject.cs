@@ -46,8 +46,8 @@ public class DragObject : MonoBehaviour
 			Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 			Vector3 curPosition = Camera.main.ScreenToWorldPoint(mousePos) + offset;
 			// Only x follows the pointer, clamped between minPosition and maxPosition.
-			Vector3 cur2Position = new Vector3(Mathf.Clamp(curPosition.x, minPosition, maxPosition), transform.position.y, transform.position.z);
-			transform.position = cur2Position;
+			Vector3 clampedPosition = new Vector3(Mathf.Clamp(curPosition.x, minPosition, maxPosition), transform.position.y, transform.position.z);
+			transform.position = clampedPosition;
 		}
 	}
 

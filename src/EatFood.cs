@@ -21,7 +21,7 @@ public class EatFood : MonoBehaviour
 
 	public static bool dalnestaje = false;
 
-	private GameObject tmp;
+	private GameObject eatenFood;
 
 	public static bool TutorijalKupio = false;
 
@@ -39,9 +39,9 @@ public class EatFood : MonoBehaviour
 
 	private IEnumerator HranaMars()
 	{
-		tmp = GameObject.Find(DragFood.HranaKoja);
+		eatenFood = GameObject.Find(DragFood.HranaKoja);
 		yield return new WaitForSeconds(0.15f);
-		tmp.GetComponent<MeshRenderer>().enabled = false;
+		eatenFood.GetComponent<MeshRenderer>().enabled = false;
 		DragFood.Smanjuj = false;
 	}
 
@@ -49,7 +49,7 @@ public class EatFood : MonoBehaviour
 	{
 		// Feeding happens only once the mouse is released over the mouth with a "food" tagged
 		// object.
-		if (!DragFood.KliknutMis || !(other.tag == "food"))
+		if (!DragFood.KliknutMis || other.tag != "food")
 		{
 			return;
 		}

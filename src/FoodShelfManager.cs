@@ -145,7 +145,7 @@ public class FoodShelfManager : MonoBehaviour, IGameManager
         var sFoodType = foodTypes[foodTypeIndex].ToString();
         // A name with a dash becomes two capitalised words, e.g. "fruit-salad" shows as "Fruit
         // Salad". Only the parts before and after the first dash are used.
-        if (!(sFoodType.ToLower().IndexOf('-') == -1))
+        if (sFoodType.ToLower().IndexOf('-') != -1)
         {
             var words = sFoodType.Split('-');
             sFoodType = words[0].Substring(0, 1).ToUpper() + words[0].Substring(1) + " " + words[1].Substring(0, 1).ToUpper() + words[1].Substring(1);
