@@ -165,7 +165,7 @@ public class HeadTouch : MonoBehaviour
           
         // The combo only counts when awake, with no settings, dressing or sleep-drink screen, no
         // interstitial, no soap bubbles and no shower camera.
-        if (((Managers.Player.isAwake) && !(Managers.Room.SettingsSoba.activeInHierarchy) && !(Managers.Room.Presvlacenje1.activeInHierarchy) && !(Managers.Room.odgledaoNapitakSpavanje.activeInHierarchy) && (Managers.Room.InterStitial.activeInHierarchy == false)) && (Soap.KOlkoBalonceta == 0) && (Managers.Room.WcShowerCamera.activeInHierarchy == false))
+        if (((Managers.Player.isAwake) && !(Managers.Room.SettingsSoba.activeInHierarchy) && !(Managers.Room.Presvlacenje1.activeInHierarchy) && !(Managers.Room.odgledaoNapitakSpavanje.activeInHierarchy) && (Managers.Room.InterStitial.activeInHierarchy == false)) && (Soap.KolkoBalonceta == 0) && (Managers.Room.WcShowerCamera.activeInHierarchy == false))
         {
 
         

@@ -44,7 +44,7 @@ public class Mik1 : MonoBehaviour {
 		
 		AudioSource aud = GetComponent<AudioSource>();
 		// The listening and talking animations are skipped while any soap bubbles remain.
-		if(Soap.KOlkoBalonceta< 1)
+		if(Soap.KolkoBalonceta< 1)
 		{
 			Managers.Player.anim.Play("slusa");
 		}
@@ -59,7 +59,7 @@ public class Mik1 : MonoBehaviour {
 
 		
 		aud.Play();		
-		if(Soap.KOlkoBalonceta< 1)
+		if(Soap.KolkoBalonceta< 1)
 		{
 			Managers.Player.anim.Play("Prica");
 		}

@@ -41,7 +41,7 @@ public class Play : MonoBehaviour
     /// </summary>
     public void OnMouseDown()
     {
-        if (Soap.KOlkoBalonceta == 0)
+        if (Soap.KolkoBalonceta == 0)
         {
             if (!Managers.Room.SettingsSoba.activeInHierarchy)
             {
@@ -104,7 +104,7 @@ public class Play : MonoBehaviour
                 if (!Managers.Player.anim.GetCurrentAnimatorStateInfo(0).IsName("nastavak wc izlazi"))
                     if (!Managers.Player.wc.numberTwo)
                         if (!Managers.Player.anim.GetCurrentAnimatorStateInfo(0).IsName("WcIzlazi"))
-                            if (Soap.KOlkoBalonceta == 0)
+                            if (Soap.KolkoBalonceta == 0)
                                 if (!Managers.Room.SettingsSoba.activeInHierarchy)
                                 {
                                     if (!Managers.Room.OdgledaoVideoPanel.activeInHierarchy)
@@ -179,7 +179,7 @@ public class Play : MonoBehaviour
             }
 
             // Same gate as the tutorial branch, with the tutorial step check left out.
-            if (Soap.KOlkoBalonceta == 0)
+            if (Soap.KolkoBalonceta == 0)
             {
                 if (!Managers.Room.SettingsSoba.activeInHierarchy)
                 {
@@ -241,7 +241,7 @@ public class Play : MonoBehaviour
     /// </summary>
     public void OnMouseUp()
     {
-        if (Soap.KOlkoBalonceta == 0)
+        if (Soap.KolkoBalonceta == 0)
         {
             if (!Managers.Room.OdgledaoVideoPanel.activeInHierarchy)
             {

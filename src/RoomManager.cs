@@ -2034,7 +2034,7 @@ public class RoomManager : MonoBehaviour,IGameManager {
         if (!WC.activeInHierarchy)
         {
 
-            Soap.KOlkoBalonceta = 0;
+            Soap.KolkoBalonceta = 0;
             Sapunica1 = GameObject.FindGameObjectsWithTag("sope-sphere");
             foreach (GameObject balon in Sapunica1)
             {
@@ -2047,7 +2047,7 @@ public class RoomManager : MonoBehaviour,IGameManager {
     public void DestroyNaUdarac()
     {
 
-        Soap.KOlkoBalonceta = 0;
+        Soap.KolkoBalonceta = 0;
         Sapunica1 = GameObject.FindGameObjectsWithTag("sope-sphere");
         foreach (GameObject balon in Sapunica1)
         {

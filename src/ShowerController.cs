@@ -51,7 +51,7 @@ public class ShowerController:MonoBehaviour
 		{
 			MozeNovcici = false;
 		}
-		// Cancels the check still pending from the last release so it can't reset KOlkoBalonceta
+		// Cancels the check still pending from the last release so it can't reset KolkoBalonceta
 		// during this drag. The name matches because Brojac is started by string.
 		StopCoroutine("Brojac");
 		_showerSound.Play();
@@ -96,7 +96,7 @@ public class ShowerController:MonoBehaviour
 	{
 		// Pays 3 coins only if more than 3 bubbles were lathered, no payout is pending, wc is at
 		// most 95 and the pet is awake.
-		if ( Soap.KOlkoBalonceta > 3 && !MozeNovcici && Managers.Player.wc.value <= 95 && Managers.Player.isAwake)
+		if ( Soap.KolkoBalonceta > 3 && !MozeNovcici && Managers.Player.wc.value <= 95 && Managers.Player.isAwake)
 		{
 			Debug.Log("GDeSI");
 			Managers.Coin.AddCoins(3);
@@ -161,11 +161,11 @@ public class ShowerController:MonoBehaviour
 			if (BrojacSapun <= 0)
 			{
 				Managers.Player.anim.Play("kupanjac");
-				Soap.KOlkoBalonceta = 0;
+				Soap.KolkoBalonceta = 0;
 			}
 			else
 			{
-				Soap.KOlkoBalonceta = 1;
+				Soap.KolkoBalonceta = 1;
 				Managers.Player.anim.Play("WcIdle");
 			}
 		}
@@ -217,7 +217,7 @@ public class ShowerController:MonoBehaviour
 			{
 				if (!Managers.Player.anim.GetCurrentAnimatorStateInfo(0).IsName("wc izlazi"))
 				{
-					Soap.KOlkoBalonceta = 0;
+					Soap.KolkoBalonceta = 0;
 					yield break;
 				}
 			}

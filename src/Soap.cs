@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 /// <summary>
 /// Soap dragged over the pet. When its trigger touches a sope-sphere it reveals the sphere and
-/// counts it in KOlkoBalonceta.
+/// counts it in KolkoBalonceta.
 /// </summary>
 public class Soap : MonoBehaviour
 {
@@ -25,7 +25,7 @@ public class Soap : MonoBehaviour
 	private GameObject _newSphere;
 	public GameObject Balonciki;
 	private AudioSource _soapSound;
-	public static int KOlkoBalonceta = 0;
+	public static int KolkoBalonceta = 0;
 	private GameObject[] respown;
 
 	public GameObject soapClone;
@@ -160,7 +160,7 @@ public class Soap : MonoBehaviour
 		{
 			// Every trigger entry adds one, including a sphere that is already visible. Touching
 			// the same bubble again counts again.
-			KOlkoBalonceta += 1;
+			KolkoBalonceta += 1;
 			col.gameObject.GetComponent<MeshRenderer>().enabled = true;
 			col.gameObject.GetComponent<Animator>().Play("Raste");
 		}

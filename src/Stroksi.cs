@@ -18,7 +18,7 @@ public class Stroksi : MonoBehaviour
 	private void Update()
 	{
 		// Restarts the decrease when it has finished, refills at 0, and saves every frame.
-		INcDec();
+		IncDec();
 		StrokaLevelFunc();
 	}
 
@@ -57,7 +57,7 @@ public class Stroksi : MonoBehaviour
 			StartCoroutine(DecValue());
 		}
 	}
-	void INcDec()
+	void IncDec()
 	{
 		DecWCValue();
 		// The level refills only once the decrease has run it down to 0.

@@ -47,7 +47,7 @@ public class UnistyTrigger : MonoBehaviour {
 				// OnObject becomes true after the first soap contact, so only contacts in the
 				// first 0.01 s add bubbles.
 				if (OnObject == false){
-					Soap.KOlkoBalonceta = Soap.KOlkoBalonceta +1;
+					Soap.KolkoBalonceta = Soap.KolkoBalonceta +1;
 				}
 				StartCoroutine (Brojac ());
 			}

@@ -38,7 +38,7 @@ public class UnistyTrigger3 : MonoBehaviour {
 				// Bubble count rises only on contacts before Brojac sets OnObject, 0.2 s after the
 				// first soap touch.
 				if (OnObject == false){
-					Soap.KOlkoBalonceta = Soap.KOlkoBalonceta +1;
+					Soap.KolkoBalonceta = Soap.KolkoBalonceta +1;
 				}
 				StartCoroutine (Brojac ());
 			}

@@ -20,7 +20,7 @@ public class foottouchl : MonoBehaviour
 						if (Managers.Player.anim.GetCurrentAnimatorStateInfo (0).IsName ("nastavak wc izlazi") == false) {
 								if (Managers.Player.wc.numberTwo == false) {
 										if (Managers.Player.anim.GetCurrentAnimatorStateInfo (0).IsName ("WcIzlazi") == false) {
-												if (Soap.KOlkoBalonceta == 0) {
+												if (Soap.KolkoBalonceta == 0) {
 														if (Managers.Room.SettingsSoba.activeInHierarchy == false) {
 																if (Managers.Room.Age.activeInHierarchy == false) {
 																		if (Managers.Room.InterStitial.activeInHierarchy == false) {

@@ -26,7 +26,7 @@ public class BathTests : GameTest
         Assert.True(Room.soapCollider.activeSelf);
         Assert.False(Room.eatCollider.activeSelf);
         foreach (GameObject bubble in Bubbles.Take(4)) Engine.Contact(soap, bubble);
-        Assert.Equal(4, Soap.KOlkoBalonceta);
+        Assert.Equal(4, Soap.KolkoBalonceta);
         Assert.Equal(4, Bubbles.Count(b => b.GetComponent<MeshRenderer>().enabled));
         Assert.True(Bubbles[0].GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Raste"));
         Engine.MouseUp();
@@ -59,7 +59,7 @@ public class BathTests : GameTest
         StartGame();
         Managers.Player.wc.value = 40;
         Room.goToWC();
-        Soap.KOlkoBalonceta = 5;
+        Soap.KolkoBalonceta = 5;
         ParticleCollider._ParticleCollider = true;
         int coins = Managers.Coin.value;
         GameObject shower = GameObject.Find("Shower");
@@ -82,13 +82,13 @@ public class BathTests : GameTest
         Assert.Equal(1, shower.GetComponent<ShowerController>().Novcici.GetInteger("Moze"));
         Assert.False(ParticleCollider._ParticleCollider);
 
-        Soap.KOlkoBalonceta = 5;
+        Soap.KolkoBalonceta = 5;
         Drag(shower, new Vector3(-1, 6, 0));
         Engine.MouseUp();
         Engine.Step();
         Assert.Equal(coins + 3, Managers.Coin.value);
         Engine.Run(2.5f);
-        Assert.Equal(0, Soap.KOlkoBalonceta);
+        Assert.Equal(0, Soap.KolkoBalonceta);
     }
 
     [Fact]

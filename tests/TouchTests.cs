@@ -41,7 +41,7 @@ public class TouchTests : GameTest
     {
         Ready();
         Room.goToWC();                       // only in the bath do bubbles stay on the pet
-        Soap.KOlkoBalonceta = 2;
+        Soap.KolkoBalonceta = 2;
         float play = Managers.Player.play.value;
         Engine.MouseDown(Room.playCollider);
         Engine.Run(1);
